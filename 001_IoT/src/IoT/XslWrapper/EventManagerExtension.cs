@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Xml.XPath;
+using System.Xml;
+
+
+namespace IoT.XslWrapper
+{
+    public class EventManagerExtension
+    {
+        private IoTResource m_iotresource;
+        private string tag = "EventManagerExtension";
+
+        public EventManagerExtension(IoTResource iotresource)
+        { 
+            m_iotresource = iotresource;
+        }
+
+
+        /*
+        <eventpart>
+        <key>lamp1status</key>
+        <value>Updated on: 644</value>
+      </eventpart>
+     */
+        public virtual void PublishEvent(XPathNavigator theEventNavigator)
+        {
+ 
+            
+            try
+            {
+                XmlDocument theDoc = new XmlDocument();
+                string inputArg1 = theEventNavigator.InnerXml;
+                theDoc.LoadXml(inputArg1);
+
+                XmlNodeList eventparts = theDoc.SelectNodes("//*[name()='eventpart']");
+                XmlNode topicNode = theDoc.SelectSingleNode("//*[name()='topic']");
+                
+                if (topicNode != null)
+                {
+                    string topic = topicNode.InnerText;
+
+                    int number = -1;
+                    int numberofrules = 0;
+
+                    if (topic == "evaluaterule") numberofrules = 1;
+                    
+                    if (eventparts != null) number = eventparts.Count;
+                    
+                    string[] keys = null;
+                    string[] values = null;
+
+                    if (number > 0)
+                    { 
+                        keys = new string[number];
+                        values = new string[number];
+                    
+                    }
+
+
+                    for (int i = 0; i < number; i++)
+                    {
+                        XmlNode key = eventparts[i].SelectSingleNode(".//*[name()='key']");
+                        XmlNode value = eventparts[i].SelectSingleNode(".//*[name()='value']");
+
+                        if (key != null) keys[i] = key.InnerText;
+                        if (value != null) values[i] = value.InnerXml;
+                    }
+
+                    bool publish = m_iotresource.PublishEvent(topic, keys, values);
+                  
+                }
+            }
+            catch (Exception ex)
+            {
+                m_iotresource.ReportError("Error publishing event from XSL:" + ex.Message);
+            }
+
+
+        }
+    }
+}
