@@ -4,7 +4,6 @@ using System.Xml;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Channels;
-using LinkSmart;
 using StorageManager;
 
 namespace IoT

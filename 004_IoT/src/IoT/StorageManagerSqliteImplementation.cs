@@ -15,7 +15,7 @@ namespace IoT
         string deviceId;
         string m_storageid = "";
         internal StorageManagerSqliteImplementation() { 
-            LinkSmartClassLibrary.AssemblyResolver.HandleUnresovledAssemblies();
+            AssemblyResolver.HandleUnresolvedAssemblies();
         }
         public StorageManagerSqliteImplementation(string deviceId)
             : this()
@@ -602,15 +602,15 @@ namespace IoT
                         // Apply our scalar function to the query return.
                         switch(scalar)
                         {
-                            case ScalarResult.count:
+                            case ScalarResult.Count:
                                 return targetProperty.Observations.Count;
-                            case ScalarResult.avarage:
+                            case ScalarResult.Average:
 
                                 return targetProperty.Observations.Average(o => AsDouble(o.Value));
-                            case ScalarResult.max:
+                            case ScalarResult.Max:
 
                                 return targetProperty.Observations.Max(o => AsDouble(o.Value));
-                            case ScalarResult.min:
+                            case ScalarResult.Min:
 
                                 return targetProperty.Observations.Min(o => AsDouble(o.Value));
                             default:
@@ -625,7 +625,7 @@ namespace IoT
                 // Apply our scalar function to the query return.
                 switch (scalar)
                 {
-                    case ScalarResult.count:
+                    case ScalarResult.Count:
                         return devices.Count;
                     default:
                         return 0;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LinkSmart;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
