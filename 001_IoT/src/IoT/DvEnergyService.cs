@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using OpenSource.UPnP;
-using OpenSource.Utilities;
 using System.ServiceModel;
 
 using System.Net.NetworkInformation;

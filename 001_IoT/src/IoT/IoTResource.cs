@@ -9,8 +9,6 @@ using System.Threading;
 using System.Xml;
 using System.Xml.Schema;
 using OpenSource.UPnP;
-using IoT.WS;
-using EnergyManagerInterface;
 using PhysicalResourceManager;
 using StorageManager;
 using System.Reflection;
@@ -434,7 +432,7 @@ namespace IoT
             if (m_storagemanager == null)
             {
                 
-                m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
             }
             
             try
@@ -883,7 +881,7 @@ namespace IoT
         {
             if (m_storagemanager == null)
             {
-                m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
             }
 
             m_storagemanager.SaveToVariableChanged(name, ns, value);
@@ -1230,7 +1228,7 @@ namespace IoT
         {
             if (m_storagemanager == null)
             {
-                m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
             }
             m_storagemanager.SaveEvent("RECIEVED", topic, IoTEvent);
         }
@@ -3808,7 +3806,7 @@ namespace IoT
                 
                 if (this.m_storagemanager == null)
                 {
-                    m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                    m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
                 }
 
            }
@@ -3826,7 +3824,7 @@ namespace IoT
             //implement restart of saved device state
             if (this.m_storagemanager == null)
             {
-                m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
             }
 
             XmlDocument thewholeXML = null;
@@ -3875,7 +3873,7 @@ namespace IoT
 
             if (this.m_storagemanager == null)
             {
-                m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
             }
 
             XmlDocument thewholeXML = null;
@@ -3919,7 +3917,7 @@ namespace IoT
 
             if (this.m_storagemanager == null)
             {
-                m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
             }
 
             XmlDocument thewholeXML = null;
@@ -3951,7 +3949,7 @@ namespace IoT
             //store static values as sensible default e.g. description
             if (this.m_storagemanager == null)
             {
-                m_storagemanager = StorageManager.DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
+                m_storagemanager = DeviceStorageManager.GetDeviceStorageManager(FriendlyName);
             }
 
             XmlDocument thedoc = GetIoTDeviceXml();

@@ -1,5 +1,4 @@
 using System;
-using OpenSource.Utilities;
 using System.ComponentModel;
 using OpenSource.UPnP;
 

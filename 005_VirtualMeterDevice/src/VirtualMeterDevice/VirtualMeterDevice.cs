@@ -5,16 +5,10 @@ namespace VirtualMeterDevice
     using System.Threading;
 
     using OpenSource.UPnP;
-    using OpenSource.Utilities;
     using IoT;
-    using OpenSource.UPnP.AV.CdsMetadata;
-    using OpenSource.UPnP.AV;
 
     using IoTWCFServiceLibrary;
-    using IoTEnergyPolicyLibrary;
-    using EnergyProfileTypes;
 
-    using VirtualMeterDevice.Properties;
 
     public class VirtualMeterDevice : MeterDevice.MeterDevice
     {

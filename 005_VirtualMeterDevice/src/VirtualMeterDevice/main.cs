@@ -4,7 +4,6 @@ namespace VirtualMeterDevice
     using System.Runtime.InteropServices;
 
     using OpenSource.UPnP;
-    using OpenSource.Utilities;
     using System.Configuration;
     using DiscoveryManager;
     using IoTWCFServiceLibrary;
