@@ -102,8 +102,14 @@ namespace IoT
                 Environment.SetEnvironmentVariable("MONO_STRICT_MS_COMPLIANT", "yes");
                 
             String wsport = ConfigurationSettings.AppSettings["wsport"];
-            if (wsport != "")
+            if (!String.IsNullOrEmpty(wsport))
                 m_wsport = wsport;
+            String eventmanagerurl = ConfigurationSettings.AppSettings["eventmanagerurl"];
+            if (!String.IsNullOrEmpty(eventmanagerurl))
+                m_eventmanagerurl = eventmanagerurl;
+            String wsdltransform = ConfigurationSettings.AppSettings["wsdltransform"];
+            if (!String.IsNullOrEmpty(wsdltransform))
+                m_wsdltransform = wsdltransform;
 
             this.FriendlyName = name;
             Manufacturer = vendor;
