@@ -41,6 +41,7 @@ namespace DiscoveryManager
             resource.SetWSPrefix(m_wsprefix);
             resource.SetWSPort(m_wsport);
             resource.SetWSSuffix(m_wssuffix);
+            resource.SetWSDLTransform(GetWSDLTransform());
 
             // the discovery mode decides which services AddServices adds, so it goes first
             string discoverymode = GetCustomFieldFromDescription("discoverymode", "IoT");
