@@ -3837,7 +3837,7 @@ namespace IoT
             string thestatus = "";
             try
             {
-                thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/genericiotdevice/status");
+                thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/" + this.GetType().ToString() + "/status");
             }
 
             catch (Exception e)
