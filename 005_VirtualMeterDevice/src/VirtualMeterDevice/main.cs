@@ -59,6 +59,9 @@ namespace VirtualMeterDevice
         private VirtualMeterDeviceDiscoveryManager myDiscovery;
         // Our local discovery manager
 
+        private HandlerRoutine myRoutine;
+        // The console control handler, kept while it is registered
+
         [DllImport("Kernel32")]
         public static extern bool SetConsoleCtrlHandler
            (HandlerRoutine Handler, bool Add);
@@ -78,11 +81,10 @@ namespace VirtualMeterDevice
         {
             // ******************* Prepare for Ctrl-C or other exit
 
-            HandlerRoutine myRoutine = ConsoleCtrlCheck;
+            myRoutine = ConsoleCtrlCheck;
 
-            // The delegate is held only in a local variable, so nothing keeps it reachable after
-            // Start returns and it may be collected while Windows still holds the callback. The
-            // result is not checked.
+            // The delegate is held in a field, so it is not collected while the callback is
+            // registered. The result is not checked.
             bool ok = SetConsoleCtrlHandler(myRoutine, true);
 
             // ********************************************** Make the discovery manager
