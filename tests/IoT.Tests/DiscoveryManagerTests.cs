@@ -34,6 +34,8 @@ namespace IoT.Tests
                 settings[setting.Name] = setting.Value.ValueXml.InnerText;
         }
 
+        readonly List<IoTResource> m_meters = new List<IoTResource>();
+
         Manager StartManager(params string[] schemes)
         {
             Directory.CreateDirectory("OrchestrationSchemes");
@@ -44,6 +46,7 @@ namespace IoT.Tests
             manager.AddServices();
             manager.Start();
             manager.DiscoverDevices();
+            m_meters.AddRange(manager.Resources);
             return manager;
         }
 
@@ -51,6 +54,17 @@ namespace IoT.Tests
         {
             manager.StopResources("");
             manager.StopDevice();
+        }
+
+        /// <summary>Stopping a meter leaves its timers running: they end here, before they tick into later tests.</summary>
+        public override void Dispose()
+        {
+            foreach (IoTResource meter in m_meters)
+            {
+                if (meter.m_timer != null) meter.m_timer.Dispose();
+                if (meter.m_minutetimer != null) meter.m_minutetimer.Dispose();
+            }
+            base.Dispose();
         }
 
         [Fact]
