@@ -1271,9 +1271,9 @@ namespace IoT
         }
         public IotPropertyConfiguration GetPropertyConfiguration(string propertyId)
         {
-            return GetPropertyConfiguration();
+            return GetPropertyConfiguration(propertyId, deviceId);
         }
-        private IotPropertyConfiguration GetPropertyConfiguration()
+        private IotPropertyConfiguration GetPropertyConfiguration(string property, string deviceId)
         {
 
             IotPropertyConfiguration retV = null;
@@ -1291,8 +1291,9 @@ namespace IoT
                     q.CommandText = "";
                     q.CommandText += "select  pr.[PropertyId] as [Id], pr.[Meta_DataStorageWindowInMilliseconds] as [Meta_DataStorageWindowInMilliseconds], pr.[Meta_DataStorageWindowInRows] as [Meta_DataStorageWindowInRows]  from [IotProperty] pr ";
                     q.CommandText += " where ";
-                    q.CommandText += " pr.[PropertyId]=@PropertyId and pr.";
-                    AddParameter(ref q, "@PropertyId", DbType.String, deviceId);
+                    q.CommandText += " pr.[PropertyId]=@PropertyId and pr.[DeviceName]=@DeviceName";
+                    AddParameter(ref q, "@PropertyId", DbType.String, property);
+                    AddParameter(ref q, "@DeviceName", DbType.String, deviceId);
 
                     DbDataReader reader = q.ExecuteReader();
 
