@@ -524,9 +524,11 @@ namespace IoT
                     c.ConnectionString = "Data Source=" + m_storageid + ".db3";
                     c.Open();
 
-                    using (DbCommand q = c.CreateCommand())
+                    DbCommand q = c.CreateCommand();
+                    using (q)
                     {
-                        q.CommandText = "select * from EventLog;";
+                        q.CommandText = "select * from VariableChanged where [Namespace] like @Namespace;";
+                        AddParameter(ref q, "@Namespace", DbType.String, "http://iot.devices.example/" + deviceId + "/events/%");
                        
                         DbDataReader reader = q.ExecuteReader();
                         int numerOfFields = reader.VisibleFieldCount;
