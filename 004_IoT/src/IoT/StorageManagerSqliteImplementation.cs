@@ -1391,7 +1391,6 @@ WHERE  [PropertyId]=@PropertyId; ");
                     if (!after.Equals(default(DateTime))) {  q.CommandText += " and [Time]>'" + after.ToString("yyyy-MM-ddTHH:mm:ss") + "' "; }
                     if (!before.Equals(default(DateTime))) { q.CommandText += " and [Time]<'" + before.ToString("yyyy-MM-ddTHH:mm:ss") + "' "; }
 
-                    q.CommandText += " order by [Time] desc ";
                     q.ExecuteNonQuery();
                 }
             }
