@@ -560,7 +560,7 @@ namespace IoT
                         if ( m_storagemanager == null )
                             m_storagemanager = CreateStorageManager(this.FriendlyName);
 
-                        m_storagemanager.SaveToVarTable(FieldName, val, DateTime.Now);
+                        SaveToVarTable(FieldName, val, DateTime.Now);
                         m_storagemanager.Store(new IotEntity().SetId(this.FriendlyName).AddObservation(FieldName, val));
                     }
 
@@ -3837,7 +3837,7 @@ namespace IoT
             string thestatus = "";
             try
             {
-                thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/genericiotdevice/status");
+                thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/" + this.GetType().ToString() + "/status");
             }
 
             catch (Exception e)
@@ -3930,7 +3930,7 @@ namespace IoT
             string theVariableLog = "";
             try
             {
-                thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/genericiotdevice/properties");
+                thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/" + this.GetType().ToString() + "/properties");
             }
 
             catch (Exception e)
