@@ -74,7 +74,7 @@ namespace IoT
         public void SaveConsumption(List<ConsumptionInfo> consumption)
         {
             CreateReadingTableIfNotExists();
-            DbProviderFactory factory = DbProviderFactories.GetFactory("System.Data.SQLite");
+            DbProviderFactory factory = DbProviderFactories.GetFactory(SelectDBDriver());
             using (DbConnection connection = factory.CreateConnection())
             {
                 connection.ConnectionString = "Data Source="+GetStorageId()+".db3";
@@ -121,7 +121,7 @@ namespace IoT
         {
             CreateReadingTableIfNotExists();
             List<ConsumptionInfo> consumptions = new List<ConsumptionInfo>();
-            DbProviderFactory factory = DbProviderFactories.GetFactory("System.Data.SQLite");
+            DbProviderFactory factory = DbProviderFactories.GetFactory(SelectDBDriver());
             using (DbConnection connection = factory.CreateConnection())
             {
                 connection.ConnectionString = "Data Source=" + GetStorageId() + ".db3";
@@ -155,7 +155,7 @@ namespace IoT
         public void RemoveMeasurementsFromCache(List<ConsumptionInfo> consumptions)
         {
             CreateReadingTableIfNotExists();
-            DbProviderFactory factory = DbProviderFactories.GetFactory("System.Data.SQLite");
+            DbProviderFactory factory = DbProviderFactories.GetFactory(SelectDBDriver());
             using (DbConnection connection = factory.CreateConnection())
             {
                 connection.ConnectionString = "Data Source="+GetStorageId()+".db3";
@@ -173,7 +173,7 @@ namespace IoT
 
         public void CreateReadingTableIfNotExists()
         {
-            DbProviderFactory factory = DbProviderFactories.GetFactory("System.Data.SQLite");
+            DbProviderFactory factory = DbProviderFactories.GetFactory(SelectDBDriver());
             using (DbConnection connection = factory.CreateConnection())
             {
                 connection.ConnectionString = "Data Source="+GetStorageId()+".db3";

@@ -23,7 +23,7 @@ namespace IoT
             SetStorageId(deviceId);
         }
 
-        static string SelectDBDriver()
+        protected static string SelectDBDriver()
         {
             if( System.Type.GetType("Mono.Runtime") != null)
             { 
