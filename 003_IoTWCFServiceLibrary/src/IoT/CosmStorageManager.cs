@@ -24,9 +24,8 @@ namespace IoT
             string dbpath = ConfigurationManager.AppSettings["DeviceDBPath"];
             if(dbpath!=null && dbpath!="")
             {
-                // The id is appended with a backslash separator, so "C:\db" and "meter1" give
-                // "C:\db\meter1". A null or empty DeviceDBPath leaves the bare id.
-                m_storageid=dbpath+"\\"+ id;
+                // A null or empty DeviceDBPath leaves the bare id.
+                m_storageid=Path.Combine(dbpath, id);
             }
             else m_storageid = id; 
         } 

@@ -29,7 +29,7 @@ namespace IoT
             string dbpath = ConfigurationSettings.AppSettings["DeviceDBPath"];
             if (dbpath != null && dbpath != "")
             {
-                m_storageid = dbpath + "\\" + id;
+                m_storageid = System.IO.Path.Combine(dbpath, id);
             }
             else m_storageid = id;
         }

@@ -46,7 +46,7 @@ namespace IoT
             string path = ConfigurationSettings.AppSettings["DeviceDBPath"];
             if (path != null && path != "")
             {
-                m_storageid = path + "\\" + id;
+                m_storageid = Path.Combine(path, id);
             }
             else
             {
