@@ -196,7 +196,7 @@ namespace IoT
         public void SetContent(List<IotEntity> list)
         {
 
-            Content.Any = list.ConvertAll(x => ConvertEntityToXml(x)).ToArray();
+            Content = new ContentType { Any = list.ConvertAll(x => ConvertEntityToXml(x)).ToArray() };
 
         }
 
