@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Xml;
 using Xunit;
 
@@ -17,6 +20,93 @@ namespace IoT.Tests
             Assert.NotNull(row);
             Assert.Equal("on", row.SelectSingleNode("Value").InnerText);
             Assert.Equal("meter/1", row.SelectSingleNode("DeviceName").InnerText);
+        }
+
+        [Fact]
+        public void StoredObservationsAreQueried()
+        {
+            ILocalStorageManager storage = DeviceStorageManager.GetDeviceStorageManager("meter1");
+            storage.Store(new IotEntity().SetId("meter1")
+                .AddObservation("power", "10", "2024-01-01T10:00:00", "2024-01-01T10:00:00")
+                .AddObservation("power", "20", "2024-01-01T11:00:00", "2024-01-01T11:00:00"));
+
+            IotEntity entity = Assert.Single(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+            Assert.Equal(new[] { "20", "10" }, entity.Properties.Single().Observations.Select(o => o.Value));
+        }
+
+        [Fact]
+        public void StorageWindowOfRowsKeepsTheLatest()
+        {
+            var storage = new StorageManagerSqliteImplementation("meter1");
+            storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "10", "2024-01-01T10:00:00", "2024-01-01T10:00:00"));
+            storage.SetPropertyConfiguration("power", new IotPropertyConfiguration { StorageWindows = new[] { new StorageWindow { Type = WindowTypeEnum.Element, Window = 1 } } });
+
+            storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "20", "2024-01-01T11:00:00", "2024-01-01T11:00:00"));
+
+            IotEntity entity = Assert.Single(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+            Assert.Equal(new[] { "20" }, entity.Properties.Single().Observations.Select(o => o.Value));
+        }
+
+        [Fact]
+        public void DeletedObservationsAreGone()
+        {
+            var storage = new StorageManagerSqliteImplementation("meter1");
+            storage.StorePropertyObservations("power", new[] { new IotStateObservation { Value = "10", PhenomenonTime = "2024-01-01T10:00:00" } });
+
+            storage.DeleteObservations(new StorageManager.IoTStateObservationsQuery { PropertyId = "power" });
+
+            Assert.Empty(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+        }
+
+        [Fact]
+        public void QueryOnAnEmptyDatabaseAnswersEmpty()
+        {
+            ILocalStorageManager storage = DeviceStorageManager.GetDeviceStorageManager("meter1");
+
+            Assert.Empty(storage.Query(new DeviceQuery().ForEntity("meter1")));
+            Assert.Empty(storage.Query(new DeviceQuery()));
+        }
+
+        [Fact]
+        public void MeterReadingIsStoredEachTick()
+        {
+            File.WriteAllText("meter1.xml", "<energyprofile><mode name=\"running\"><maxeffect>60</maxeffect><averageeffect>55</averageeffect></mode></energyprofile>");
+            var meter = new VirtualMeterDevice.VirtualMeterDevice("1", "meter1", "SyraLio", "urn:schemas-upnp-org:IoTdevice:meterdevice:1");
+            try
+            {
+                meter.EnergyService_SetEnergyProfileFromURL("meter1.xml");
+                meter.SwitchServices_TurnOn();
+                meter.DeviceTick(null);
+                meter.DeviceTick(null);
+
+                var storage = new MeterDataStorageManager("meter1");
+                storage.SetIoTDevice(meter);
+                Assert.Equal(new double?[] { 55, 55 }, storage.GetMeasurementsFromCache().Select(r => r.Watt));
+                // the latest reading, as a meter that follows this one reads it
+                XmlDocument latest = storage.RetrieveTable("select max(id),value, time from currentconsumption");
+                Assert.Equal("55", latest.SelectSingleNode("//Value").InnerText);
+            }
+            finally { meter.Stop(); }
+        }
+
+        [Fact]
+        public void CosmDatapointIsPublishedAndReadBack()
+        {
+            int port = Web.FreePort();
+            var cosm = new CosmStub.CosmServer();
+            cosm.Start("http://127.0.0.1:" + port + "/");
+            try
+            {
+                var storage = new CosmStorageManager();
+                storage.SetBaseUri("http://127.0.0.1:" + port + "/v2");
+                storage.SetFeedId("meter1");
+                storage.SetCosmAPIKey("local");
+
+                storage.Publish("currentconsumption", "55");
+
+                Assert.EndsWith(",55", storage.GetDataStream("currentconsumption").Trim());
+            }
+            finally { cosm.Stop(); }
         }
     }
 }
