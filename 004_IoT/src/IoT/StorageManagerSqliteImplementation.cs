@@ -23,7 +23,7 @@ namespace IoT
             SetStorageId(deviceId);
         }
 
-        static string SelectDBDriver()
+        protected static string SelectDBDriver()
         {
             if( System.Type.GetType("Mono.Runtime") != null)
             { 
@@ -46,7 +46,7 @@ namespace IoT
             string path = ConfigurationSettings.AppSettings["DeviceDBPath"];
             if (path != null && path != "")
             {
-                m_storageid = path + "\\" + id;
+                m_storageid = Path.Combine(path, id);
             }
             else
             {
@@ -524,9 +524,11 @@ namespace IoT
                     c.ConnectionString = "Data Source=" + m_storageid + ".db3";
                     c.Open();
 
-                    using (DbCommand q = c.CreateCommand())
+                    DbCommand q = c.CreateCommand();
+                    using (q)
                     {
-                        q.CommandText = "select * from EventLog;";
+                        q.CommandText = "select * from VariableChanged where [Namespace] like @Namespace;";
+                        AddParameter(ref q, "@Namespace", DbType.String, "http://iot.devices.example/" + deviceId + "/events/%");
                        
                         DbDataReader reader = q.ExecuteReader();
                         int numerOfFields = reader.VisibleFieldCount;
@@ -1271,9 +1273,9 @@ namespace IoT
         }
         public IotPropertyConfiguration GetPropertyConfiguration(string propertyId)
         {
-            return GetPropertyConfiguration();
+            return GetPropertyConfiguration(propertyId, deviceId);
         }
-        private IotPropertyConfiguration GetPropertyConfiguration()
+        private IotPropertyConfiguration GetPropertyConfiguration(string property, string deviceId)
         {
 
             IotPropertyConfiguration retV = null;
@@ -1291,8 +1293,9 @@ namespace IoT
                     q.CommandText = "";
                     q.CommandText += "select  pr.[PropertyId] as [Id], pr.[Meta_DataStorageWindowInMilliseconds] as [Meta_DataStorageWindowInMilliseconds], pr.[Meta_DataStorageWindowInRows] as [Meta_DataStorageWindowInRows]  from [IotProperty] pr ";
                     q.CommandText += " where ";
-                    q.CommandText += " pr.[PropertyId]=@PropertyId and pr.";
-                    AddParameter(ref q, "@PropertyId", DbType.String, deviceId);
+                    q.CommandText += " pr.[PropertyId]=@PropertyId and pr.[DeviceName]=@DeviceName";
+                    AddParameter(ref q, "@PropertyId", DbType.String, property);
+                    AddParameter(ref q, "@DeviceName", DbType.String, deviceId);
 
                     DbDataReader reader = q.ExecuteReader();
 
@@ -1388,7 +1391,6 @@ WHERE  [PropertyId]=@PropertyId; ");
                     if (!after.Equals(default(DateTime))) {  q.CommandText += " and [Time]>'" + after.ToString("yyyy-MM-ddTHH:mm:ss") + "' "; }
                     if (!before.Equals(default(DateTime))) { q.CommandText += " and [Time]<'" + before.ToString("yyyy-MM-ddTHH:mm:ss") + "' "; }
 
-                    q.CommandText += " order by [Time] desc ";
                     q.ExecuteNonQuery();
                 }
             }
