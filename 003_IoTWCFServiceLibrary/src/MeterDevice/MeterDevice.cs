@@ -85,7 +85,7 @@ namespace MeterDevice
             {
                 // The profile is loaded only when a fill-in model is configured, so with "none"
                 // the timer starts without loading one here.
-                EnergyService_SetEnergyProfile(m_energyprofileurl);
+                EnergyService_SetEnergyProfileFromURL(m_energyprofileurl);
                 AddMissingReadings(global::MeterDevice.Properties.Settings.Default.addmissingreadingmodel);
             }
             // start timer
@@ -275,9 +275,8 @@ namespace MeterDevice
 
         public virtual bool AllowTurnOff()
         {
-            if (m_energypolicy != null)
+            if (m_energypolicy != null && m_energyprofile != null)
             {
-                // m_energypolicy is the null check here, but m_energyprofile is the object read.
                 string minimumruntimestr = m_energyprofile.GetMinimumRunTime();
                 if (minimumruntimestr != "" && SwitchServices_GetSwitchStatus() == "on")
                 {
@@ -518,9 +517,7 @@ namespace MeterDevice
         public string GetParameterString(XmlNode theAction)
         {
             string paramvalstr = "";
-            // "//" searches from the document root, so every parameter in the whole scheme is
-            // collected, not only this action's.
-            XmlNodeList parameters = theAction.SelectNodes("//*[name()='parameter']");
+            XmlNodeList parameters = theAction.SelectNodes("*[name()='parameter']");
             foreach (XmlNode param in parameters)
             {
                 XmlNode namenode = param.SelectSingleNode("*[name()='name']");
@@ -531,12 +528,13 @@ namespace MeterDevice
                 {
                     name = namenode.InnerText;
                     value = valuenode.InnerText;
-                    // Builds "name=value" pairs joined by commas, e.g. "level=3,mode=eco";
-                    // parameters missing a name or a value are skipped.
+                    // Builds "name=value" pairs joined by semicolons, as ExecuteInternalMethod
+                    // splits them, e.g. "level=3;mode=eco"; parameters missing a name or a value
+                    // are skipped.
                     if (paramvalstr == "")
                         paramvalstr = name + "=" + value;
                     else
-                        paramvalstr = paramvalstr + "," + name + "=" + value;
+                        paramvalstr = paramvalstr + ";" + name + "=" + value;
                 }
             }
             return paramvalstr;

@@ -187,7 +187,7 @@ namespace VirtualMeterDevice
         /// <returns></returns>
         public override bool AllowTurnOff()
         {
-            if (m_energypolicy != null)
+            if (m_energypolicy != null && m_energyprofile != null)
             {
                 // get minimum operating time for device from m_energyprofile 
                 string m = m_energyprofile.GetMinimumRunTime();
