@@ -89,6 +89,7 @@ namespace IoT
         protected List<string> xsltNamespaceUri;
         private bool xsltDebug = true;
         private XslCompiledTransform rulesFile = null;
+        private string m_ruleset = "";
         private XsltArgumentList xsltArgumentList = null;
 
         public IoTResource(string IoTID, string name, string vendor, string deviceURN)
@@ -1210,7 +1211,10 @@ namespace IoT
         public virtual bool PublishEvent(string topic, string[] keys, string[] values)
         {
             if (m_resourcemanager == null)
+            {
                 m_resourcemanager = new PhysicalResourceManager.PhysicalResourceManager();
+                m_resourcemanager.SetIoTDevice(this);
+            }
 
             try
             {
@@ -4114,7 +4118,7 @@ namespace IoT
             try
             {
                 string path = ConfigurationManager.AppSettings["RuleFilePath"];
-                string ruleFileName = path + "\\" + FriendlyName + ".xslt";
+                string ruleFileName = System.IO.Path.Combine(path, FriendlyName + ".xslt");
 
                 if (System.IO.File.Exists(ruleFileName))
                 {
@@ -4140,7 +4144,8 @@ namespace IoT
                 if (null == rulesFile)
                     rulesFile = new XslCompiledTransform(xsltDebug);
 
-                rulesFile.Load(rules);
+                rulesFile.Load(XmlReader.Create(new StringReader(rules)));
+                m_ruleset = rules;
             }
             catch(Exception e)
             {
@@ -4262,10 +4267,10 @@ namespace IoT
         /// <returns>Returns the ruleset as a string</returns>
         public virtual string RuleService_GetRuleSet()
         {
-            if (null != rulesFile)
+            if (null == rulesFile)
                 return string.Empty;
             else
-                return rulesFile.ToString();
+                return m_ruleset;
         }
 
         /// <summary>

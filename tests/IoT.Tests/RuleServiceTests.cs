@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace IoT.Tests
+{
+    public class RuleServiceTests : TempFolder
+    {
+        const string RuleServiceId = "urn:upnp-org:serviceId:ruleservice:1";
+        const string RuleServiceType = "urn:schemas-upnp-org:service:ruleservice::1";
+
+        const string Head = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\""
+            + " xmlns:em=\"urn:EM\" xmlns:timer=\"urn:TimerExtension\" xmlns:rest=\"urn:RESTExtension\" exclude-result-prefixes=\"em timer rest\">";
+
+        /// <summary>A rule set that publishes an event of the topic with one part, key and value given as XSLT.</summary>
+        static string Publishing(string match, string topic, string key, string valueXsl)
+        {
+            return Head + "<xsl:template match=\"/\"><result><xsl:apply-templates/></result></xsl:template>"
+                + "<xsl:template match=\"" + match + "\"><xsl:variable name=\"ev\"><event><topic>" + topic + "</topic><eventpart><key>" + key + "</key><value>" + valueXsl + "</value></eventpart></event></xsl:variable>"
+                + "<xsl:value-of select=\"em:PublishEvent($ev)\"/></xsl:template>"
+                + "<xsl:template match=\"text()\"/></xsl:stylesheet>";
+        }
+
+        EventManagerStub.EventManagerServer m_eventmanager = new EventManagerStub.EventManagerServer();
+        VirtualMeterDevice.VirtualMeterDevice m_meter;
+        UPnPDeviceUrl m_url;
+
+        public RuleServiceTests()
+        {
+            int port = Web.FreePort();
+            m_eventmanager.Start("http://127.0.0.1:" + port + "/Service/");
+            m_meter = new VirtualMeterDevice.VirtualMeterDevice("1", "meter1", "SyraLio", "urn:schemas-upnp-org:IoTdevice:meterdevice:1");
+            m_meter.SetVirtualMeterId(1);
+            m_meter.SetPhysicalResourceManager(new PhysicalResourceManager.PhysicalResourceManager());
+            m_meter.SetEventManagerUrl("http://127.0.0.1:" + port + "/Service");
+            m_meter.AddServices();
+            m_meter.Start();
+            m_url = new UPnPDeviceUrl(m_meter);
+        }
+
+        public override void Dispose()
+        {
+            m_meter.Stop();
+            m_eventmanager.Stop();
+            base.Dispose();
+        }
+
+        void Soap(string action, params string[] namesAndValues)
+        {
+            Web.Soap(m_url, RuleServiceId, RuleServiceType, action, namesAndValues);
+        }
+
+        [Fact]
+        public void RuleSetPublishesAnEventOnItsInputOnly()
+        {
+            Soap("SetRuleSet", "ruleset", Publishing("reading[value &gt; 50]", "highreading", "value", "<xsl:value-of select=\"value\"/>"));
+            Soap("EvaluateRules", "IoTEvent", "<reading><value>20</value></reading>");
+            Soap("EvaluateRules", "IoTEvent", "<reading><value>70</value></reading>");
+
+            var ev = m_eventmanager.WaitForTopic("highreading", TimeSpan.FromSeconds(10));
+            Assert.NotNull(ev);
+            Assert.Equal("70", ev.Get("value"));
+            Assert.Single(m_eventmanager.Events);
+        }
+
+        [Fact]
+        public void ManagersRulesPublishToItsOwnEventManager()
+        {
+            // readied as the program readies it, with no physical resource manager of its own
+            var manager = new VirtualMeterDeviceDiscoveryManager("17", "VirtualMeterDeviceDiscoveryManager", "SyraLio", "urn:schemas-upnp-org:IoTdiscoverymanager:discoverymanager:1");
+            manager.SetEventManagerUrl(m_eventmanager.Prefix.TrimEnd('/'));
+            manager.AddServices();
+            manager.Start();
+            try
+            {
+                manager.RuleService_SetRuleSet(Publishing("found", "found", "device", "<xsl:value-of select=\"found\"/>"));
+                manager.RuleService_EvaluateRules("<found>meter3</found>");
+                Assert.NotNull(m_eventmanager.WaitForTopic("found", TimeSpan.FromSeconds(10)));
+            }
+            finally { manager.Stop(); }
+        }
+
+        [Fact]
+        public void RuleSetGetsALocalUrl()
+        {
+            int port = Web.FreePort();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                HttpListenerContext ctx = listener.GetContext();
+                byte[] body = Encoding.ASCII.GetBytes("price " + ctx.Request.Url.AbsolutePath);
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }) { IsBackground = true }.Start();
+            try
+            {
+                m_meter.RuleService_SetRuleSet(Publishing("tariff", "tariff", "answer", "<xsl:value-of select=\"rest:Get('http://127.0.0.1:" + port + "/tariff/now')\"/>"));
+                m_meter.RuleService_EvaluateRules("<tariff/>");
+
+                var ev = m_eventmanager.WaitForTopic("tariff", TimeSpan.FromSeconds(10));
+                Assert.NotNull(ev);
+                Assert.Equal("price /tariff/now", ev.Get("answer"));
+            }
+            finally { listener.Close(); }
+        }
+
+        [Fact]
+        public void GetRuleSetAnswersTheRuleSetSet()
+        {
+            string rules = Publishing("reading", "reading", "value", "");
+            Soap("SetRuleSet", "ruleset", rules);
+            var answer = Web.Soap(m_url, RuleServiceId, RuleServiceType, "GetRuleSet");
+            Assert.Equal(rules, Web.Out(answer, "ruleset"));
+        }
+
+        [Fact]
+        public void ExtensionObjectsListTheirMethods()
+        {
+            var answer = Web.Soap(m_url, RuleServiceId, RuleServiceType, "GetExtensionObjects");
+            var objects = new System.Xml.XmlDocument();
+            objects.LoadXml(Web.Out(answer, "extensionObjects"));
+            Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:EM']/Methods/Method[@name='PublishEvent']"));
+            Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:TimerExtension']/Methods/Method[@name='TimedAction']"));
+            Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:RESTExtension']/Methods/Method[@name='Get']/Parameters/ReturnParam"));
+        }
+
+        [Fact]
+        public void RulesFileOfTheDeviceIsEvaluatedAndItsTimedActionComesBack()
+        {
+            Directory.CreateDirectory("Rules");
+            File.WriteAllText(Path.Combine("Rules", "meter1.xslt"), Head
+                + "<xsl:template match=\"/\"><result><xsl:apply-templates/></result></xsl:template>"
+                + "<xsl:template match=\"start\"><xsl:variable name=\"later\"><later/></xsl:variable><xsl:value-of select=\"timer:TimedAction('1', 'second', $later)\"/></xsl:template>"
+                + "<xsl:template match=\"later\"><xsl:variable name=\"ev\"><event><topic>later</topic></event></xsl:variable><xsl:value-of select=\"em:PublishEvent($ev)\"/></xsl:template>"
+                + "</xsl:stylesheet>");
+
+            Soap("EvaluateRules", "IoTEvent", "<start/>");
+
+            Assert.Null(m_eventmanager.WaitForTopic("later", TimeSpan.FromMilliseconds(500)));
+            Assert.NotNull(m_eventmanager.WaitForTopic("later", TimeSpan.FromSeconds(10)));
+        }
+    }
+}
