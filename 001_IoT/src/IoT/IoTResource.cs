@@ -4118,7 +4118,7 @@ namespace IoT
             try
             {
                 string path = ConfigurationManager.AppSettings["RuleFilePath"];
-                string ruleFileName = System.IO.Path.Combine(path, FriendlyName + ".xslt");
+                string ruleFileName = path + Path.DirectorySeparatorChar + FriendlyName + ".xslt";
 
                 if (System.IO.File.Exists(ruleFileName))
                 {
