@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 namespace IoT
@@ -6,14 +7,13 @@ namespace IoT
     public class IoTDeviceWSHost
     {
         /// <summary>
-        /// Only one host exists; calling StartService again replaces this reference without closing
-        /// the earlier host.
+        /// The open hosts, one per web service object, so each device stops its own.
         /// </summary>
-        internal static ServiceHost myServiceHost = null;
+        internal static Dictionary<Object, ServiceHost> myServiceHosts = new Dictionary<Object, ServiceHost>();
         public static void StartService(Object theWS, string implementedContract, string stringbaseaddress, string binding)
         {
             Uri baseAddress = new Uri(stringbaseaddress);
-            myServiceHost = new ServiceHost(theWS, baseAddress);
+            ServiceHost myServiceHost = new ServiceHost(theWS, baseAddress);
             // Present because ServiceHost adds this attribute by default; single instance mode is
             // required when a service object instance is passed in.
             ServiceBehaviorAttribute sb = myServiceHost.Description.Behaviors.Find<ServiceBehaviorAttribute>();
@@ -41,12 +41,14 @@ namespace IoT
             {
             }
             myServiceHost.Open();
+            lock (myServiceHosts) myServiceHosts[theWS] = myServiceHost;
 
 
         }
-        internal static void StopService()
+        internal static void StopService(Object theWS)
         {
-            // Throws NullReferenceException if StartService never ran.
+            ServiceHost myServiceHost;
+            lock (myServiceHosts) myServiceHost = myServiceHosts[theWS];
             if (myServiceHost.State != CommunicationState.Closed)
                 myServiceHost.Close();
         }

@@ -64,7 +64,7 @@ namespace IoT
         public string m_wsprefix = "http://";
         public string m_wsport = ":8080";
         public string m_wssuffix = "";
-        public string m_wsdl;
+        public string m_wsdl = "";
         public List<string> m_IoTids = null; // list of IoTids for Addresses, used in discovery
         public Dictionary<string, string> m_servicehids = null; // dictionary of hid's per service
 
@@ -3629,7 +3629,7 @@ namespace IoT
                 m_DACEndpoint = Value;
             else if (Property == "WSEndpoint")
                 m_wsendpoint = Value;
-            else if (Property == "ErrorMessage")
+            else if (Property == "errormessage")
                 m_errormessage = Value;
             else if (Property == "gateway")
                 m_gateway = Value;
@@ -3725,7 +3725,7 @@ namespace IoT
         {
 			OutputToConsole("IoTService_Stop()");
             if ( m_webservice != null)
-                IoTDeviceWSHost.StopService();
+                IoTDeviceWSHost.StopService(m_webservice);
 
 			Stop(); 
 		}
@@ -3737,7 +3737,7 @@ namespace IoT
 		{
 			OutputToConsole("IoTService_StopWS()");
             if (m_webservice != null)
-                IoTDeviceWSHost.StopService();
+                IoTDeviceWSHost.StopService(m_webservice);
 		}
 
         /// <summary>
@@ -3746,8 +3746,8 @@ namespace IoT
         public virtual void IoTService_StopIoTWS()
         {
             OutputToConsole("IoTService_StopIoTWS()");
-            if (m_webservice != null)
-                IoTDeviceWSHost.StopService();
+            if (m_IoTwebservice != null)
+                IoTDeviceWSHost.StopService(m_IoTwebservice);
         }
 
         /// <summary>
