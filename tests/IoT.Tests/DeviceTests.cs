@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Xml;
 using Xunit;
+using static IoT.Tests.ServiceIds;
 
 namespace IoT.Tests
 {
@@ -13,10 +14,6 @@ namespace IoT.Tests
     public class DeviceTests : TempFolder
     {
         const string MeterUrn = "urn:schemas-upnp-org:IoTdevice:meterdevice:1";
-        const string LocationId = "urn:schemas-upnp-org:locationservice:1";
-        const string LocationType = "urn:schemas-upnp-org:locationservice::1";
-        const string EnergyId = "urn:schemas-upnp-org:energyservice:1";
-        const string EnergyType = "urn:schemas-upnp-org:energyservice::1";
 
         const string Profile = "<energyprofile><mode name=\"running\"><maxeffect>60</maxeffect></mode>"
             + "<mode name=\"standby\"><maxeffect>2</maxeffect></mode>{0}</energyprofile>";
@@ -56,10 +53,10 @@ namespace IoT.Tests
 
                 Assert.Equal("meter1", description.SelectSingleNode("//d:device/d:friendlyName", ns).InnerText);
                 Assert.Equal("blue", description.SelectSingleNode("//d:device/IoT:colour", ns).InnerText);
-                XmlNode location = description.SelectSingleNode("//d:service[d:serviceId='" + LocationId + "']", ns);
-                Assert.Equal(LocationType, location.SelectSingleNode("d:serviceType", ns).InnerText);
-                Assert.Equal("_" + LocationId + "_control", location.SelectSingleNode("d:controlURL", ns).InnerText);
-                Assert.NotNull(description.SelectSingleNode("//d:service[d:serviceId='" + EnergyId + "']", ns));
+                XmlNode location = description.SelectSingleNode("//d:service[d:serviceId='" + LocationServiceId + "']", ns);
+                Assert.Equal(LocationServiceType, location.SelectSingleNode("d:serviceType", ns).InnerText);
+                Assert.Equal("_" + LocationServiceId + "_control", location.SelectSingleNode("d:controlURL", ns).InnerText);
+                Assert.NotNull(description.SelectSingleNode("//d:service[d:serviceId='" + EnergyServiceId + "']", ns));
 
                 // the SCPD it names lists the actions with their arguments
                 string scpd = Web.Get(url, location.SelectSingleNode("d:SCPDURL", ns).InnerText);
@@ -77,10 +74,10 @@ namespace IoT.Tests
             try
             {
                 var url = new UPnPDeviceUrl(meter);
-                SoapFault fault = Assert.Throws<SoapFault>(() => Web.Soap(url, LocationId, LocationType, "Fly"));
+                SoapFault fault = Assert.Throws<SoapFault>(() => Web.Soap(url, LocationServiceId, LocationServiceType, "Fly"));
                 Assert.Contains("<errorCode>401</errorCode>", fault.Message);
 
-                fault = Assert.Throws<SoapFault>(() => Web.Soap(url, LocationId, LocationType, "SetLocationProperty", "locationproperty", "room"));
+                fault = Assert.Throws<SoapFault>(() => Web.Soap(url, LocationServiceId, LocationServiceType, "SetLocationProperty", "locationproperty", "room"));
                 Assert.Contains("<errorCode>402</errorCode>", fault.Message);
                 Assert.Equal("", meter.GetCustomFieldFromDescription("room", "IoTlocation"));
             }
@@ -116,9 +113,9 @@ namespace IoT.Tests
             {
                 var url = new UPnPDeviceUrl(meter);
                 meter.SwitchServices_TurnOn();
-                Assert.Equal("60", Web.Out(Web.Soap(url, EnergyId, EnergyType, "GetMaxEffect"), "maxeffect"));
+                Assert.Equal("60", Web.Out(Web.Soap(url, EnergyServiceId, EnergyServiceType, "GetMaxEffect"), "maxeffect"));
                 meter.SwitchServices_TurnOff();
-                Assert.Equal("2", Web.Out(Web.Soap(url, EnergyId, EnergyType, "GetMaxEffect"), "maxeffect"));
+                Assert.Equal("2", Web.Out(Web.Soap(url, EnergyServiceId, EnergyServiceType, "GetMaxEffect"), "maxeffect"));
             }
             finally { meter.Stop(); }
         }

@@ -1,12 +1,11 @@
 using System.Xml;
 using Xunit;
+using static IoT.Tests.ServiceIds;
 
 namespace IoT.Tests
 {
     public class IoTServiceTests : TempFolder
     {
-        const string IoTServiceId = "urn:upnp-org:serviceId:1";
-        const string IoTServiceType = "urn:schemas-upnp-org:IoTservice::1";
 
         [Fact]
         public void PropertySetOverSoapIsReadBack()

@@ -2,15 +2,12 @@ using System;
 using System.Linq;
 using System.Xml;
 using Xunit;
+using static IoT.Tests.ServiceIds;
 
 namespace IoT.Tests
 {
     public class MemoryServiceTests : TempFolder
     {
-        const string IoTServiceId = "urn:upnp-org:serviceId:1";
-        const string IoTServiceType = "urn:schemas-upnp-org:IoTservice::1";
-        const string MemoryServiceId = "urn:schemas-upnp-org:memoryservice:1";
-        const string MemoryServiceType = "urn:schemas-upnp-org:memoryservice::1";
 
         static VirtualMeterDevice.VirtualMeterDevice StartMeter()
         {

@@ -4,13 +4,12 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using Xunit;
+using static IoT.Tests.ServiceIds;
 
 namespace IoT.Tests
 {
     public class RuleServiceTests : TempFolder
     {
-        const string RuleServiceId = "urn:upnp-org:serviceId:ruleservice:1";
-        const string RuleServiceType = "urn:schemas-upnp-org:service:ruleservice::1";
 
         const string Head = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\""
             + " xmlns:em=\"urn:EM\" xmlns:timer=\"urn:TimerExtension\" xmlns:rest=\"urn:RESTExtension\" exclude-result-prefixes=\"em timer rest\">";

@@ -91,6 +91,23 @@ namespace IoT.Tests
         }
     }
 
+    /// <summary>Service ids and types of the devices' UPnP services.</summary>
+    public static class ServiceIds
+    {
+        public const string IoTServiceId = "urn:upnp-org:serviceId:1";
+        public const string IoTServiceType = "urn:schemas-upnp-org:IoTservice::1";
+        public const string MemoryServiceId = "urn:schemas-upnp-org:memoryservice:1";
+        public const string MemoryServiceType = "urn:schemas-upnp-org:memoryservice::1";
+        public const string LocationServiceId = "urn:schemas-upnp-org:locationservice:1";
+        public const string LocationServiceType = "urn:schemas-upnp-org:locationservice::1";
+        public const string EnergyServiceId = "urn:schemas-upnp-org:energyservice:1";
+        public const string EnergyServiceType = "urn:schemas-upnp-org:energyservice::1";
+        public const string RuleServiceId = "urn:upnp-org:serviceId:ruleservice:1";
+        public const string RuleServiceType = "urn:schemas-upnp-org:service:ruleservice::1";
+        public const string SwitchServiceId = "urn:upnp-org:serviceId:switchservice:1";
+        public const string SwitchServiceType = "urn:schemas-upnp-org:service:switchservice::1";
+    }
+
     public class SoapFault : Exception
     {
         public SoapFault(string answer) : base(answer) { }

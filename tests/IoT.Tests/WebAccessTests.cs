@@ -7,6 +7,7 @@ using System.Text;
 using System.Xml;
 using OpenSource.UPnP;
 using Xunit;
+using static IoT.Tests.ServiceIds;
 
 namespace IoT.Tests
 {
@@ -16,12 +17,6 @@ namespace IoT.Tests
     /// </summary>
     public class WebAccessTests : TempFolder
     {
-        const string IoTServiceId = "urn:upnp-org:serviceId:1";
-        const string IoTServiceType = "urn:schemas-upnp-org:IoTservice::1";
-        const string LocationServiceId = "urn:schemas-upnp-org:locationservice:1";
-        const string LocationServiceType = "urn:schemas-upnp-org:locationservice::1";
-        const string SwitchServiceId = "urn:upnp-org:serviceId:switchservice:1";
-        const string SwitchServiceType = "urn:schemas-upnp-org:service:switchservice::1";
 
         /// <summary>A meter as the discovery manager makes it, with its own web service port.</summary>
         static VirtualMeterDevice.VirtualMeterDevice StartMeter(int id)
