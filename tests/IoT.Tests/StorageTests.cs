@@ -48,6 +48,21 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void StorageWindowOfTimeDropsOlderObservations()
+        {
+            string old = System.DateTime.UtcNow.AddHours(-2).ToString("yyyy-MM-ddTHH:mm:ss");
+            string recent = System.DateTime.UtcNow.AddMinutes(-30).ToString("yyyy-MM-ddTHH:mm:ss");
+            var storage = new StorageManagerSqliteImplementation("meter1");
+            storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "10", old, old));
+            storage.SetPropertyConfiguration("power", new IotPropertyConfiguration { StorageWindows = new[] { new StorageWindow { Type = WindowTypeEnum.TimeSpan, Window = 3600 } } });
+
+            storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "20", recent, recent));
+
+            IotEntity entity = Assert.Single(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+            Assert.Equal(new[] { "20" }, entity.Properties.Single().Observations.Select(o => o.Value));
+        }
+
+        [Fact]
         public void DeletedObservationsAreGone()
         {
             var storage = new StorageManagerSqliteImplementation("meter1");

@@ -1275,7 +1275,7 @@ namespace IoT
         {
             return GetPropertyConfiguration(propertyId, deviceId);
         }
-        private IotPropertyConfiguration GetPropertyConfiguration(string property, string deviceId)
+        private IotPropertyConfiguration GetPropertyConfiguration(string property, string deviceName)
         {
 
             IotPropertyConfiguration retV = null;
@@ -1295,7 +1295,7 @@ namespace IoT
                     q.CommandText += " where ";
                     q.CommandText += " pr.[PropertyId]=@PropertyId and pr.[DeviceName]=@DeviceName";
                     AddParameter(ref q, "@PropertyId", DbType.String, property);
-                    AddParameter(ref q, "@DeviceName", DbType.String, deviceId);
+                    AddParameter(ref q, "@DeviceName", DbType.String, deviceName);
 
                     DbDataReader reader = q.ExecuteReader();
 
@@ -1311,7 +1311,7 @@ namespace IoT
 
                         if (-1 != meta_DataStorageWindowInMilliseconds)
                         {
-                            wheights.Add(new StorageWindow() { Type = WindowTypeEnum.TimeSpan, Window = meta_DataStorageWindowInMilliseconds });
+                            wheights.Add(new StorageWindow() { Type = WindowTypeEnum.TimeSpan, Window = meta_DataStorageWindowInMilliseconds / 1000 });
                         }
                         if (-1 != meta_DataStorageWindowInRows)
                         {
