@@ -83,7 +83,7 @@ namespace IoT.Tests
         }
 
         [Fact]
-        public void RuleSetGetsALocalUrl()
+        public void RuleSetGetsAndPutsALocalUrl()
         {
             int port = Web.FreePort();
             HttpListener listener = new HttpListener();
@@ -91,19 +91,24 @@ namespace IoT.Tests
             listener.Start();
             new Thread(() =>
             {
-                HttpListenerContext ctx = listener.GetContext();
-                byte[] body = Encoding.ASCII.GetBytes("price " + ctx.Request.Url.AbsolutePath);
-                ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
+                for (int i = 0; i < 2; i++)
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    string data = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    byte[] body = Encoding.ASCII.GetBytes(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + data);
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
             }) { IsBackground = true }.Start();
             try
             {
-                m_meter.RuleService_SetRuleSet(Publishing("tariff", "tariff", "answer", "<xsl:value-of select=\"rest:Get('http://127.0.0.1:" + port + "/tariff/now')\"/>"));
+                string url = "http://127.0.0.1:" + port;
+                m_meter.RuleService_SetRuleSet(Publishing("tariff", "tariff", "answer", "<xsl:value-of select=\"concat(rest:Get('" + url + "/tariff/now'), '|', rest:Put('" + url + "/put-B', 'cmd=lampOn'))\"/>"));
                 m_meter.RuleService_EvaluateRules("<tariff/>");
 
                 var ev = m_eventmanager.WaitForTopic("tariff", TimeSpan.FromSeconds(10));
                 Assert.NotNull(ev);
-                Assert.Equal("price /tariff/now", ev.Get("answer"));
+                Assert.Equal("GET /tariff/now |PUT /put-B cmd=lampOn", ev.Get("answer"));
             }
             finally { listener.Close(); }
         }

@@ -225,7 +225,7 @@ namespace GenericSoapCaller
             else
                 httpRequest.Method = httpOperation;
 
-            if ( httpOperation == "POST" )
+            if ( httpOperation == "POST" || httpOperation == "PUT" )
             {
                 httpRequest.ServicePoint.Expect100Continue = false;
                 ASCIIEncoding encoding = new ASCIIEncoding();
