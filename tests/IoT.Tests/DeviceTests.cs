@@ -15,7 +15,7 @@ namespace IoT.Tests
     {
         const string MeterUrn = "urn:schemas-upnp-org:IoTdevice:meterdevice:1";
 
-        const string Profile = "<energyprofile><mode name=\"running\"><maxeffect>60</maxeffect></mode>"
+        const string Profile = "<energyprofile><mode name=\"running\"><maxeffect>60</maxeffect><mineffect>40</mineffect></mode>"
             + "<mode name=\"standby\"><maxeffect>2</maxeffect></mode>{0}</energyprofile>";
 
         /// <summary>A meter made as VirtualMeterDeviceDiscoveryManager makes one, with profile and policy files.</summary>
@@ -114,8 +114,10 @@ namespace IoT.Tests
                 var url = new UPnPDeviceUrl(meter);
                 meter.SwitchServices_TurnOn();
                 Assert.Equal("60", Web.Out(Web.Soap(url, EnergyServiceId, EnergyServiceType, "GetMaxEffect"), "maxeffect"));
+                Assert.Equal("40", Web.Out(Web.Soap(url, EnergyServiceId, EnergyServiceType, "GetMinEffect"), "mineffect"));
                 meter.SwitchServices_TurnOff();
                 Assert.Equal("2", Web.Out(Web.Soap(url, EnergyServiceId, EnergyServiceType, "GetMaxEffect"), "maxeffect"));
+                Assert.Equal("", Web.Out(Web.Soap(url, EnergyServiceId, EnergyServiceType, "GetMinEffect"), "mineffect"));
             }
             finally { meter.Stop(); }
         }

@@ -6,7 +6,7 @@ namespace IoT
     /// <summary>
     /// A device's energy profile:
     /// &lt;energyprofile&gt;
-    ///   &lt;mode name="running"&gt;&lt;maxeffect&gt;60&lt;/maxeffect&gt;&lt;averageeffect&gt;55&lt;/averageeffect&gt;&lt;/mode&gt;
+    ///   &lt;mode name="running"&gt;&lt;maxeffect&gt;60&lt;/maxeffect&gt;&lt;mineffect&gt;50&lt;/mineffect&gt;&lt;averageeffect&gt;55&lt;/averageeffect&gt;&lt;/mode&gt;
     ///   &lt;mode name="standby"&gt;&lt;maxeffect&gt;2&lt;/maxeffect&gt;&lt;averageeffect&gt;1&lt;/averageeffect&gt;&lt;/mode&gt;
     ///   &lt;minimumruntime&gt;60&lt;/minimumruntime&gt;
     /// &lt;/energyprofile&gt;
@@ -68,6 +68,16 @@ namespace IoT
         public string GetMaxEffect(string mode)
         {
             return GetModeValue(mode, "maxeffect");
+        }
+
+        /// <summary>
+        /// Minimum effect of a mode
+        /// </summary>
+        /// <param name="mode">mode name, e.g. running, standby</param>
+        /// <returns>the effect, "" when the profile has none for the mode</returns>
+        public string GetMinEffect(string mode)
+        {
+            return GetModeValue(mode, "mineffect");
         }
 
         /// <summary>

@@ -279,13 +279,16 @@ namespace IoT
         }
 
         /// <summary>
-        /// Minimum effect. Energy profiles hold maximum and average effects only.
+        /// Minimum effect of the current energy mode ("running" when no mode is set)
         /// </summary>
-        /// <returns>""</returns>
+        /// <returns>effect in watts, "" when the profile has none</returns>
         public virtual string EnergyService_GetMinEffect()
         {
             OutputToConsole("EnergyService_GetMinEffect()");
-            return "";
+            EnergyProfile profile = m_energyprofile;
+            if (profile == null)
+                return "";
+            return profile.GetMinEffect(GetProfileMode());
         }
 
         /// <summary>
