@@ -45,6 +45,28 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void StartedLogModelLogsItsPropertiesUntilStopped()
+        {
+            var meter = StartMeter();
+            try
+            {
+                var url = new UPnPDeviceUrl(meter);
+                Web.Soap(url, MemoryServiceId, MemoryServiceType, "SetLogModel", "key", "lamp", "logmodel", "colour,room");
+                Assert.Equal("colour,room", Web.Out(Web.Soap(url, MemoryServiceId, MemoryServiceType, "GetLogModel", "key", "lamp"), "logmodel"));
+
+                Web.Soap(url, MemoryServiceId, MemoryServiceType, "StartModelLog", "key", "lamp");
+                Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "room", "value", "hall");
+                Web.Soap(url, MemoryServiceId, MemoryServiceType, "StopModelLog", "key", "lamp");
+                Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "room", "value", "kitchen");
+
+                XmlDocument answer = Web.Soap(url, MemoryServiceId, MemoryServiceType, "RetrievePropertyLog", "key", "room", "From", "", "To", "");
+                XmlNodeList values = Rows(Web.Out(answer, "log")).SelectNodes("/devicetable/row/Value");
+                Assert.Equal(new[] { "hall" }, values.Cast<XmlNode>().Select(v => v.InnerText));
+            }
+            finally { meter.Stop(); }
+        }
+
+        [Fact]
         public void SavedStateIsReloaded()
         {
             var meter = StartMeter();

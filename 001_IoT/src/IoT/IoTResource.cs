@@ -55,6 +55,7 @@ namespace IoT
         public object m_energywebservice;
         public string[] m_eventvariables = null;
         public string[] m_logvariables = null;
+        public Dictionary<string, string> m_logmodels = new Dictionary<string, string>(); // log model per key, comma separated properties
         public string m_eventmanagerurl = "http://127.0.0.1:8124/Service";
         public string m_networkmanagerurl = "http://localhost:8082/axis/services/NetworkManagerApplication";
         public string m_IoTservicediscoverymode = ""; // discover IoTservices automatically, values: no, yes
@@ -3777,7 +3778,10 @@ namespace IoT
 		public virtual string MemoryService_GetLogModel(string key)
 		{
 			OutputToConsole("MemoryService_GetLogModel("+key.ToString()+")");
-			return "Sample String"; 
+            string logmodel;
+            if (m_logmodels.TryGetValue(key, out logmodel))
+                return logmodel;
+			return "";
 		}
 
         /// <summary>
@@ -3975,6 +3979,7 @@ namespace IoT
 		public virtual void MemoryService_SetLogModel(string key, string logmodel)
 		{
 			OutputToConsole("MemoryService_SetLogModel("+key.ToString()+logmodel.ToString()+")");
+            m_logmodels[key] = logmodel;
 		}
 
         /// <summary>
@@ -3984,6 +3989,9 @@ namespace IoT
 		public virtual void MemoryService_StartModelLog(string key)
 		{
 			OutputToConsole("MemoryService_StartModelLog("+key.ToString()+")");
+            string logmodel;
+            if (m_logmodels.TryGetValue(key, out logmodel))
+                MemoryService_LogProperty(key, logmodel, 0);
 		}
 
         /// <summary>
@@ -3993,6 +4001,14 @@ namespace IoT
 		public virtual void MemoryService_StopModelLog(string key)
 		{
 			OutputToConsole("MemoryService_StopModelLog("+key.ToString()+")");
+            string logmodel;
+            if (m_logmodels.TryGetValue(key, out logmodel) && m_logvariables != null)
+            {
+                List<string> logvariables = new List<string>(m_logvariables);
+                foreach (string property in logmodel.Split(','))
+                    logvariables.Remove(property);
+                m_logvariables = logvariables.ToArray();
+            }
 		}
 
         /// <summary>
