@@ -1,7 +1,7 @@
 // Stand-in for the outside UPnP device library (namespace OpenSource.UPnP), written from its
 // callers in this repository. This file holds UPnPService: state variables, actions bound by
-// reflection to the service object's public methods, the service description (SCPD) and local
-// invocation.
+// reflection to the service object's public methods, the service description (SCPD) and
+// invocation: here, or by a SOAP request straight to an absolute control URL.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,7 +49,7 @@ namespace OpenSource.UPnP
         /// <summary>Relative to the device base URL: "_" + ServiceID + "_event" (not served: no eventing).</summary>
         public string EventURL { get { return "_" + ServiceID + "_event"; } }
 
-        /// <summary>Control URL used by InvokeSync's callers; defaults to ControlURL. Writing it changes nothing else.</summary>
+        /// <summary>Control URL InvokeSync uses; defaults to ControlURL. An absolute http URL makes InvokeSync call there.</summary>
         public string __controlurl
         {
             get { return controlUrlOverride ?? ControlURL; }
@@ -248,9 +248,15 @@ namespace OpenSource.UPnP
             return result;
         }
 
-        /// <summary>Runs the action here (this is the device side) and returns the return value itself; out values are written back into args.</summary>
+        /// <summary>
+        /// Runs the action and returns the return value itself; out values are written back into
+        /// args. On an absolute http __controlurl the action is sent there as a SOAP request (values
+        /// come back as text), else it runs here.
+        /// </summary>
         public object InvokeSync(string methodName, UPnPArgument[] args)
         {
+            if (__controlurl.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
+                return InvokeRemote(methodName, args);
             ArrayList list = new ArrayList();
             if (args != null)
                 foreach (UPnPArgument a in args)
@@ -271,6 +277,70 @@ namespace OpenSource.UPnP
             }
             UPnPArgument retArg = ret as UPnPArgument;
             return retArg != null ? retArg.DataValue : ret;
+        }
+
+        private object InvokeRemote(string methodName, UPnPArgument[] args)
+        {
+            const string soapNs = "http://schemas.xmlsoap.org/soap/envelope/";
+            MemoryStream ms = new MemoryStream();
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.Encoding = new UTF8Encoding(false);
+            using (XmlWriter w = XmlWriter.Create(ms, settings))
+            {
+                w.WriteStartElement("s", "Envelope", soapNs);
+                w.WriteAttributeString("s", "encodingStyle", soapNs, "http://schemas.xmlsoap.org/soap/encoding/");
+                w.WriteStartElement("s", "Body", soapNs);
+                w.WriteStartElement("u", methodName, ServiceURN);
+                if (args != null)
+                    foreach (UPnPArgument a in args)
+                        if (a != null && a.Direction != "out")
+                            w.WriteElementString(a.Name, SerializeObjectInstance(a.DataValue));
+                w.WriteEndDocument();
+            }
+            byte[] body = ms.ToArray();
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(__controlurl);
+            request.Method = "POST";
+            request.ContentType = "text/xml; charset=\"utf-8\"";
+            request.Headers.Add("SOAPACTION", "\"" + ServiceURN + "#" + methodName + "\"");
+            using (Stream s = request.GetRequestStream())
+                s.Write(body, 0, body.Length);
+
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                using (WebResponse response = request.GetResponse())
+                    doc.Load(response.GetResponseStream());
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                using (WebResponse response = e.Response)
+                    doc.Load(response.GetResponseStream());
+                XmlNodeList code = doc.GetElementsByTagName("errorCode", "urn:schemas-upnp-org:control-1-0");
+                XmlNodeList text = doc.GetElementsByTagName("errorDescription", "urn:schemas-upnp-org:control-1-0");
+                if (code.Count == 0 || text.Count == 0)
+                    throw;
+                throw new UPnPCustomException(int.Parse(code[0].InnerText, CultureInfo.InvariantCulture), text[0].InnerText);
+            }
+
+            string returnName = null;
+            UPnPAction action = GetAction(methodName);
+            if (action != null)
+                foreach (UPnPArgument a in action.Arguments)
+                    if (a.IsReturnValue)
+                        returnName = a.Name;
+            object ret = null;
+            foreach (XmlNode n in doc.GetElementsByTagName(methodName + "Response", "*")[0].ChildNodes)
+            {
+                if (!(n is XmlElement))
+                    continue;
+                if (n.LocalName == returnName)
+                    ret = n.InnerText;
+                else if (args != null)
+                    foreach (UPnPArgument a in args)
+                        if (a != null && a.Direction == "out" && a.Name == n.LocalName)
+                            a.DataValue = n.InnerText;
+            }
+            return ret;
         }
 
         private object Run(string methodName, ref ArrayList args, bool strict)
@@ -486,7 +556,7 @@ namespace OpenSource.UPnP
 
         // ---- compile-only members, with plain behaviour ----
 
-        /// <summary>Kept for callers; this device-side stand-in always invokes locally.</summary>
+        /// <summary>Kept for callers; InvokeSync calls a remote control URL directly, with no tunnel.</summary>
         public void SetSOAPTunnelAddress(string address, string tunnelPath, string tunnelSuffix, string port)
         {
         }

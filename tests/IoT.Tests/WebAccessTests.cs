@@ -72,6 +72,24 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void ActionOnARedirectedDeviceRunsOnItsRedirectEndpoint()
+        {
+            var meter1 = StartMeter(1);
+            var meter3 = StartMeter(3);
+            try
+            {
+                var url = new UPnPDeviceUrl(meter1);
+                Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "redirectendpoint", "value", meter3.BaseURL.ToString());
+
+                Web.Soap(url, SwitchServiceId, SwitchServiceType, "TurnOn");
+
+                Assert.Equal("on", meter3.SwitchServices_GetSwitchStatus());
+                Assert.NotEqual("on", meter1.SwitchServices_GetSwitchStatus());
+            }
+            finally { StopMeter(meter1); StopMeter(meter3); }
+        }
+
+        [Fact]
         public void CreateWSOverUPnPThenTheMeterWebServiceSwitchesTheMeter()
         {
             var meter = StartMeter(1);

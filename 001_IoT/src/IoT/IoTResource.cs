@@ -1445,7 +1445,7 @@ namespace IoT
             }
             else
             {
-                return base.Invoke(Control, XML, SOAPACTION, WebSession);
+                return Invoke2(Control, XML, SOAPACTION, WebSession);
             }
         }
 
