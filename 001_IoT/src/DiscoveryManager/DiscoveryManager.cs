@@ -29,19 +29,14 @@ namespace DiscoveryManager
 
         /// <summary>
         /// Ready a resource created by the manager, before the resource is started: give it the
-        /// manager's settings, add its services, keep it and load its energy profile and policy.
+        /// manager's gateway and discovery mode, add its services, keep it and load its energy
+        /// profile and policy.
         /// </summary>
         /// <param name="resource">the new resource</param>
         public virtual void InitialiseResource(IoT.IoTResource resource)
         {
-            // settings of the manager that the resource shares
+            // the manager's gateway, which the resource has no setting for
             resource.SetGateway(GetGateway());
-            resource.SetEventManagerUrl(m_eventmanagerurl);
-            resource.SetDefaultWSBinding(GetDefaultWSBinding());
-            resource.SetWSPrefix(m_wsprefix);
-            resource.SetWSPort(m_wsport);
-            resource.SetWSSuffix(m_wssuffix);
-            resource.SetWSDLTransform(GetWSDLTransform());
 
             // the discovery mode decides which services AddServices adds, so it goes first
             string discoverymode = GetCustomFieldFromDescription("discoverymode", "IoT");

@@ -106,9 +106,6 @@ namespace IoT
             String wsport = ConfigurationSettings.AppSettings["wsport"];
             if (!String.IsNullOrEmpty(wsport))
                 m_wsport = wsport;
-            String eventmanagerurl = ConfigurationSettings.AppSettings["eventmanagerurl"];
-            if (!String.IsNullOrEmpty(eventmanagerurl))
-                m_eventmanagerurl = eventmanagerurl;
             String wsdltransform = ConfigurationSettings.AppSettings["wsdltransform"];
             if (!String.IsNullOrEmpty(wsdltransform))
                 m_wsdltransform = wsdltransform;

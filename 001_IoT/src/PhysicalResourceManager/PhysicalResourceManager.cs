@@ -12,18 +12,6 @@ namespace PhysicalResourceManager
     /// </summary>
     public class PhysicalResourceManager
     {
-        /// <summary>
-        /// Event manager used while no resource is set; the same default as the resource's
-        /// m_eventmanagerurl.
-        /// </summary>
-        public const string DefaultEventManagerUrl = "http://127.0.0.1:8124/Service";
-
-        /// <summary>
-        /// Milliseconds to wait for the event manager. Events are published synchronously, also
-        /// from inside the resource's lock, so a silent event manager must not block for long.
-        /// </summary>
-        public int m_timeout = 5000;
-
         private IoT.IoTResource m_iotdevice = null;
         private string m_errormessage = "";
 
@@ -54,41 +42,27 @@ namespace PhysicalResourceManager
         /// <param name="topic">event topic</param>
         /// <param name="keys">event keys, may be null</param>
         /// <param name="values">event values, may be null</param>
-        /// <returns>true when the event manager accepted the event (2xx), else false</returns>
+        /// <returns>true when the event manager accepted the event, else false</returns>
         public bool PublishEvent(string topic, string[] keys, string[] values)
         {
-            string url = GetEventManagerUrl();
+            string url = m_iotdevice.m_eventmanagerurl;
             try
             {
-                if (url == null || url == "")
-                {
-                    m_errormessage = "No event manager url";
-                    return false;
-                }
-
                 byte[] body = new UTF8Encoding(false).GetBytes(EventToXML(topic, keys, values));
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "POST";
                 request.ContentType = "text/xml; charset=utf-8";
                 request.ContentLength = body.Length;
-                request.AllowAutoRedirect = false;
-                request.Timeout = m_timeout;
-                request.ReadWriteTimeout = m_timeout;
 
                 using (Stream requeststream = request.GetRequestStream())
                 {
                     requeststream.Write(body, 0, body.Length);
                 }
 
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (request.GetResponse())
                 {
-                    int status = (int)response.StatusCode;
-                    if (status >= 200 && status < 300)
-                        return true;
-
-                    m_errormessage = "Event manager " + url + " answered " + status;
-                    return false;
+                    return true;
                 }
             }
             catch (Exception e)
@@ -102,8 +76,7 @@ namespace PhysicalResourceManager
         /// <summary>
         /// The event as XML:
         /// &lt;event&gt;&lt;topic&gt;topic&lt;/topic&gt;&lt;eventpart&gt;&lt;key&gt;key&lt;/key&gt;&lt;value&gt;value&lt;/value&gt;&lt;/eventpart&gt;...&lt;/event&gt;
-        /// with one eventpart per key. A value that is an XML fragment is kept as XML, any other
-        /// value is written as text.
+        /// with one eventpart per key.
         /// </summary>
         /// <param name="topic">event topic</param>
         /// <param name="keys">event keys, null gives no eventparts</param>
@@ -139,13 +112,7 @@ namespace PhysicalResourceManager
                         writer.WriteFullEndElement();
 
                         writer.WriteStartElement("value");
-                        if (value != null && value != "")
-                        {
-                            if (IsXmlFragment(value))
-                                writer.WriteRaw(value);
-                            else
-                                writer.WriteString(value);
-                        }
+                        writer.WriteString(value ?? "");
                         writer.WriteFullEndElement();
 
                         writer.WriteEndElement();
@@ -155,34 +122,6 @@ namespace PhysicalResourceManager
                 writer.WriteEndElement();
             }
             return eventxml.ToString();
-        }
-
-        /// <summary>
-        /// The url of the resource's event manager, the default one while no resource is set
-        /// </summary>
-        private string GetEventManagerUrl()
-        {
-            if (m_iotdevice == null)
-                return DefaultEventManagerUrl;
-            return m_iotdevice.m_eventmanagerurl;
-        }
-
-        /// <summary>
-        /// Check if a value can stand as the content of an element
-        /// </summary>
-        private static bool IsXmlFragment(string value)
-        {
-            try
-            {
-                XmlDocument doc = new XmlDocument();
-                doc.XmlResolver = null;
-                doc.LoadXml("<value>" + value + "</value>");
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
         }
     }
 }
