@@ -8,8 +8,8 @@ using static IoT.Tests.ServiceIds;
 namespace IoT.Tests
 {
     /// <summary>
-    /// A virtual meter as the program makes it: its UPnP description and control (issue 3), and its
-    /// switching under an energy profile and policy, with events to the event manager (issue 4).
+    /// A virtual meter as the program makes it: its UPnP description and control, and its
+    /// switching under an energy profile and policy, with events to the event manager.
     /// </summary>
     public class DeviceTests : TempFolder
     {

@@ -17,7 +17,10 @@ namespace IoT
         {
             lock (m_lock)
             {
-                if (m_hooked) return;
+                if (m_hooked)
+                {
+                    return;
+                }
                 AppDomain.CurrentDomain.AssemblyResolve += ResolveFromBaseDirectory;
                 m_hooked = true;
             }
@@ -29,7 +32,10 @@ namespace IoT
             foreach (string extension in new string[] { ".dll", ".exe" })
             {
                 string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + extension);
-                if (File.Exists(path)) return Assembly.LoadFrom(path);
+                if (File.Exists(path))
+                {
+                    return Assembly.LoadFrom(path);
+                }
             }
             return null;
         }

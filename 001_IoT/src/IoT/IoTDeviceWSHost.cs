@@ -41,14 +41,20 @@ namespace IoT
             {
             }
             myServiceHost.Open();
-            lock (myServiceHosts) myServiceHosts[theWS] = myServiceHost;
+            lock (myServiceHosts)
+            {
+                myServiceHosts[theWS] = myServiceHost;
+            }
 
 
         }
         internal static void StopService(Object theWS)
         {
             ServiceHost myServiceHost;
-            lock (myServiceHosts) myServiceHost = myServiceHosts[theWS];
+            lock (myServiceHosts)
+            {
+                myServiceHost = myServiceHosts[theWS];
+            }
             if (myServiceHost.State != CommunicationState.Closed)
                 myServiceHost.Close();
         }
