@@ -20,10 +20,6 @@ namespace OpenSource.UPnP
         private readonly List<KeyValuePair<string, string>> tags = new List<KeyValuePair<string, string>>();
         private byte[] body = new byte[0];
 
-        public HTTPMessage()
-        {
-        }
-
         /// <summary>Request method (GET, POST, ...); null on responses.</summary>
         public string Directive { get; internal set; }
 
@@ -63,17 +59,6 @@ namespace OpenSource.UPnP
                 tags.RemoveAll(t => string.Equals(t.Key, name, StringComparison.OrdinalIgnoreCase));
                 tags.Add(new KeyValuePair<string, string>(name, value ?? ""));
             }
-        }
-
-        internal string GetTag(string name)
-        {
-            lock (tags)
-            {
-                foreach (KeyValuePair<string, string> t in tags)
-                    if (string.Equals(t.Key, name, StringComparison.OrdinalIgnoreCase))
-                        return t.Value;
-            }
-            return "";
         }
 
         internal bool HasTag(string name)
@@ -121,7 +106,6 @@ namespace OpenSource.UPnP
         public HTTPHeaderTable HTTPHeaders { get; private set; }
 
         internal bool Sent { get; private set; }
-        internal bool HeadOnly { get; set; }
 
         /// <summary>The session whose request the current thread is serving, if any.</summary>
         internal static HTTPSession Current
@@ -142,7 +126,7 @@ namespace OpenSource.UPnP
                 Sent = true;
                 try
                 {
-                    byte[] raw = Serialize(packet, HeadOnly);
+                    byte[] raw = Serialize(packet);
                     stream.Write(raw, 0, raw.Length);
                     stream.Flush();
                 }
@@ -155,7 +139,7 @@ namespace OpenSource.UPnP
             }
         }
 
-        internal static byte[] Serialize(HTTPMessage m, bool headOnly)
+        internal static byte[] Serialize(HTTPMessage m)
         {
             int code = m.StatusCode == 0 ? 200 : m.StatusCode;
             string reason = string.IsNullOrEmpty(m.StatusData) ? ReasonPhrase(code) : m.StatusData.Replace("\r", " ").Replace("\n", " ");
@@ -187,7 +171,7 @@ namespace OpenSource.UPnP
             head.Append("Content-Length: ").Append(body.Length.ToString(CultureInfo.InvariantCulture)).Append("\r\n");
             head.Append("Connection: close\r\n\r\n");
             byte[] h = Encoding.UTF8.GetBytes(head.ToString());
-            if (headOnly || body.Length == 0)
+            if (body.Length == 0)
                 return h;
             byte[] all = new byte[h.Length + body.Length];
             Buffer.BlockCopy(h, 0, all, 0, h.Length);
@@ -207,8 +191,6 @@ namespace OpenSource.UPnP
                 case 403: return "Forbidden";
                 case 404: return "Not Found";
                 case 405: return "Method Not Allowed";
-                case 411: return "Length Required";
-                case 413: return "Payload Too Large";
                 case 500: return "Internal Server Error";
                 case 501: return "Not Implemented";
                 case 503: return "Service Unavailable";
@@ -220,9 +202,6 @@ namespace OpenSource.UPnP
     /// <summary>A small HTTP/1.1 server for one device, on 127.0.0.1. One thread per connection, one request per connection.</summary>
     internal sealed class DeviceHttpServer
     {
-        private const int MaxHeaderBytes = 64 * 1024;
-        private const int MaxBodyBytes = 16 * 1024 * 1024;
-
         private readonly UPnPDevice device;
         private TcpListener listener;
         private Thread acceptThread;
@@ -316,12 +295,11 @@ namespace OpenSource.UPnP
                 if (error != null)
                 {
                     HTTPMessage bad = new HTTPMessage();
-                    bad.StatusCode = error == "413" ? 413 : (error == "411" ? 411 : 400);
+                    bad.StatusCode = 400;
                     bad.StringBuffer = HTTPSession.ReasonPhrase(bad.StatusCode);
                     session.Send(bad);
                     return;
                 }
-                session.HeadOnly = request.Directive == "HEAD";
                 HTTPSession.Current = session;
                 try
                 {
@@ -390,8 +368,6 @@ namespace OpenSource.UPnP
                     headBytes.SetLength(end);
                     break;
                 }
-                if (total > MaxHeaderBytes)
-                    return "413";
             }
 
             string headText = Encoding.UTF8.GetString(headBytes.GetBuffer(), 0, (int)headBytes.Length);
@@ -403,11 +379,6 @@ namespace OpenSource.UPnP
             HTTPMessage msg = new HTTPMessage();
             msg.Directive = first[0].ToUpperInvariant();
             string target = first[1];
-            if (target.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || target.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-            {
-                int slash = target.IndexOf('/', target.IndexOf("//", StringComparison.Ordinal) + 2);
-                target = slash < 0 ? "/" : target.Substring(slash);
-            }
             int hash = target.IndexOf('#');
             if (hash >= 0)
                 target = target.Substring(0, hash);
@@ -442,46 +413,12 @@ namespace OpenSource.UPnP
 
             // body
             PrefixedReader reader = new PrefixedReader(stream, leftover);
-            string te = headers["TRANSFER-ENCODING"] as string;
             string cl = headers["CONTENT-LENGTH"] as string;
-            if (te != null && te.IndexOf("chunked", StringComparison.OrdinalIgnoreCase) >= 0)
-            {
-                MemoryStream body = new MemoryStream();
-                while (true)
-                {
-                    string sizeLine = reader.ReadLine();
-                    if (sizeLine == null)
-                        return "400";
-                    int semi = sizeLine.IndexOf(';');
-                    if (semi >= 0)
-                        sizeLine = sizeLine.Substring(0, semi);
-                    int size;
-                    if (!int.TryParse(sizeLine.Trim(), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out size) || size < 0)
-                        return "400";
-                    if (size == 0)
-                    {
-                        // trailers up to the blank line
-                        string trailer;
-                        while (!string.IsNullOrEmpty(trailer = reader.ReadLine())) { }
-                        break;
-                    }
-                    if (body.Length + size > MaxBodyBytes)
-                        return "413";
-                    byte[] chunk = reader.ReadExactly(size);
-                    if (chunk == null)
-                        return "400";
-                    body.Write(chunk, 0, chunk.Length);
-                    reader.ReadLine();
-                }
-                msg.BodyBuffer = body.ToArray();
-            }
-            else if (!string.IsNullOrEmpty(cl))
+            if (!string.IsNullOrEmpty(cl))
             {
                 int length;
                 if (!int.TryParse(cl.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out length) || length < 0)
                     return "400";
-                if (length > MaxBodyBytes)
-                    return "413";
                 byte[] body = reader.ReadExactly(length);
                 if (body == null)
                     return "400";
@@ -502,13 +439,6 @@ namespace OpenSource.UPnP
             {
                 this.stream = stream;
                 this.prefix = prefix ?? new byte[0];
-            }
-
-            private int ReadByte()
-            {
-                if (pos < prefix.Length)
-                    return prefix[pos++];
-                return stream.ReadByte();
             }
 
             internal byte[] ReadExactly(int count)
@@ -532,19 +462,6 @@ namespace OpenSource.UPnP
                 return result;
             }
 
-            internal string ReadLine()
-            {
-                StringBuilder sb = new StringBuilder();
-                while (true)
-                {
-                    int b = ReadByte();
-                    if (b < 0)
-                        return sb.Length == 0 ? null : sb.ToString();
-                    if (b == '\n')
-                        return sb.ToString().TrimEnd('\r');
-                    sb.Append((char)b);
-                }
-            }
         }
     }
 }

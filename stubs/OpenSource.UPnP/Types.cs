@@ -77,8 +77,6 @@ namespace OpenSource.UPnP
     /// <summary>An action argument, or a value passed to / returned from an action.</summary>
     public class UPnPArgument
     {
-        private string dataType;
-
         public UPnPArgument(string name, object value)
         {
             Name = name;
@@ -94,19 +92,8 @@ namespace OpenSource.UPnP
 
         public bool IsReturnValue { get; set; }
 
-        /// <summary>The UPnP data type (i4, string, ...): set explicitly, else from the related variable or the value.</summary>
-        public string DataType
-        {
-            get
-            {
-                if (dataType != null)
-                    return dataType;
-                if (RelatedStateVar != null)
-                    return RelatedStateVar.ValueType;
-                return DataValue == null ? "string" : UPnPStateVariable.UPnPTypeOf(DataValue.GetType());
-            }
-            set { dataType = value; }
-        }
+        /// <summary>The UPnP data type (i4, string, ...) as set; nothing here reads it.</summary>
+        public string DataType { get; set; }
 
         public UPnPStateVariable RelatedStateVar { get; internal set; }
 
@@ -280,11 +267,9 @@ namespace OpenSource.UPnP
     /// <summary>A state variable with moderation settings. Moderation is not applied: values change at once.</summary>
     public class UPnPModeratedStateVariable : UPnPStateVariable
     {
-        /// <summary>Merges values between moderated updates (kept, not used).</summary>
+        /// <summary>What merges values between moderated updates (kept, not used).</summary>
         public interface IAccumulator
         {
-            object Merge(object current, object newObject);
-            object Reset();
         }
 
         public UPnPModeratedStateVariable(string name, Type type, bool sendEvent)

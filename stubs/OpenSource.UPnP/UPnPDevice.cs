@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Net;
@@ -16,7 +15,7 @@ using System.Xml;
 
 namespace OpenSource.UPnP
 {
-    public class UPnPDevice : IDisposable
+    public class UPnPDevice
     {
         private const string DeviceNs = "urn:schemas-upnp-org:device-1-0";
         private const string SoapNs = "http://schemas.xmlsoap.org/soap/envelope/";
@@ -283,8 +282,8 @@ namespace OpenSource.UPnP
 
         /// <summary>
         /// Serves the device over HTTP on 127.0.0.1 and writes its base URL to the console. Port:
-        /// the one used before (on a restart), else appSettings "upnpport" if set and free, else
-        /// any free port. On a device already served it only writes the URL again.
+        /// the one used before (on a restart), else any free port. On a device already served it
+        /// only writes the URL again.
         /// </summary>
         public virtual void StartDevice()
         {
@@ -293,11 +292,8 @@ namespace OpenSource.UPnP
             {
                 if (server == null)
                 {
-                    int preferred = lastPort;
-                    if (preferred == 0)
-                        preferred = ConfiguredPort();
                     DeviceHttpServer s = new DeviceHttpServer(this);
-                    s.Start(preferred);
+                    s.Start(lastPort);
                     server = s;
                     lastPort = s.EndPoint.Port;
                     localEndPoints = new IPEndPoint[] { s.EndPoint };
@@ -329,25 +325,10 @@ namespace OpenSource.UPnP
             }
         }
 
-        private static int ConfiguredPort()
-        {
-            try
-            {
-                string v = ConfigurationManager.AppSettings["upnpport"];
-                int port;
-                if (!string.IsNullOrEmpty(v) && int.TryParse(v.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out port) && port > 0 && port < 65536)
-                    return port;
-            }
-            catch (Exception)
-            {
-            }
-            return 0;
-        }
-
         // ---- HTTP dispatch ----
 
         /// <summary>
-        /// Called by the server for each request: GET/HEAD go to Get, POST to Post (SOAPACTION
+        /// Called by the server for each request: GET goes to Get, POST to Post (SOAPACTION
         /// header verbatim, "" if absent); the reply is sent with WebSession.Send. A null reply is
         /// sent as 404. Exceptions are left to the server, which turns them into an error reply.
         /// </summary>
@@ -357,7 +338,7 @@ namespace OpenSource.UPnP
             {
                 HTTPMessage response;
                 string method = (msg.Directive ?? "").ToUpperInvariant();
-                if (method == "GET" || method == "HEAD")
+                if (method == "GET")
                 {
                     response = Get(msg.DirectiveObj, WebSession.Local);
                 }
@@ -370,7 +351,7 @@ namespace OpenSource.UPnP
                 {
                     response = new HTTPMessage();
                     response.StatusCode = 405;
-                    response.AddTag("Allow", "GET, HEAD, POST");
+                    response.AddTag("Allow", "GET, POST");
                     response.StringBuffer = "Method Not Allowed";
                 }
                 if (response == null)
@@ -649,39 +630,9 @@ namespace OpenSource.UPnP
 
         // ---- discovery / events (no SSDP, no GENA here) ----
 
-        /// <summary>
-        /// Adds to ResponseList one search answer (HTTPMessage) per target of this device that ST
-        /// names: "ssdp:all", "upnp:rootdevice", "uuid:UDN", the device type or a service type.
-        /// Nothing sends them: there is no SSDP in this stand-in.
-        /// </summary>
+        /// <summary>Answers an SSDP search. Does nothing here: there is no SSDP in this stand-in.</summary>
         public virtual void ContainsSearchTarget(string ST, string Location, ArrayList ResponseList)
         {
-            if (ST == null || ResponseList == null)
-                return;
-            bool all = ST == "ssdp:all";
-            string udn = "uuid:" + UniqueDeviceName;
-            if ((all || ST == "upnp:rootdevice") && ParentDevice == null)
-                ResponseList.Add(SearchAnswer("upnp:rootdevice", udn + "::upnp:rootdevice", Location));
-            if (all || ST == udn)
-                ResponseList.Add(SearchAnswer(udn, udn, Location));
-            if (all || ST == DeviceURN)
-                ResponseList.Add(SearchAnswer(DeviceURN, udn + "::" + DeviceURN, Location));
-            foreach (UPnPService s in Services)
-                if (all || ST == s.ServiceURN)
-                    ResponseList.Add(SearchAnswer(s.ServiceURN, udn + "::" + s.ServiceURN, Location));
-        }
-
-        private HTTPMessage SearchAnswer(string st, string usn, string location)
-        {
-            HTTPMessage m = new HTTPMessage();
-            m.StatusCode = 200;
-            m.StatusData = "OK";
-            m.AddTag("ST", st);
-            m.AddTag("USN", usn);
-            m.AddTag("Location", location ?? "");
-            m.AddTag("EXT", "");
-            m.AddTag("Cache-Control", "max-age=" + ExpirationTimeout.ToString(CultureInfo.InvariantCulture));
-            return m;
         }
 
         /// <summary>Receives an event (topic, event XML). Does nothing here.</summary>
@@ -691,16 +642,9 @@ namespace OpenSource.UPnP
 
         // ---- dispose ----
 
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
-        /// <summary>Stops serving the device.</summary>
+        /// <summary>The virtual IoTResource overrides; nothing here calls it.</summary>
         protected virtual void Dispose(bool disposing)
         {
-            StopDevice();
         }
     }
 }
