@@ -21,8 +21,6 @@ namespace EventManagerStub
         public string Topic;
         /// <summary>Parts in order. Key is the key's text; Value is the value's inner XML.</summary>
         public List<KeyValuePair<string, string>> Parts = new List<KeyValuePair<string, string>>();
-        public DateTime ReceivedAt;
-        public string RawBody;
 
         /// <summary>Value of the first part with this key, or null if there is none.</summary>
         public string Get(string key)
@@ -41,27 +39,24 @@ namespace EventManagerStub
         }
 
         /// <summary>
-        /// Parses an event document. The event element may be the root or nested (e.g. in a
-        /// wrapper); names are matched by local name so a namespace does not matter.
-        /// Throws XmlException / FormatException if the body is not an event.
+        /// Parses an event document, with &lt;event&gt; (no namespace) at the root as devices
+        /// send it. Throws XmlException / FormatException if the body is not an event.
         /// </summary>
         public static ReceivedEvent Parse(byte[] body)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(new MemoryStream(body));
-            XmlNode ev = doc.DocumentElement.LocalName == "event"
-                ? doc.DocumentElement
-                : doc.SelectSingleNode("//*[local-name()='event']");
-            if (ev == null) throw new FormatException("no <event> element");
-            XmlNode topic = ev.SelectSingleNode("*[local-name()='topic']");
+            XmlNode ev = doc.DocumentElement;
+            if (ev.Name != "event") throw new FormatException("the root is not <event>");
+            XmlNode topic = ev.SelectSingleNode("topic");
             if (topic == null) throw new FormatException("no <topic> in <event>");
 
             ReceivedEvent e = new ReceivedEvent();
             e.Topic = topic.InnerText;
-            foreach (XmlNode part in ev.SelectNodes("*[local-name()='eventpart']"))
+            foreach (XmlNode part in ev.SelectNodes("eventpart"))
             {
-                XmlNode k = part.SelectSingleNode("*[local-name()='key']");
-                XmlNode v = part.SelectSingleNode("*[local-name()='value']");
+                XmlNode k = part.SelectSingleNode("key");
+                XmlNode v = part.SelectSingleNode("value");
                 e.Parts.Add(new KeyValuePair<string, string>(
                     k == null ? null : k.InnerText, v == null ? null : v.InnerXml));
             }
@@ -117,11 +112,6 @@ namespace EventManagerStub
             get { lock (m_lock) return new List<ReceivedEvent>(m_events); }
         }
 
-        public void Clear()
-        {
-            lock (m_lock) m_events.Clear();
-        }
-
         /// <summary>
         /// Returns the first received event (already there or arriving within the timeout) that
         /// matches, or null on timeout. A null match accepts any event.
@@ -139,7 +129,6 @@ namespace EventManagerStub
                     TimeSpan left = end - DateTime.UtcNow;
                     if (left <= TimeSpan.Zero) return null;
                     Monitor.Wait(m_lock, left);
-                    if (seen > m_events.Count) seen = 0; // Clear() was called meanwhile
                 }
             }
         }
@@ -183,8 +172,6 @@ namespace EventManagerStub
                     Answer(resp, 400, "not an event document: " + ex.Message + "\n");
                     return;
                 }
-                e.ReceivedAt = DateTime.Now;
-                e.RawBody = Encoding.UTF8.GetString(body);
                 lock (m_lock)
                 {
                     m_events.Add(e);
