@@ -8,12 +8,13 @@
  *
  * SIGINT stands for the console's Ctrl-C event. The first call installs a SIGINT handler that
  * only writes one byte to a pipe, and starts a thread that waits on that pipe. When SIGINT
- * arrives, that thread calls the registered handlers with CTRL_C_EVENT, newest first, until one
- * returns TRUE (Mono attaches the foreign thread when it calls the delegate), then ends the
- * process: status 0 if a handler returned TRUE, 130 otherwise (also when none is registered).
+ * arrives, that thread calls the registered handler with CTRL_C_EVENT (Mono attaches the
+ * foreign thread when it calls the delegate), then ends the process: status 0 if the handler
+ * returned TRUE, 130 otherwise (also when none is registered).
  * (Windows lets the process go on when a handler returns TRUE for CTRL_C_EVENT; this stand-in
  * ends it anyway, as the project wants the program to stop on SIGINT.)
- * SetConsoleCtrlHandler(NULL, TRUE) makes SIGINT do nothing until (NULL, FALSE).
+ * main.cs registers one handler once, so there is one handler slot, and each call stores its
+ * handler there whatever Add says (no NULL-handler or remove forms).
  * The handler is installed even if SIGINT was ignored (e.g. a background job of a script).
  *
  * Mono's terminal console driver installs its own SIGINT handler when the console is first
@@ -37,13 +38,10 @@ typedef int BOOL;                          /* Win32 BOOL: 4 bytes, how Mono mars
 typedef BOOL (*HandlerRoutine)(int ctrl_type);
 
 #define CTRL_C_EVENT 0
-#define MAX_HANDLERS 64
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_once_t once = PTHREAD_ONCE_INIT;
-static HandlerRoutine handlers[MAX_HANDLERS];
-static int handler_count;
-static int ignore_ctrl_c;
+static HandlerRoutine registered;
 static int pipe_fds[2] = { -1, -1 };
 static int started;
 
@@ -69,19 +67,14 @@ static void install_sigint(void)
 
 static void deliver_ctrl_c(void)
 {
-    HandlerRoutine copy[MAX_HANDLERS];
-    int n, i, ignore, handled = 0;
+    HandlerRoutine handler;
+    int handled;
 
     pthread_mutex_lock(&lock);
-    n = handler_count;
-    memcpy(copy, handlers, sizeof(HandlerRoutine) * (size_t)n);
-    ignore = ignore_ctrl_c;
+    handler = registered;
     pthread_mutex_unlock(&lock);
 
-    if (ignore)
-        return;
-    for (i = n - 1; i >= 0 && !handled; i--)
-        handled = copy[i](CTRL_C_EVENT) != 0;
+    handled = handler != NULL && handler(CTRL_C_EVENT) != 0;
     /* exit() rather than _exit(): it runs atexit handlers, among them Mono's, which puts a
        terminal it set up back the way it was. */
     exit(handled ? 0 : 130);
@@ -123,32 +116,13 @@ static void start_watcher(void)
 
 BOOL SetConsoleCtrlHandler(HandlerRoutine handler, BOOL add)
 {
-    int i, ok = 1;
-
+    (void)add;
     pthread_once(&once, start_watcher);
     if (!started)
         return 0;
 
     pthread_mutex_lock(&lock);
-    if (handler == NULL) {
-        ignore_ctrl_c = add != 0;
-    } else if (add) {
-        if (handler_count < MAX_HANDLERS)
-            handlers[handler_count++] = handler;
-        else
-            ok = 0;
-    } else {
-        ok = 0;                          /* removing one that was never added fails */
-        for (i = handler_count - 1; i >= 0; i--) {
-            if (handlers[i] == handler) {
-                memmove(&handlers[i], &handlers[i + 1],
-                        sizeof(HandlerRoutine) * (size_t)(handler_count - i - 1));
-                handler_count--;
-                ok = 1;
-                break;
-            }
-        }
-    }
+    registered = handler;
     pthread_mutex_unlock(&lock);
-    return ok;
+    return 1;
 }
