@@ -461,7 +461,12 @@ namespace OpenSource.UPnP
                     if (ret != null)
                         w.WriteElementString(ret.Name, StripInvalidXmlChars(UPnPService.SerializeObjectInstance(ret.DataValue)));
                     else if (RetVal != null)
-                        w.WriteElementString("ReturnValue", StripInvalidXmlChars(UPnPService.SerializeObjectInstance(RetVal)));
+                    {
+                        // a bare value, as InvokeSync gives back, goes under the return argument's name
+                        object info = InvokerInfo[Thread.CurrentThread.GetHashCode()];
+                        string name = info != null && ((InvokerInfoStruct)info).RetArg != null ? ((InvokerInfoStruct)info).RetArg.Name : "ReturnValue";
+                        w.WriteElementString(name, StripInvalidXmlChars(UPnPService.SerializeObjectInstance(RetVal)));
+                    }
                     if (OutArgs != null)
                     {
                         foreach (UPnPArgument a in OutArgs)

@@ -85,6 +85,7 @@ namespace IoT.Tests
 
                 Assert.Equal("on", meter3.SwitchServices_GetSwitchStatus());
                 Assert.NotEqual("on", meter1.SwitchServices_GetSwitchStatus());
+                Assert.Equal("on", Web.Out(Web.Soap(url, SwitchServiceId, SwitchServiceType, "GetSwitchStatus"), "status"));
             }
             finally { StopMeter(meter1); StopMeter(meter3); }
         }
