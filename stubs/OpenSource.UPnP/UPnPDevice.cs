@@ -20,7 +20,7 @@ namespace OpenSource.UPnP
         private const string DeviceNs = "urn:schemas-upnp-org:device-1-0";
         private const string SoapNs = "http://schemas.xmlsoap.org/soap/envelope/";
         private const string SoapEncoding = "http://schemas.xmlsoap.org/soap/encoding/";
-        private const string ControlNs = "urn:schemas-upnp-org:control-1-0";
+        internal const string ControlNs = "urn:schemas-upnp-org:control-1-0";
 
         private readonly object fieldLock = new object();
         private readonly List<KeyValuePair<string, string>> customKeys = new List<KeyValuePair<string, string>>();
@@ -440,15 +440,8 @@ namespace OpenSource.UPnP
         /// </summary>
         protected HTTPMessage ParseInvokeResponse(string MethodTag, string SOAPACTION, string urn, object RetVal, UPnPArgument[] OutArgs)
         {
-            MemoryStream ms = new MemoryStream();
-            XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = new UTF8Encoding(false);
-            using (XmlWriter w = XmlWriter.Create(ms, settings))
+            byte[] body = SoapEnvelope(w =>
             {
-                w.WriteStartDocument();
-                w.WriteStartElement("s", "Envelope", SoapNs);
-                w.WriteAttributeString("s", "encodingStyle", SoapNs, SoapEncoding);
-                w.WriteStartElement("s", "Body", SoapNs);
                 if (MethodTag == "QueryStateVariable")
                 {
                     w.WriteStartElement("u", "QueryStateVariableResponse", ControlNs);
@@ -474,18 +467,35 @@ namespace OpenSource.UPnP
                                 w.WriteElementString(a.Name, StripInvalidXmlChars(UPnPService.SerializeObjectInstance(a.DataValue)));
                     }
                 }
-                w.WriteEndElement();
-                w.WriteEndElement();
-                w.WriteEndElement();
-                w.WriteEndDocument();
-            }
+            });
             HTTPMessage resp = new HTTPMessage();
             resp.StatusCode = 200;
             resp.StatusData = "OK";
             resp.AddTag("Content-Type", "text/xml; charset=\"utf-8\"");
             resp.AddTag("EXT", "");
-            resp.BodyBuffer = ms.ToArray();
+            resp.BodyBuffer = body;
             return resp;
+        }
+
+        /// <summary>
+        /// A SOAP envelope, UTF-8 without byte-order mark, with the body content that writeBody
+        /// writes; elements it leaves open are closed.
+        /// </summary>
+        internal static byte[] SoapEnvelope(Action<XmlWriter> writeBody)
+        {
+            MemoryStream ms = new MemoryStream();
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.Encoding = new UTF8Encoding(false);
+            using (XmlWriter w = XmlWriter.Create(ms, settings))
+            {
+                w.WriteStartDocument();
+                w.WriteStartElement("s", "Envelope", SoapNs);
+                w.WriteAttributeString("s", "encodingStyle", SoapNs, SoapEncoding);
+                w.WriteStartElement("s", "Body", SoapNs);
+                writeBody(w);
+                w.WriteEndDocument();
+            }
+            return ms.ToArray();
         }
 
         private static ArrayList ParseSoapRequest(string xml, string soapAction, out string methodName)
@@ -604,15 +614,8 @@ namespace OpenSource.UPnP
 
             int code = upnp != null ? upnp.ErrorCode : 501;
             string text = upnp != null ? upnp.ErrorDescription : "Action Failed: " + e.Message;
-            MemoryStream ms = new MemoryStream();
-            XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = new UTF8Encoding(false);
-            using (XmlWriter w = XmlWriter.Create(ms, settings))
+            m.BodyBuffer = SoapEnvelope(w =>
             {
-                w.WriteStartDocument();
-                w.WriteStartElement("s", "Envelope", SoapNs);
-                w.WriteAttributeString("s", "encodingStyle", SoapNs, SoapEncoding);
-                w.WriteStartElement("s", "Body", SoapNs);
                 w.WriteStartElement("s", "Fault", SoapNs);
                 w.WriteElementString("faultcode", "s:Client");
                 w.WriteElementString("faultstring", "UPnPError");
@@ -620,16 +623,9 @@ namespace OpenSource.UPnP
                 w.WriteStartElement("UPnPError", ControlNs);
                 w.WriteElementString("errorCode", ControlNs, code.ToString(CultureInfo.InvariantCulture));
                 w.WriteElementString("errorDescription", ControlNs, StripInvalidXmlChars(text ?? ""));
-                w.WriteEndElement();
-                w.WriteEndElement();
-                w.WriteEndElement();
-                w.WriteEndElement();
-                w.WriteEndElement();
-                w.WriteEndDocument();
-            }
+            });
             m.AddTag("Content-Type", "text/xml; charset=\"utf-8\"");
             m.AddTag("EXT", "");
-            m.BodyBuffer = ms.ToArray();
             return m;
         }
 

@@ -281,23 +281,14 @@ namespace OpenSource.UPnP
 
         private object InvokeRemote(string methodName, UPnPArgument[] args)
         {
-            const string soapNs = "http://schemas.xmlsoap.org/soap/envelope/";
-            MemoryStream ms = new MemoryStream();
-            XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = new UTF8Encoding(false);
-            using (XmlWriter w = XmlWriter.Create(ms, settings))
+            byte[] body = UPnPDevice.SoapEnvelope(w =>
             {
-                w.WriteStartElement("s", "Envelope", soapNs);
-                w.WriteAttributeString("s", "encodingStyle", soapNs, "http://schemas.xmlsoap.org/soap/encoding/");
-                w.WriteStartElement("s", "Body", soapNs);
                 w.WriteStartElement("u", methodName, ServiceURN);
                 if (args != null)
                     foreach (UPnPArgument a in args)
                         if (a != null && a.Direction != "out")
                             w.WriteElementString(a.Name, SerializeObjectInstance(a.DataValue));
-                w.WriteEndDocument();
-            }
-            byte[] body = ms.ToArray();
+            });
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(__controlurl);
             request.Method = "POST";
             request.ContentType = "text/xml; charset=\"utf-8\"";
@@ -315,8 +306,8 @@ namespace OpenSource.UPnP
             {
                 using (WebResponse response = e.Response)
                     doc.Load(response.GetResponseStream());
-                XmlNodeList code = doc.GetElementsByTagName("errorCode", "urn:schemas-upnp-org:control-1-0");
-                XmlNodeList text = doc.GetElementsByTagName("errorDescription", "urn:schemas-upnp-org:control-1-0");
+                XmlNodeList code = doc.GetElementsByTagName("errorCode", UPnPDevice.ControlNs);
+                XmlNodeList text = doc.GetElementsByTagName("errorDescription", UPnPDevice.ControlNs);
                 if (code.Count == 0 || text.Count == 0)
                     throw;
                 throw new UPnPCustomException(int.Parse(code[0].InnerText, CultureInfo.InvariantCulture), text[0].InnerText);
