@@ -16,7 +16,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
+using StandIns;
 
 namespace CosmStub
 {
@@ -25,16 +25,13 @@ namespace CosmStub
         /// <summary>Timestamp text exactly as posted (the caller sends a culture-formatted local time).</summary>
         public string Timestamp;
         public string Value;
-        /// <summary>Value of the X-PachubeApiKey header of the POST (null if absent).</summary>
-        public string ApiKey;
         public DateTime ReceivedAtUtc;
     }
 
-    /// <summary>HTTP stand-in for the feed API. Start(prefix) to listen, Stop() to end. Thread-safe.</summary>
+    /// <summary>HTTP stand-in for the feed API, taking any API key. Start(prefix) to listen, Stop() to end. Thread-safe.</summary>
     public class CosmServer
     {
         public const string DefaultPrefix = "http://127.0.0.1:8125/";
-        public const string ApiKeyHeader = "X-PachubeApiKey";
 
         private static readonly Regex PostPath = new Regex(@"/feeds/([^/]+)/datastreams/([^/]+)/datapoints/?$");
         private static readonly Regex CsvPath = new Regex(@"/feeds/([^/]+)/datastreams/([^/]+)\.csv$");
@@ -42,84 +39,21 @@ namespace CosmStub
 
         private readonly object m_lock = new object();
         private readonly Dictionary<string, List<Datapoint>> m_streams = new Dictionary<string, List<Datapoint>>();
-        private HttpListener m_listener;
-        private Thread m_thread;
-
-        /// <summary>If set, requests whose X-PachubeApiKey differs get 401. Null accepts any key.</summary>
-        public string ApiKey;
-
-        /// <summary>Print each request to the console (default true).</summary>
-        public bool Verbose = true;
+        private readonly LocalHttpListener m_listener = new LocalHttpListener();
 
         public string Prefix { get; private set; }
 
         public void Start(string prefix = DefaultPrefix)
         {
-            if (!prefix.EndsWith("/")) prefix += "/";
-            if (new Uri(prefix).Host != "127.0.0.1")
-                throw new ArgumentException("the stand-in binds only to 127.0.0.1: " + prefix);
-            HttpListener l = new HttpListener();
-            l.Prefixes.Add(prefix);
-            l.Start();
-            m_listener = l;
-            Prefix = prefix;
-            m_thread = new Thread(() => Loop(l)) { IsBackground = true, Name = "CosmStub" };
-            m_thread.Start();
+            Prefix = m_listener.Start(prefix, "CosmStub", Handle);
         }
 
         public void Stop()
         {
-            HttpListener l = m_listener;
-            m_listener = null;
-            if (l == null) return;
-            try { l.Close(); } catch (Exception) { }
-            if (m_thread != null) m_thread.Join(2000);
-        }
-
-        /// <summary>Snapshot of the datapoints stored for a feed/stream, oldest first (empty if none).</summary>
-        public List<Datapoint> GetDatapoints(string feedId, string datastreamId)
-        {
-            lock (m_lock)
-            {
-                List<Datapoint> list;
-                return m_streams.TryGetValue(Key(feedId, datastreamId), out list)
-                    ? new List<Datapoint>(list) : new List<Datapoint>();
-            }
-        }
-
-        /// <summary>Waits until the feed/stream holds at least count datapoints; false on timeout.</summary>
-        public bool WaitForDatapoints(string feedId, string datastreamId, int count, TimeSpan timeout)
-        {
-            DateTime end = DateTime.UtcNow + timeout;
-            lock (m_lock)
-            {
-                while (GetDatapoints(feedId, datastreamId).Count < count)
-                {
-                    TimeSpan left = end - DateTime.UtcNow;
-                    if (left <= TimeSpan.Zero) return false;
-                    Monitor.Wait(m_lock, left);
-                }
-                return true;
-            }
-        }
-
-        public void Clear()
-        {
-            lock (m_lock) m_streams.Clear();
+            m_listener.Stop();
         }
 
         private static string Key(string feed, string stream) { return feed + "\n" + stream; }
-
-        private void Loop(HttpListener l)
-        {
-            while (true)
-            {
-                HttpListenerContext ctx;
-                try { ctx = l.GetContext(); }
-                catch (Exception) { return; } // closed by Stop()
-                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
-            }
-        }
 
         private void Handle(HttpListenerContext ctx)
         {
@@ -128,12 +62,12 @@ namespace CosmStub
             {
                 int status;
                 string body = Route(req, out status);
-                if (Verbose) Console.WriteLine("[cosm] " + req.HttpMethod + " " + req.Url.PathAndQuery + " -> " + status);
+                Console.WriteLine("[cosm] " + req.HttpMethod + " " + req.Url.PathAndQuery + " -> " + status);
                 Answer(ctx.Response, status, body);
             }
             catch (Exception ex)
             {
-                if (Verbose) Console.WriteLine("[cosm] error: " + ex.Message);
+                Console.WriteLine("[cosm] error: " + ex.Message);
                 try { ctx.Response.Abort(); } catch (Exception) { }
             }
         }
@@ -141,28 +75,20 @@ namespace CosmStub
         private string Route(HttpListenerRequest req, out int status)
         {
             string path = req.Url.AbsolutePath;
-            string key = req.Headers[ApiKeyHeader];
             Match m;
             if (req.HttpMethod == "POST" && (m = PostPath.Match(path)).Success)
             {
-                if (!KeyOk(key)) { status = 401; return "wrong or missing " + ApiKeyHeader + "\n"; }
                 string text;
                 using (StreamReader r = new StreamReader(req.InputStream, new UTF8Encoding(false)))
                     text = r.ReadToEnd();
-                return Store(Unescape(m, 1), Unescape(m, 2), text, key, out status);
+                return Store(Unescape(m, 1), Unescape(m, 2), text, out status);
             }
             if (req.HttpMethod == "GET" && (m = CsvPath.Match(path)).Success)
             {
-                if (!KeyOk(key)) { status = 401; return "wrong or missing " + ApiKeyHeader + "\n"; }
                 return Read(Unescape(m, 1), Unescape(m, 2), req.QueryString["duration"], out status);
             }
             status = 404;
             return "no such resource\n";
-        }
-
-        private bool KeyOk(string key)
-        {
-            return ApiKey == null || key == ApiKey;
         }
 
         private static string Unescape(Match m, int group)
@@ -172,7 +98,7 @@ namespace CosmStub
 
         // Body: CSV, one "timestamp,value" per line. A line with another number of fields
         // (e.g. a value containing a comma) rejects the whole body, storing nothing.
-        private string Store(string feed, string stream, string text, string apiKey, out int status)
+        private string Store(string feed, string stream, string text, out int status)
         {
             List<Datapoint> points = new List<Datapoint>();
             DateTime now = DateTime.UtcNow;
@@ -186,7 +112,7 @@ namespace CosmStub
                     status = 422;
                     return "expected \"timestamp,value\" but got " + f.Length + " field(s): " + line + "\n";
                 }
-                points.Add(new Datapoint { Timestamp = f[0], Value = f[1], ApiKey = apiKey, ReceivedAtUtc = now });
+                points.Add(new Datapoint { Timestamp = f[0], Value = f[1], ReceivedAtUtc = now });
             }
             if (points.Count == 0) { status = 422; return "no datapoints in body\n"; }
 
@@ -196,11 +122,9 @@ namespace CosmStub
                 if (!m_streams.TryGetValue(Key(feed, stream), out list))
                     m_streams[Key(feed, stream)] = list = new List<Datapoint>();
                 list.AddRange(points);
-                Monitor.PulseAll(m_lock);
             }
-            if (Verbose)
-                foreach (Datapoint p in points)
-                    Console.WriteLine("[cosm] feed " + feed + " stream " + stream + ": " + p.Timestamp + "," + p.Value);
+            foreach (Datapoint p in points)
+                Console.WriteLine("[cosm] feed " + feed + " stream " + stream + ": " + p.Timestamp + "," + p.Value);
             status = 200;
             return "";
         }
@@ -246,12 +170,7 @@ namespace CosmStub
 
         private static void Answer(HttpListenerResponse resp, int status, string text)
         {
-            byte[] b = new UTF8Encoding(false).GetBytes(text);
-            resp.StatusCode = status;
-            resp.ContentType = status == 200 ? "text/csv; charset=utf-8" : "text/plain; charset=utf-8";
-            resp.ContentLength64 = b.Length;
-            resp.OutputStream.Write(b, 0, b.Length);
-            resp.Close();
+            LocalHttpListener.Answer(resp, status, status == 200 ? "text/csv; charset=utf-8" : "text/plain; charset=utf-8", text);
         }
     }
 }

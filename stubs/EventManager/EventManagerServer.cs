@@ -12,6 +12,7 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using System.Xml;
+using StandIns;
 
 namespace EventManagerStub
 {
@@ -74,36 +75,19 @@ namespace EventManagerStub
 
         private readonly object m_lock = new object();
         private readonly List<ReceivedEvent> m_events = new List<ReceivedEvent>();
-        private HttpListener m_listener;
-        private Thread m_thread;
-
-        /// <summary>Print each event to the console (default true).</summary>
-        public bool Verbose = true;
+        private readonly LocalHttpListener m_listener = new LocalHttpListener();
 
         public string Prefix { get; private set; }
 
-        /// <summary>Starts listening. The prefix must be on 127.0.0.1 and end with '/'.</summary>
+        /// <summary>Starts listening. The prefix must be on 127.0.0.1.</summary>
         public void Start(string prefix = DefaultPrefix)
         {
-            if (!prefix.EndsWith("/")) prefix += "/";
-            if (new Uri(prefix).Host != "127.0.0.1")
-                throw new ArgumentException("the stand-in binds only to 127.0.0.1: " + prefix);
-            HttpListener l = new HttpListener();
-            l.Prefixes.Add(prefix);
-            l.Start();
-            m_listener = l;
-            Prefix = prefix;
-            m_thread = new Thread(() => Loop(l)) { IsBackground = true, Name = "EventManagerStub" };
-            m_thread.Start();
+            Prefix = m_listener.Start(prefix, "EventManagerStub", Handle);
         }
 
         public void Stop()
         {
-            HttpListener l = m_listener;
-            m_listener = null;
-            if (l == null) return;
-            try { l.Close(); } catch (Exception) { }
-            if (m_thread != null) m_thread.Join(2000);
+            m_listener.Stop();
         }
 
         /// <summary>Snapshot of the events received so far, oldest first.</summary>
@@ -114,7 +98,7 @@ namespace EventManagerStub
 
         /// <summary>
         /// Returns the first received event (already there or arriving within the timeout) that
-        /// matches, or null on timeout. A null match accepts any event.
+        /// matches, or null on timeout.
         /// </summary>
         public ReceivedEvent WaitForEvent(Func<ReceivedEvent, bool> match, TimeSpan timeout)
         {
@@ -125,7 +109,7 @@ namespace EventManagerStub
                 while (true)
                 {
                     for (; seen < m_events.Count; seen++)
-                        if (match == null || match(m_events[seen])) return m_events[seen];
+                        if (match(m_events[seen])) return m_events[seen];
                     TimeSpan left = end - DateTime.UtcNow;
                     if (left <= TimeSpan.Zero) return null;
                     Monitor.Wait(m_lock, left);
@@ -137,17 +121,6 @@ namespace EventManagerStub
         public ReceivedEvent WaitForTopic(string topic, TimeSpan timeout)
         {
             return WaitForEvent(e => e.Topic == topic, timeout);
-        }
-
-        private void Loop(HttpListener l)
-        {
-            while (true)
-            {
-                HttpListenerContext ctx;
-                try { ctx = l.GetContext(); }
-                catch (Exception) { return; } // closed by Stop()
-                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
-            }
         }
 
         private void Handle(HttpListenerContext ctx)
@@ -168,7 +141,7 @@ namespace EventManagerStub
                 try { e = ReceivedEvent.Parse(body); }
                 catch (Exception ex)
                 {
-                    if (Verbose) Console.WriteLine("[eventmanager] rejected body: " + ex.Message);
+                    Console.WriteLine("[eventmanager] rejected body: " + ex.Message);
                     Answer(resp, 400, "not an event document: " + ex.Message + "\n");
                     return;
                 }
@@ -177,24 +150,19 @@ namespace EventManagerStub
                     m_events.Add(e);
                     Monitor.PulseAll(m_lock);
                 }
-                if (Verbose) Console.WriteLine("[eventmanager] " + e);
+                Console.WriteLine("[eventmanager] " + e);
                 Answer(resp, 200, "");
             }
             catch (Exception ex)
             {
-                if (Verbose) Console.WriteLine("[eventmanager] error: " + ex.Message);
+                Console.WriteLine("[eventmanager] error: " + ex.Message);
                 try { resp.Abort(); } catch (Exception) { }
             }
         }
 
         private static void Answer(HttpListenerResponse resp, int status, string text)
         {
-            byte[] b = Encoding.UTF8.GetBytes(text);
-            resp.StatusCode = status;
-            resp.ContentType = "text/plain; charset=utf-8";
-            resp.ContentLength64 = b.Length;
-            resp.OutputStream.Write(b, 0, b.Length);
-            resp.Close();
+            LocalHttpListener.Answer(resp, status, "text/plain; charset=utf-8", text);
         }
     }
 }

@@ -2,7 +2,7 @@
 // Usage: mono EventManager.exe [prefix]   (default http://127.0.0.1:8124/Service/)
 // Runs until return is pressed or Ctrl-C.
 using System;
-using System.Threading;
+using StandIns;
 
 namespace EventManagerStub
 {
@@ -15,20 +15,10 @@ namespace EventManagerStub
             server.Start(prefix);
             Console.WriteLine("Event manager stand-in listening on " + server.Prefix +
                               " (return or Ctrl-C to stop)");
-            WaitForQuit();
+            LocalHttpListener.WaitForQuit();
             server.Stop();
             Console.WriteLine("Stopped; " + server.Events.Count + " event(s) received.");
             return 0;
-        }
-
-        // Waits for a line on stdin or Ctrl-C. When stdin is closed (run in the background)
-        // only Ctrl-C / SIGINT ends it.
-        internal static void WaitForQuit()
-        {
-            ManualResetEvent quit = new ManualResetEvent(false);
-            Console.CancelKeyPress += (s, e) => { e.Cancel = true; quit.Set(); };
-            new Thread(() => { if (Console.In.ReadLine() != null) quit.Set(); }) { IsBackground = true }.Start();
-            quit.WaitOne();
         }
     }
 }
