@@ -24,6 +24,13 @@ namespace IoT.Tests
             return doc;
         }
 
+        /// <summary>The values in a key's property log, oldest first.</summary>
+        static string[] PropertyLog(UPnPDeviceUrl url, string key, string from = "", string to = "")
+        {
+            XmlDocument answer = Web.Soap(url, MemoryServiceId, MemoryServiceType, "RetrievePropertyLog", "key", key, "From", from, "To", to);
+            return Rows(Web.Out(answer, "log")).SelectNodes("/devicetable/row/Value").Cast<XmlNode>().Select(v => v.InnerText).ToArray();
+        }
+
         [Fact]
         public void LoggedPropertyIsReadBackFromThePropertyLog()
         {
@@ -36,10 +43,7 @@ namespace IoT.Tests
                 Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "colour", "value", "blue");
                 Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "colour", "value", "green");
 
-                XmlDocument answer = Web.Soap(url, MemoryServiceId, MemoryServiceType, "RetrievePropertyLog", "key", "colour", "From", from, "To", to);
-
-                XmlNodeList values = Rows(Web.Out(answer, "log")).SelectNodes("/devicetable/row/Value");
-                Assert.Equal(new[] { "blue", "green" }, values.Cast<XmlNode>().Select(v => v.InnerText));
+                Assert.Equal(new[] { "blue", "green" }, PropertyLog(url, "colour", from, to));
             }
             finally { meter.Stop(); }
         }
@@ -59,9 +63,7 @@ namespace IoT.Tests
                 Web.Soap(url, MemoryServiceId, MemoryServiceType, "StopModelLog", "key", "lamp");
                 Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "room", "value", "kitchen");
 
-                XmlDocument answer = Web.Soap(url, MemoryServiceId, MemoryServiceType, "RetrievePropertyLog", "key", "room", "From", "", "To", "");
-                XmlNodeList values = Rows(Web.Out(answer, "log")).SelectNodes("/devicetable/row/Value");
-                Assert.Equal(new[] { "hall" }, values.Cast<XmlNode>().Select(v => v.InnerText));
+                Assert.Equal(new[] { "hall" }, PropertyLog(url, "room"));
             }
             finally { meter.Stop(); }
         }
