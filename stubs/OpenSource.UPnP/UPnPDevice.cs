@@ -176,6 +176,15 @@ namespace OpenSource.UPnP
         /// <summary>The device description, UTF-8 without byte-order mark. The endpoint is not used.</summary>
         public byte[] GetRootDeviceXML(IPEndPoint local)
         {
+            return DescriptionDocument("root", DeviceNs, WriteDevice);
+        }
+
+        /// <summary>
+        /// A UPnP description document, UTF-8 without byte-order mark, indented: the root element
+        /// in namespace ns with specVersion 1.0, then what writeContent writes.
+        /// </summary>
+        internal static byte[] DescriptionDocument(string root, string ns, Action<XmlWriter> writeContent)
+        {
             MemoryStream ms = new MemoryStream();
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Encoding = new UTF8Encoding(false);
@@ -183,13 +192,12 @@ namespace OpenSource.UPnP
             using (XmlWriter w = XmlWriter.Create(ms, settings))
             {
                 w.WriteStartDocument();
-                w.WriteStartElement("root", DeviceNs);
-                w.WriteStartElement("specVersion", DeviceNs);
-                w.WriteElementString("major", DeviceNs, "1");
-                w.WriteElementString("minor", DeviceNs, "0");
+                w.WriteStartElement(root, ns);
+                w.WriteStartElement("specVersion", ns);
+                w.WriteElementString("major", ns, "1");
+                w.WriteElementString("minor", ns, "0");
                 w.WriteEndElement();
-                WriteDevice(w);
-                w.WriteEndElement();
+                writeContent(w);
                 w.WriteEndDocument();
             }
             return ms.ToArray();

@@ -480,19 +480,8 @@ namespace OpenSource.UPnP
         public byte[] GetSCPDXml()
         {
             const string ns = "urn:schemas-upnp-org:service-1-0";
-            MemoryStream ms = new MemoryStream();
-            XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = new UTF8Encoding(false);
-            settings.Indent = true;
-            using (XmlWriter w = XmlWriter.Create(ms, settings))
+            return UPnPDevice.DescriptionDocument("scpd", ns, w =>
             {
-                w.WriteStartDocument();
-                w.WriteStartElement("scpd", ns);
-                w.WriteStartElement("specVersion", ns);
-                w.WriteElementString("major", ns, "1");
-                w.WriteElementString("minor", ns, "0");
-                w.WriteEndElement();
-
                 w.WriteStartElement("actionList", ns);
                 foreach (UPnPAction a in GetActions())
                 {
@@ -532,11 +521,7 @@ namespace OpenSource.UPnP
                     w.WriteEndElement();
                 }
                 w.WriteEndElement();
-
-                w.WriteEndElement();
-                w.WriteEndDocument();
-            }
-            return ms.ToArray();
+            });
         }
 
         /// <summary>Text form of a value as it goes into SOAP and descriptions ("" for null, booleans "true"/"false", invariant numbers).</summary>
