@@ -394,51 +394,12 @@ namespace OpenSource.UPnP
         }
 
         /// <summary>
-        /// Runs the SOAP action on the service whose ControlURL matches Control and answers the
-        /// SOAP response; 404 if no service matches. UPnP errors are thrown as UPnPCustomException.
+        /// Answers a SOAP control request. IoTResource, the only device class here, overrides it
+        /// with its own dispatch, so this base answers 404.
         /// </summary>
         public virtual HTTPMessage Invoke(string Control, string XML, string SOAPACTION, HTTPSession WebSession)
         {
-            string control = RelativePath(Control, true);
-            UPnPService service = null;
-            foreach (UPnPService s in Services)
-            {
-                if (s.ControlURL == control)
-                {
-                    service = s;
-                    break;
-                }
-            }
-            if (service == null)
-                return NotFound();
-
-            string methodName;
-            ArrayList args = ParseSoapRequest(XML, SOAPACTION, out methodName);
-
-            if (methodName != "QueryStateVariable")
-            {
-                UPnPAction action = service.GetAction(methodName);
-                if (action == null)
-                    throw new UPnPCustomException(401, "Invalid Action: " + methodName);
-                InvokerInfoStruct info = new InvokerInfoStruct();
-                info.WebSession = WebSession;
-                info.MethodName = methodName;
-                info.SOAPAction = SOAPACTION;
-                List<UPnPArgument> outs = new List<UPnPArgument>();
-                foreach (UPnPArgument a in action.Arguments)
-                {
-                    if (a.IsReturnValue)
-                        info.RetArg = (UPnPArgument)a.Clone();
-                    if (a.Direction == "out")
-                        outs.Add((UPnPArgument)a.Clone());
-                }
-                info.OutArgs = outs.ToArray();
-                InvokerInfo[Thread.CurrentThread.GetHashCode()] = info;
-            }
-
-            object ret = service.InvokeLocal(methodName, ref args);
-            return ParseInvokeResponse(methodName, SOAPACTION, service.ServiceURN, ret,
-                (UPnPArgument[])args.ToArray(typeof(UPnPArgument)));
+            return NotFound();
         }
 
         /// <summary>
@@ -504,60 +465,6 @@ namespace OpenSource.UPnP
                 w.WriteEndDocument();
             }
             return ms.ToArray();
-        }
-
-        private static ArrayList ParseSoapRequest(string xml, string soapAction, out string methodName)
-        {
-            methodName = "";
-            ArrayList args = new ArrayList();
-            XmlElement action = null;
-            if (!string.IsNullOrEmpty(xml))
-            {
-                XmlDocument doc = new XmlDocument();
-                try
-                {
-                    doc.LoadXml(xml.TrimStart('\uFEFF'));
-                }
-                catch (XmlException)
-                {
-                    throw new UPnPCustomException(402, "Invalid Args: the request is not well-formed XML");
-                }
-                XmlElement body = null;
-                if (doc.DocumentElement != null && doc.DocumentElement.LocalName == "Envelope")
-                {
-                    foreach (XmlNode n in doc.DocumentElement.ChildNodes)
-                        if (n is XmlElement && n.LocalName == "Body")
-                            body = (XmlElement)n;
-                }
-                if (body != null)
-                {
-                    foreach (XmlNode n in body.ChildNodes)
-                    {
-                        if (n is XmlElement)
-                        {
-                            action = (XmlElement)n;
-                            break;
-                        }
-                    }
-                }
-            }
-            if (action != null)
-            {
-                methodName = action.LocalName;
-                foreach (XmlNode n in action.ChildNodes)
-                    if (n is XmlElement)
-                        args.Add(new UPnPArgument(n.LocalName, n.InnerText));
-            }
-            else
-            {
-                string sa = (soapAction ?? "").Trim().Trim('"');
-                int hash = sa.LastIndexOf('#');
-                if (hash >= 0)
-                    methodName = sa.Substring(hash + 1);
-            }
-            if (methodName == "")
-                throw new UPnPCustomException(401, "Invalid Action");
-            return args;
         }
 
         private static string RelativePath(string path, bool dropQuery)
