@@ -14,7 +14,7 @@ namespace IoT
         /// The version is read back from the built service and parsed on each access. The value is
         /// fixed at 1.0 when the service is created.
         /// </summary>
-        public double VERSION { get { return double.Parse(this._S.GetUPnPService().Version); } }
+        public double VERSION { get { return double.Parse(this._S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture); } }
         /// <summary>
         /// Change events carry only the sender. Listeners read the new value through the matching
         /// property.

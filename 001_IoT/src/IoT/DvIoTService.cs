@@ -38,7 +38,7 @@ namespace IoT
 		{
 			get
 			{
-				return(System.Double.Parse(_S.GetUPnPService().Version));
+				return(System.Double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture));
 			}
 		}
 

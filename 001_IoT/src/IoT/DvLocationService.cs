@@ -19,7 +19,7 @@ namespace IoT
 		{
 			// Parses the version string from the service built with version 1. Parse throws if
 			// that string is not numeric.
-			get {return Double.Parse(this._S.GetUPnPService().Version);			}
+			get {return Double.Parse(this._S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture);			}
 		}
 
 		#endregion		

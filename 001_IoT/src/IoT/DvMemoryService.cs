@@ -8,8 +8,8 @@ namespace IoT
       get 
 	  {
         // Version is read as text from the UPnP service and parsed on every call. The parse uses
-        // the current culture.
-        return double.Parse(_S.GetUPnPService().Version);
+        // the invariant culture.
+        return double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture);
 	  }
     }
     public delegate void OnStateVariableModifiedHandler(DvMemoryService sender);

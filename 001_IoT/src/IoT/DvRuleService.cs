@@ -242,8 +242,8 @@ namespace IoT
 	    {
 		    get
 		    {
-			    // double.Parse uses the current culture. Version "1" gives 1.0.
-			    return(double.Parse(_S.GetUPnPService().Version));
+			    // double.Parse uses the invariant culture. Version "1" gives 1.0.
+			    return(double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture));
 		    }
 	    }
 		
@@ -335,7 +335,7 @@ namespace IoT
                 stateVars[0] = new UPnPModeratedStateVariable("subscribeevent", typeof(System.String), false);
                 ((UPnPModeratedStateVariable)stateVars[0]).AddAssociation("EvaluateRules", "IoTEvent");
                 ((UPnPModeratedStateVariable)stateVars[0]).AddAssociation("ListenToEvents", "IoTEvent");
-                ((UPnPModeratedStateVariable)stateVars[0]).AddAssociation("SetRuleSet", "ruleset");
+                ((UPnPModeratedStateVariable)stateVars[1]).AddAssociation("SetRuleSet", "ruleset");
                 ((UPnPModeratedStateVariable)stateVars[0]).AddAssociation("StopListenToEvents", "IoTEvent");
                 // The association ties GetRuleSet's "ruleset" return argument to this variable's
                 // string type.

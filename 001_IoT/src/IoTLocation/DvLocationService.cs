@@ -19,7 +19,7 @@ namespace IoTLocation
 			{
 				// Parses the service version as a double using the current culture; a culture
 				// whose decimal separator is a comma can read it differently or fail.
-				return Double.Parse(_S.GetUPnPService().Version);
+				return Double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture);
 			}
 		}
 

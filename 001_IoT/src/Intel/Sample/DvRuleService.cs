@@ -106,7 +106,7 @@ namespace Intel.Sample
 			///			&lt;argumentList&gt;
 			///				&lt;argument&gt;
 			///					&lt;name&gt;ruleset&lt;/name&gt;
-			///					&lt;relatedStateVariable&gt;subscribeevent&lt;/relatedStateVariable&gt;
+			///					&lt;relatedStateVariable&gt;ruleset&lt;/relatedStateVariable&gt;
 			///					&lt;direction&gt;in&lt;/direction&gt;
 			///				&lt;/argument&gt;
 			///			&lt;/argumentList&gt;
@@ -136,9 +136,9 @@ namespace Intel.Sample
 				OpenSource.UPnP.UPnPStateVariable[]__var = new OpenSource.UPnP.UPnPStateVariable[3];
 				__var[0] = new OpenSource.UPnP.UPnPModeratedStateVariable("ruleset", typeof(System.String), false);
 				__var[0].AddAssociation("GetRuleSet", "ruleset");
+				__var[0].AddAssociation("SetRuleSet", "ruleset");
 				__var[1] = new OpenSource.UPnP.UPnPModeratedStateVariable("subscribeevent", typeof(System.String), false);
 				__var[1].AddAssociation("EvaluateRules", "IoTEvent");
-				__var[1].AddAssociation("SetRuleSet", "ruleset");
 				__var[2] = new OpenSource.UPnP.UPnPModeratedStateVariable("ExtensionObjects", typeof(System.String), false);
 				__var[2].AddAssociation("GetExtensionObjects", "extensionObjects");
 
@@ -236,7 +236,7 @@ namespace Intel.Sample
 		{
 			get
 			{
-				return double.Parse(_S.GetUPnPService().Version);
+				return double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture);
 			}
 		}
 

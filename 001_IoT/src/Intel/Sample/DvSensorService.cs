@@ -24,7 +24,7 @@ namespace Intel.Sample
 		/// <summary>
 		/// Version of the underlying UPnP service
 		/// </summary>
-		public double VERSION {get{ return double.Parse(_S.GetUPnPService().Version);}}
+		public double VERSION {get{ return double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture);}}
 		
 		/// <summary>
 		/// Service type URN for DvSensorService
@@ -673,11 +673,12 @@ namespace Intel.Sample
 		/// </summary>
 		private void OnModifiedSink_Observation(UPnPStateVariable sender, object NewValue)
 		{
-			// The field is read twice, so a handler removed on another thread between the check
-			// and the call can still leave it null here; copying to a local first avoids that.
-			if (observationModified!=null)
+			// The field is copied to a local first, so a handler removed on another thread between
+			// the check and the call can't leave it null here.
+			OnStateVariableModifiedHandler handler = observationModified;
+			if (handler!=null)
 			{
-				observationModified(this);
+				handler(this);
 			}
 		}
 
