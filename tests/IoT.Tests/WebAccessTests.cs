@@ -79,7 +79,11 @@ namespace IoT.Tests
             try
             {
                 var url = new UPnPDeviceUrl(meter1);
-                Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "redirectendpoint", "value", meter3.BaseURL.ToString());
+                // A call to an endpoint that is down fails, and leaves the next redirect working.
+                Web.Soap(url, IoTServiceId, IoTServiceType, "SetProperty", "property", "redirectendpoint", "value", "http://127.0.0.1:" + Web.FreePort() + "/");
+                Web.Soap(url, SwitchServiceId, SwitchServiceType, "TurnOn");
+                Assert.NotEqual("", meter1.IoTService_GetErrorMessage());
+                meter1.IoTService_SetProperty("redirectendpoint", meter3.BaseURL.ToString());
 
                 Web.Soap(url, SwitchServiceId, SwitchServiceType, "TurnOn");
 

@@ -53,9 +53,12 @@ namespace IoT
             ServiceHost myServiceHost;
             lock (myServiceHosts)
             {
-                myServiceHost = myServiceHosts[theWS];
+                if (!myServiceHosts.TryGetValue(theWS, out myServiceHost))
+                    return;
             }
-            if (myServiceHost.State != CommunicationState.Closed)
+            if (myServiceHost.State == CommunicationState.Faulted)
+                myServiceHost.Abort();
+            else if (myServiceHost.State != CommunicationState.Closed)
                 myServiceHost.Close();
         }
 

@@ -176,6 +176,10 @@ namespace IoT
             if (disposing)
             {
                 this.Stop();
+                if (m_timer != null)
+                    m_timer.Dispose();
+                if (m_minutetimer != null)
+                    m_minutetimer.Dispose();
                 
                 this.MemoryService_SaveState("shutdown");
             }
@@ -449,7 +453,6 @@ namespace IoT
             {
                 Console.WriteLine(e.Message);
                 Console.WriteLine(e.StackTrace);
-                Console.ReadLine();
             }
             
 
@@ -1062,7 +1065,7 @@ namespace IoT
                 //if ConfigurationSettings.ApplicationSettings["WSEndPointAlwayLocalHost"] is set to "NO" 
                 //then the first IPv4 address of the device is used as WSEndpoint, otherwise 127.0.0.1. This is useful when running on VM in which case
                 //the VM IP address could be retrieved in some cases, rather than the host IP address
-                if (ConfigurationSettings.AppSettings["WSEndPointAlwayLocalHost"].ToString().ToUpper() == "NO")
+                if ((ConfigurationSettings.AppSettings["WSEndPointAlwayLocalHost"] ?? "").ToUpper() == "NO")
                 {
                     if (this.ParentDevice == null)
                     {
@@ -1298,6 +1301,8 @@ namespace IoT
             if (enforcement == "yes")
             {
                 m_energypolicyenforcement = true;
+                if (m_minutetimer != null)
+                    m_minutetimer.Dispose();
                 m_minutetimer = new System.Threading.Timer(new System.Threading.TimerCallback(this.Minute_Tick));
                 m_minutetimer.Change(60000, 60000); // 60 sec.
             }
@@ -1710,12 +1715,12 @@ namespace IoT
                 UPnPArgument[] InArgs = this.CreateUPnPArguments(theDevice, serviceid, method, arguments);
 
                 //invoke
+                string methodurl = "";
                 try
                 {
                     // check if device has an endpoint to redirect service invokation to
                     string redirectdevice = GetCustomFieldFromDescription("redirectendpoint", "IoT");
 
-                    string methodurl = "";
                     if (redirectdevice != null && redirectdevice != "")
                     {
                         string[] urlparts = soapservice.__controlurl.Split(new char[] { '/' });
@@ -1763,8 +1768,6 @@ namespace IoT
 
                         }
                     }
-
-                    soapservice.__controlurl = methodurl;
                 }
                 catch (Exception e)
                 {
@@ -1772,6 +1775,11 @@ namespace IoT
                     System.Console.WriteLine(returnValue.ToString());
                     this.ReportError(returnValue.ToString());
                     returnValue = null;
+                }
+                finally
+                {
+                    if (methodurl != "")
+                        soapservice.__controlurl = methodurl;
                 }
             }
             return returnValue;
@@ -2674,6 +2682,8 @@ namespace IoT
         public XmlNode GetServiceStateValues(string service)
         {
             XmlNode statevariables = GetServiceStateVariables(service);
+            if (statevariables == null)
+                return null;
             XmlNodeList thestatenames = statevariables.SelectNodes(".//*[name()='name']");
             string thestatetable = "<serviceStateTable>";
 
@@ -2770,6 +2780,9 @@ namespace IoT
                                                 string resultvalue = "";
                                                 if (outarg.DataValue!=null)
                                                    resultvalue = outarg.DataValue.ToString();
+                                                resultvalue = resultvalue.Replace("&", "&amp;");
+                                                resultvalue = resultvalue.Replace("<", "&lt;");
+                                                resultvalue = resultvalue.Replace(">", "&gt;");
                                                
                                                 string thestatevalue = "<stateVariable><name>" + statevariable + "</name>";
                                                 thestatevalue = thestatevalue + "<value>" + resultvalue + "</value></stateVariable>";
