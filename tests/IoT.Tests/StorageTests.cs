@@ -74,6 +74,25 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void DeviceStorageManagerOfTheNamedClassIsReturned()
+        {
+            ILocalStorageManager storage = StorageManagerFactory.GetDeviceStorageManager("IoT.Tests", "SqliteStore", "meter1");
+
+            Assert.IsType<SqliteStore>(storage);
+        }
+
+        [Fact]
+        public void ScalarResultOfTheStorageContractSerializes()
+        {
+            var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(StorageManager.ScalarResult));
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, StorageManager.ScalarResult.Max);
+            stream.Position = 0;
+
+            Assert.Equal(StorageManager.ScalarResult.Max, serializer.ReadObject(stream));
+        }
+
+        [Fact]
         public void QueryOnAnEmptyDatabaseAnswersEmpty()
         {
             ILocalStorageManager storage = DeviceStorageManager.GetDeviceStorageManager("meter1");
@@ -123,5 +142,13 @@ namespace IoT.Tests
             }
             finally { cosm.Stop(); }
         }
+    }
+
+    /// <summary>
+    /// A storage class that StorageManagerFactory builds by assembly and class name.
+    /// </summary>
+    public class SqliteStore : StorageManagerSqliteImplementation
+    {
+        public SqliteStore() : base("unset") { }
     }
 }

@@ -67,11 +67,12 @@ namespace IoT
         public static ILocalStorageManager GetDeviceStorageManager(string assemblyName, string className, string deviceId)
         {
 
+            ILocalStorageManager sm;
             try
             {
                 // A null result from the loader makes SetStorageId throw, and that is wrapped
                 // below as well.
-                ILocalStorageManager sm = GetLocalStorageManager(assemblyName, className);
+                sm = GetLocalStorageManager(assemblyName, className);
                 sm.SetStorageId(deviceId);
 
             }
@@ -79,10 +80,10 @@ namespace IoT
             {
                 System.Console.WriteLine(e.Message);
 
-                throw new ApplicationException("GetDeviceStorageManager" + assemblyName + "," + className + "," + deviceId + " failed. Using StorageManagerSqliteImplementation.", e);
+                throw new ApplicationException("GetDeviceStorageManager" + assemblyName + "," + className + "," + deviceId + " failed.", e);
             }
 
-            return new StorageManagerSqliteImplementation(deviceId);
+            return sm;
             
         }
 

@@ -6,15 +6,15 @@ namespace StorageManager
     [DataContract]
     public enum ScalarResult
     {
-        [DataMember]
+        [EnumMember]
         NoScalar,
-        [DataMember]
+        [EnumMember]
         Count,
-        [DataMember]
+        [EnumMember]
         Max,
-        [DataMember]
+        [EnumMember]
         Min,
-        [DataMember]
+        [EnumMember]
         Average
         
     }
