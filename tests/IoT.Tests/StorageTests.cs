@@ -63,6 +63,37 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void BothStorageWindowsAreKept()
+        {
+            var storage = new StorageManagerSqliteImplementation("meter1");
+            storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "10", "2024-01-01T10:00:00", "2024-01-01T10:00:00"));
+            storage.SetPropertyConfiguration("power", new IotPropertyConfiguration { StorageWindows = new[] {
+                new StorageWindow { Type = WindowTypeEnum.Element, Window = 5 }, new StorageWindow { Type = WindowTypeEnum.TimeSpan, Window = 30 * 24 * 3600 } } });
+
+            Assert.Equal(new[] { "Element 5", "TimeSpan 2592000" }, storage.GetPropertyConfiguration("power").StorageWindows.Select(w => w.Type + " " + w.Window).OrderBy(w => w));
+        }
+
+        [Fact]
+        public void EntitiesSharingAPropertyIdAreKeptApart()
+        {
+            var storage = new StorageManagerSqliteImplementation("meter1");
+            foreach (var reading in new[] { new { Id = "meter1", Value = "10" }, new { Id = "meter2", Value = "20" } })
+            {
+                IotEntity meter = new IotEntity().SetId(reading.Id).AddObservation("power", reading.Value, "2024-01-01T10:00:00", "2024-01-01T10:00:00");
+                meter.Properties.Single().Nspace = "urn:test:properties";
+                storage.Store(meter);
+            }
+            IotEntity first = Assert.Single(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+            Assert.Equal(new[] { "10" }, first.Properties.Single().Observations.Select(o => o.Value));
+
+            storage.Delete(new IotEntity().SetId("meter1").AddProperty("power"));
+
+            Assert.Empty(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+            IotEntity other = Assert.Single(storage.Query(new DeviceQuery().ForEntity("meter2").ForProperty("power")));
+            Assert.Equal(new[] { "20" }, other.Properties.Single().Observations.Select(o => o.Value));
+        }
+
+        [Fact]
         public void DeletedObservationsAreGone()
         {
             var storage = new StorageManagerSqliteImplementation("meter1");

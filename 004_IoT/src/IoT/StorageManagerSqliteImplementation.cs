@@ -741,7 +741,7 @@ namespace IoT
 
                             var p = properties[i];
                             q.CommandText += "select o.[DeviceName] as [DeviceName], o.[Time] as [Time], o.[ObservationTime] as [ObservationTime], o.[Name] as [Name], o.[Namespace] as [Namespace], o.[Value] as [Value], p.[Unit] as [Unit], p.[Description] as [Description], p.[DataType] as [DataType], p.[TypeReference] as [TypeReference] from [VariableChanged] o ";
-                            q.CommandText += " left outer join [IotProperty] p on  (o.[Name]=p.[PropertyId] and o.[Namespace]=p.[Namespace]) ";
+                            q.CommandText += " left outer join [IotProperty] p on  (o.[Name]=p.[PropertyId] and o.[Namespace]=p.[Namespace] and o.[DeviceName]=p.[DeviceName]) ";
                             q.CommandText += " where ";
                             q.CommandText += " o.[DeviceName]=@DeviceName ";
                             AddParameter(ref q, "@DeviceName", DbType.String, observationQuery.DeviceId);
@@ -1220,14 +1220,15 @@ namespace IoT
                         c.ConnectionString = "Data Source=" + m_storageid + ".db3";
                         c.Open();
                         StringBuilder sb = new StringBuilder();
-                        sb.Append(@"DELETE FROM IotProperty WHERE [PropertyId]=@PropertyId; ");
-                        sb.Append(@"DELETE FROM VariableChanged WHERE [Name]=@PropertyId; ");
+                        sb.Append(@"DELETE FROM IotProperty WHERE [PropertyId]=@PropertyId AND [DeviceName]=@DeviceName; ");
+                        sb.Append(@"DELETE FROM VariableChanged WHERE [Name]=@PropertyId AND [DeviceName]=@DeviceName; ");
 
                         DbCommand q = c.CreateCommand();
                         using (q)
                         {
                             q.CommandText = sb.ToString();
                             AddParameter(ref q, "@PropertyId", System.Data.DbType.String, p.Id);
+                            AddParameter(ref q, "@DeviceName", System.Data.DbType.String, entity.Pid);
                             q.ExecuteNonQuery();
                         }
                     }
@@ -1303,7 +1304,7 @@ namespace IoT
                     {
                         var propertyId = reader["Id"] as String;
                         // null values are -1
-                        var meta_DataStorageWindowInMilliseconds = Convert.ToInt32( DBNull.Value.Equals(reader["Meta_DataStorageWindowInMilliseconds"]) ? "-1" : reader["Meta_DataStorageWindowInMilliseconds"]);
+                        var meta_DataStorageWindowInMilliseconds = Convert.ToInt64( DBNull.Value.Equals(reader["Meta_DataStorageWindowInMilliseconds"]) ? "-1" : reader["Meta_DataStorageWindowInMilliseconds"]);
                         var meta_DataStorageWindowInRows = Convert.ToInt32(DBNull.Value.Equals(reader["Meta_DataStorageWindowInRows"]) ? "-1" : reader["Meta_DataStorageWindowInRows"]);
 
                         retV = new IotPropertyConfiguration() ;
@@ -1355,13 +1356,19 @@ WHERE  [PropertyId]=@PropertyId; ");
                           // There's at least one storageWindow.
                             if(propertyConfiguration.StorageWindows.Where(w=>w.Type.Equals( WindowTypeEnum.Element)).Any())
                             {
-                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int32, -1);
                                 AddParameter(ref q, "@Meta_DataStorageWindowInRows", System.Data.DbType.Int32, propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.Element)).Select(w=>w.Window).FirstOrDefault());
+                            }
+                            else
+                            {
+                                AddParameter(ref q, "@Meta_DataStorageWindowInRows", System.Data.DbType.Int32, -1);
                             }
                             if (propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.TimeSpan)).Any())
                             {
-                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int32, (propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.TimeSpan)).Select(w => w.Window).FirstOrDefault())*1000);
-                                AddParameter(ref q, "@Meta_DataStorageWindowInRows", System.Data.DbType.Int32, -1);
+                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int64, (propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.TimeSpan)).Select(w => w.Window).FirstOrDefault())*1000);
+                            }
+                            else
+                            {
+                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int32, -1);
                             }
                         }
                         q.ExecuteNonQuery();
