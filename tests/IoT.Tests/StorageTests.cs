@@ -8,17 +8,19 @@ namespace IoT.Tests
 {
     public class StorageTests : TempFolder
     {
-        [Fact]
-        public void VariableChangeIsSavedAndReadBack()
+        [Theory]
+        [InlineData("on")]
+        [InlineData("on & <off>")]
+        public void VariableChangeIsSavedAndReadBack(string value)
         {
             ILocalStorageManager storage = DeviceStorageManager.GetDeviceStorageManager("meter/1");
-            storage.SaveToVariableChanged("switchstatus", "urn:test:status", "on");
+            storage.SaveToVariableChanged("switchstatus", "urn:test:status", value);
 
             XmlDocument table = storage.RetrieveTable("switchstatus", "urn:test:status");
 
             XmlNode row = table.SelectSingleNode("/devicetable/row");
             Assert.NotNull(row);
-            Assert.Equal("on", row.SelectSingleNode("Value").InnerText);
+            Assert.Equal(value, row.SelectSingleNode("Value").InnerText);
             Assert.Equal("meter/1", row.SelectSingleNode("DeviceName").InnerText);
         }
 

@@ -100,7 +100,7 @@ namespace IoT
                                 string c2 = columns[i];
                                 c2 = c2.Replace("(", "_");
                                 c2 = c2.Replace(")", "");
-                                r += "<" + c2 + ">" + reader[columns[i]] + "</" + c2 + ">";
+                                r += "<" + c2 + ">" + XmlContent(reader[columns[i]]) + "</" + c2 + ">";
                             }
                             r += "</row>";
                         }
@@ -150,7 +150,7 @@ namespace IoT
                                 string c2 = columns[i];
                                 c2 = c2.Replace("(", "_");
                                 c2 = c2.Replace(")", "");
-                                r += "<" + c2 + ">" + reader[columns[i]] + "</" + c2 + ">";
+                                r += "<" + c2 + ">" + XmlContent(reader[columns[i]]) + "</" + c2 + ">";
                             }
                             r += "</row>";
                         }
@@ -400,6 +400,25 @@ namespace IoT
         }
 
         /// <summary>
+        /// A column value as element content: a value that is XML, as a saved state is, goes in
+        /// as it is; other text is escaped.
+        /// </summary>
+        /// <param name="value">column value</param>
+        static string XmlContent(object value)
+        {
+            string text = Convert.ToString(value);
+            try
+            {
+                new XmlDocument().LoadXml("<v>" + text.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "") + "</v>");
+                return text;
+            }
+            catch (XmlException)
+            {
+                return System.Security.SecurityElement.Escape(text);
+            }
+        }
+
+        /// <summary>
         /// Create the property table if it doesn't exist
         /// </summary>
         private void CreatePropertyTableIfNotExists()
@@ -543,7 +562,7 @@ namespace IoT
                                 string c2 = columns[i];
                                 c2 = c2.Replace("(", "_");
                                 c2 = c2.Replace(")", "");
-                                r += "<" + c2 + ">" + reader[columns[i]] + "</" + c2 + ">";
+                                r += "<" + c2 + ">" + XmlContent(reader[columns[i]]) + "</" + c2 + ">";
                             }
                             r += "</row>";
                         }
