@@ -52,8 +52,8 @@ namespace IoT.Tests
         [Fact]
         public void StorageWindowOfTimeDropsOlderObservations()
         {
-            string old = System.DateTime.UtcNow.AddHours(-2).ToString("yyyy-MM-ddTHH:mm:ss");
-            string recent = System.DateTime.UtcNow.AddMinutes(-30).ToString("yyyy-MM-ddTHH:mm:ss");
+            string old = System.DateTime.Now.AddHours(-2).ToString("yyyy-MM-ddTHH:mm:ss");
+            string recent = System.DateTime.Now.AddMinutes(-30).ToString("yyyy-MM-ddTHH:mm:ss");
             var storage = new StorageManagerSqliteImplementation("meter1");
             storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "10", old, old));
             storage.SetPropertyConfiguration("power", new IotPropertyConfiguration { StorageWindows = new[] { new StorageWindow { Type = WindowTypeEnum.TimeSpan, Window = 3600 } } });
