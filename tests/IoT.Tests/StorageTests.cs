@@ -8,17 +8,19 @@ namespace IoT.Tests
 {
     public class StorageTests : TempFolder
     {
-        [Fact]
-        public void VariableChangeIsSavedAndReadBack()
+        [Theory]
+        [InlineData("on")]
+        [InlineData("on & <off>")]
+        public void VariableChangeIsSavedAndReadBack(string value)
         {
             ILocalStorageManager storage = DeviceStorageManager.GetDeviceStorageManager("meter/1");
-            storage.SaveToVariableChanged("switchstatus", "urn:test:status", "on");
+            storage.SaveToVariableChanged("switchstatus", "urn:test:status", value);
 
             XmlDocument table = storage.RetrieveTable("switchstatus", "urn:test:status");
 
             XmlNode row = table.SelectSingleNode("/devicetable/row");
             Assert.NotNull(row);
-            Assert.Equal("on", row.SelectSingleNode("Value").InnerText);
+            Assert.Equal(value, row.SelectSingleNode("Value").InnerText);
             Assert.Equal("meter/1", row.SelectSingleNode("DeviceName").InnerText);
         }
 
@@ -50,8 +52,8 @@ namespace IoT.Tests
         [Fact]
         public void StorageWindowOfTimeDropsOlderObservations()
         {
-            string old = System.DateTime.UtcNow.AddHours(-2).ToString("yyyy-MM-ddTHH:mm:ss");
-            string recent = System.DateTime.UtcNow.AddMinutes(-30).ToString("yyyy-MM-ddTHH:mm:ss");
+            string old = System.DateTime.Now.AddHours(-2).ToString("yyyy-MM-ddTHH:mm:ss");
+            string recent = System.DateTime.Now.AddMinutes(-30).ToString("yyyy-MM-ddTHH:mm:ss");
             var storage = new StorageManagerSqliteImplementation("meter1");
             storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "10", old, old));
             storage.SetPropertyConfiguration("power", new IotPropertyConfiguration { StorageWindows = new[] { new StorageWindow { Type = WindowTypeEnum.TimeSpan, Window = 3600 } } });
@@ -63,6 +65,37 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void BothStorageWindowsAreKept()
+        {
+            var storage = new StorageManagerSqliteImplementation("meter1");
+            storage.Store(new IotEntity().SetId("meter1").AddObservation("power", "10", "2024-01-01T10:00:00", "2024-01-01T10:00:00"));
+            storage.SetPropertyConfiguration("power", new IotPropertyConfiguration { StorageWindows = new[] {
+                new StorageWindow { Type = WindowTypeEnum.Element, Window = 5 }, new StorageWindow { Type = WindowTypeEnum.TimeSpan, Window = 30 * 24 * 3600 } } });
+
+            Assert.Equal(new[] { "Element 5", "TimeSpan 2592000" }, storage.GetPropertyConfiguration("power").StorageWindows.Select(w => w.Type + " " + w.Window).OrderBy(w => w));
+        }
+
+        [Fact]
+        public void EntitiesSharingAPropertyIdAreKeptApart()
+        {
+            var storage = new StorageManagerSqliteImplementation("meter1");
+            foreach (var reading in new[] { new { Id = "meter1", Value = "10" }, new { Id = "meter2", Value = "20" } })
+            {
+                IotEntity meter = new IotEntity().SetId(reading.Id).AddObservation("power", reading.Value, "2024-01-01T10:00:00", "2024-01-01T10:00:00");
+                meter.Properties.Single().Nspace = "urn:test:properties";
+                storage.Store(meter);
+            }
+            IotEntity first = Assert.Single(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+            Assert.Equal(new[] { "10" }, first.Properties.Single().Observations.Select(o => o.Value));
+
+            storage.Delete(new IotEntity().SetId("meter1").AddProperty("power"));
+
+            Assert.Empty(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+            IotEntity other = Assert.Single(storage.Query(new DeviceQuery().ForEntity("meter2").ForProperty("power")));
+            Assert.Equal(new[] { "20" }, other.Properties.Single().Observations.Select(o => o.Value));
+        }
+
+        [Fact]
         public void DeletedObservationsAreGone()
         {
             var storage = new StorageManagerSqliteImplementation("meter1");
@@ -71,6 +104,25 @@ namespace IoT.Tests
             storage.DeleteObservations(new StorageManager.IoTStateObservationsQuery { PropertyId = "power" });
 
             Assert.Empty(storage.Query(new DeviceQuery().ForEntity("meter1").ForProperty("power")));
+        }
+
+        [Fact]
+        public void DeviceStorageManagerOfTheNamedClassIsReturned()
+        {
+            ILocalStorageManager storage = StorageManagerFactory.GetDeviceStorageManager("IoT.Tests", "SqliteStore", "meter1");
+
+            Assert.IsType<SqliteStore>(storage);
+        }
+
+        [Fact]
+        public void ScalarResultOfTheStorageContractSerializes()
+        {
+            var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(StorageManager.ScalarResult));
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, StorageManager.ScalarResult.Max);
+            stream.Position = 0;
+
+            Assert.Equal(StorageManager.ScalarResult.Max, serializer.ReadObject(stream));
         }
 
         [Fact]
@@ -123,5 +175,13 @@ namespace IoT.Tests
             }
             finally { cosm.Stop(); }
         }
+    }
+
+    /// <summary>
+    /// A storage class that StorageManagerFactory builds by assembly and class name.
+    /// </summary>
+    public class SqliteStore : StorageManagerSqliteImplementation
+    {
+        public SqliteStore() : base("unset") { }
     }
 }

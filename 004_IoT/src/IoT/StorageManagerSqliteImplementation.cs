@@ -100,7 +100,7 @@ namespace IoT
                                 string c2 = columns[i];
                                 c2 = c2.Replace("(", "_");
                                 c2 = c2.Replace(")", "");
-                                r += "<" + c2 + ">" + reader[columns[i]] + "</" + c2 + ">";
+                                r += "<" + c2 + ">" + XmlContent(reader[columns[i]]) + "</" + c2 + ">";
                             }
                             r += "</row>";
                         }
@@ -150,7 +150,7 @@ namespace IoT
                                 string c2 = columns[i];
                                 c2 = c2.Replace("(", "_");
                                 c2 = c2.Replace(")", "");
-                                r += "<" + c2 + ">" + reader[columns[i]] + "</" + c2 + ">";
+                                r += "<" + c2 + ">" + XmlContent(reader[columns[i]]) + "</" + c2 + ">";
                             }
                             r += "</row>";
                         }
@@ -305,7 +305,7 @@ namespace IoT
 
         public void DeleteFromVariableChangedWithTime(string devicename, string name, string nspace, long timespanInMilliSeconds)
         {
-            DateTime startime = DateTime.UtcNow.Subtract(new TimeSpan(timespanInMilliSeconds * 10000));
+            DateTime startime = DateTime.Now.Subtract(new TimeSpan(timespanInMilliSeconds * 10000));
 
             CreateVariableChangeTableIfNotExists();
             var factory = DbProviderFactories.GetFactory(SelectDBDriver());
@@ -397,6 +397,25 @@ namespace IoT
         static string QuoteIdentifier(string name)
         {
             return "\"" + (name ?? string.Empty).Replace("\"", "\"\"") + "\"";
+        }
+
+        /// <summary>
+        /// A column value as element content: a value that is XML, as a saved state is, goes in
+        /// as it is; other text is escaped.
+        /// </summary>
+        /// <param name="value">column value</param>
+        static string XmlContent(object value)
+        {
+            string text = Convert.ToString(value);
+            try
+            {
+                new XmlDocument().LoadXml("<v>" + text.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "") + "</v>");
+                return text;
+            }
+            catch (XmlException)
+            {
+                return System.Security.SecurityElement.Escape(text);
+            }
         }
 
         /// <summary>
@@ -543,7 +562,7 @@ namespace IoT
                                 string c2 = columns[i];
                                 c2 = c2.Replace("(", "_");
                                 c2 = c2.Replace(")", "");
-                                r += "<" + c2 + ">" + reader[columns[i]] + "</" + c2 + ">";
+                                r += "<" + c2 + ">" + XmlContent(reader[columns[i]]) + "</" + c2 + ">";
                             }
                             r += "</row>";
                         }
@@ -741,7 +760,7 @@ namespace IoT
 
                             var p = properties[i];
                             q.CommandText += "select o.[DeviceName] as [DeviceName], o.[Time] as [Time], o.[ObservationTime] as [ObservationTime], o.[Name] as [Name], o.[Namespace] as [Namespace], o.[Value] as [Value], p.[Unit] as [Unit], p.[Description] as [Description], p.[DataType] as [DataType], p.[TypeReference] as [TypeReference] from [VariableChanged] o ";
-                            q.CommandText += " left outer join [IotProperty] p on  (o.[Name]=p.[PropertyId] and o.[Namespace]=p.[Namespace]) ";
+                            q.CommandText += " left outer join [IotProperty] p on  (o.[Name]=p.[PropertyId] and o.[Namespace]=p.[Namespace] and o.[DeviceName]=p.[DeviceName]) ";
                             q.CommandText += " where ";
                             q.CommandText += " o.[DeviceName]=@DeviceName ";
                             AddParameter(ref q, "@DeviceName", DbType.String, observationQuery.DeviceId);
@@ -1220,14 +1239,15 @@ namespace IoT
                         c.ConnectionString = "Data Source=" + m_storageid + ".db3";
                         c.Open();
                         StringBuilder sb = new StringBuilder();
-                        sb.Append(@"DELETE FROM IotProperty WHERE [PropertyId]=@PropertyId; ");
-                        sb.Append(@"DELETE FROM VariableChanged WHERE [Name]=@PropertyId; ");
+                        sb.Append(@"DELETE FROM IotProperty WHERE [PropertyId]=@PropertyId AND [DeviceName]=@DeviceName; ");
+                        sb.Append(@"DELETE FROM VariableChanged WHERE [Name]=@PropertyId AND [DeviceName]=@DeviceName; ");
 
                         DbCommand q = c.CreateCommand();
                         using (q)
                         {
                             q.CommandText = sb.ToString();
                             AddParameter(ref q, "@PropertyId", System.Data.DbType.String, p.Id);
+                            AddParameter(ref q, "@DeviceName", System.Data.DbType.String, entity.Pid);
                             q.ExecuteNonQuery();
                         }
                     }
@@ -1303,7 +1323,7 @@ namespace IoT
                     {
                         var propertyId = reader["Id"] as String;
                         // null values are -1
-                        var meta_DataStorageWindowInMilliseconds = Convert.ToInt32( DBNull.Value.Equals(reader["Meta_DataStorageWindowInMilliseconds"]) ? "-1" : reader["Meta_DataStorageWindowInMilliseconds"]);
+                        var meta_DataStorageWindowInMilliseconds = Convert.ToInt64( DBNull.Value.Equals(reader["Meta_DataStorageWindowInMilliseconds"]) ? "-1" : reader["Meta_DataStorageWindowInMilliseconds"]);
                         var meta_DataStorageWindowInRows = Convert.ToInt32(DBNull.Value.Equals(reader["Meta_DataStorageWindowInRows"]) ? "-1" : reader["Meta_DataStorageWindowInRows"]);
 
                         retV = new IotPropertyConfiguration() ;
@@ -1355,13 +1375,19 @@ WHERE  [PropertyId]=@PropertyId; ");
                           // There's at least one storageWindow.
                             if(propertyConfiguration.StorageWindows.Where(w=>w.Type.Equals( WindowTypeEnum.Element)).Any())
                             {
-                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int32, -1);
                                 AddParameter(ref q, "@Meta_DataStorageWindowInRows", System.Data.DbType.Int32, propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.Element)).Select(w=>w.Window).FirstOrDefault());
+                            }
+                            else
+                            {
+                                AddParameter(ref q, "@Meta_DataStorageWindowInRows", System.Data.DbType.Int32, -1);
                             }
                             if (propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.TimeSpan)).Any())
                             {
-                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int32, (propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.TimeSpan)).Select(w => w.Window).FirstOrDefault())*1000);
-                                AddParameter(ref q, "@Meta_DataStorageWindowInRows", System.Data.DbType.Int32, -1);
+                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int64, (propertyConfiguration.StorageWindows.Where(w => w.Type.Equals(WindowTypeEnum.TimeSpan)).Select(w => w.Window).FirstOrDefault())*1000);
+                            }
+                            else
+                            {
+                                AddParameter(ref q, "@Meta_DataStorageWindowInMilliseconds", System.Data.DbType.Int32, -1);
                             }
                         }
                         q.ExecuteNonQuery();
