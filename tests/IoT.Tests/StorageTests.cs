@@ -123,5 +123,32 @@ namespace IoT.Tests
             }
             finally { cosm.Stop(); }
         }
+
+        [Fact]
+        public void CosmDatapointIsStampedInUtcAndAFailedPostAnswersFalse()
+        {
+            int port = Web.FreePort();
+            var cosm = new CosmStub.CosmServer();
+            cosm.Start("http://127.0.0.1:" + port + "/");
+            var meter = new VirtualMeterDevice.VirtualMeterDevice("1", "meter1", "SyraLio", "urn:schemas-upnp-org:IoTdevice:meterdevice:1");
+            try
+            {
+                var storage = new CosmStorageManager();
+                storage.SetIoTDevice(meter);
+                storage.SetBaseUri("http://127.0.0.1:" + port + "/v2");
+                storage.SetFeedId("meter1");
+                storage.SetCosmAPIKey("local");
+
+                Assert.True(storage.Publish("currentconsumption", "55"));
+                string stamp = storage.GetDataStream("currentconsumption").Split(',')[0];
+                System.DateTime time = System.DateTime.ParseExact(stamp, "yyyy-MM-dd'T'HH:mm:ss'Z'", System.Globalization.CultureInfo.InvariantCulture,
+                    System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
+                Assert.InRange((System.DateTime.UtcNow - time).TotalSeconds, -5, 60);
+
+                cosm.Stop(); // the POST finds no server
+                Assert.False(storage.Publish("currentconsumption", "56"));
+            }
+            finally { cosm.Stop(); meter.Stop(); }
+        }
     }
 }

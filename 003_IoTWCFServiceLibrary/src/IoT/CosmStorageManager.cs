@@ -61,19 +61,17 @@ namespace IoT
         }
 
         /// <summary>
-        /// Returns true whenever no exception escapes. Send swallows its own failures, so a failed
-        /// POST still reports success here. The catch only sees errors raised while building the
-        /// timestamp or URL.
+        /// Returns true once the POST has been answered with success; a failed POST, like an error
+        /// while building the timestamp or URL, is reported and gives false.
         /// </summary>
         public bool Publish(string datastreamid, string value)
         {
             bool succeeded=false; 
             try
             {
-                // The local time is formatted with the current culture and has no time zone
-                // offset, yet it is suffixed with "Z". For example "5/3/2012 14:02:11" becomes
-                // "5/3/2012T14:02:11Z".
-                string tiemstamp = System.DateTime.Now.ToString();
+                // The UTC time in ISO 8601 form, suffixed with "Z". For example
+                // "2012-05-03 14:02:11" becomes "2012-05-03T14:02:11Z".
+                string tiemstamp = System.DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             
                 tiemstamp = tiemstamp.Replace(" ", "T");
                 tiemstamp+="Z";
@@ -105,51 +103,36 @@ namespace IoT
         }
 
         /// <summary>
-        /// All exceptions are discarded, including timeouts and non-success HTTP statuses, which
-        /// GetResponse raises as WebException. Callers get no failure signal.
+        /// Timeouts and non-success HTTP statuses, which GetResponse raises as WebException, are
+        /// thrown to the caller.
         /// </summary>
         public static void Send(string apiKey, string url, string value)
         {
-            try
+            HttpWebRequest request = CreatePostRequest(apiKey, url, value);
+            // Each request is given five seconds.
+            request.Timeout = 5000;
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             {
-                HttpWebRequest request = CreatePostRequest(apiKey, url, value);
-                // Each request is given five seconds.
-                request.Timeout = 5000;
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-                {
-                    HandleResponse(response);
-                }
-            }
-            catch(Exception)
-            {
+                HandleResponse(response);
             }
         }
 
         /// <summary>
-        /// Returns the empty string on any failure, which callers cannot tell apart from an empty
-        /// stream.
+        /// Network errors, timeouts and non-success HTTP statuses are thrown to the caller, so a
+        /// failure is not taken for an empty stream.
         /// </summary>
         public string RetrieveData(string apiKey, string url)
         {
-            try
+            HttpWebRequest request = CreateGetRequest(apiKey, url);
+            request.Timeout = 5000;
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             {
- 
-                HttpWebRequest request = CreateGetRequest(apiKey, url);
-                request.Timeout = 5000;
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-                {
-                    Stream streamResponse = response.GetResponseStream();
-                    StreamReader streamRead = new StreamReader(streamResponse);
-                    string readstr = streamRead.ReadToEnd();
+                Stream streamResponse = response.GetResponseStream();
+                StreamReader streamRead = new StreamReader(streamResponse);
+                string readstr = streamRead.ReadToEnd();
 
-                    return readstr;
-                }
+                return readstr;
             }
-            catch (Exception)
-            {
-            }
-
-            return "";
         }
 
         private static HttpWebRequest CreatePostRequest(string apiKey, string url, string value)
