@@ -140,6 +140,16 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void PolicyCheckLeavesOnAMeterWithinItsSwitchOns()
+        {
+            var meter = NewMeter(maxnumberons: 1);
+            meter.m_energypolicyenforcement = true;
+            meter.SwitchServices_TurnOn();
+            meter.CheckEnergyPolicyViolation(); // as each minute does
+            Assert.Equal("on", meter.SwitchServices_GetSwitchStatus());
+        }
+
+        [Fact]
         public void TurnOffRefusedBeforeTheMinimumRunTime()
         {
             var meter = NewMeter(minimumruntime: "60");

@@ -106,8 +106,8 @@ namespace IoT.Tests
             var meter = Meter(1, "meter1", "<orchestration/>");
             try
             {
-                meter.EnergyService_SetDeviceEnergyPolicy("<energypolicy><maxnumberons>1</maxnumberons></energypolicy>");
                 meter.SwitchServices_TurnOn();
+                meter.EnergyService_SetDeviceEnergyPolicy("<energypolicy><maxnumberons>0</maxnumberons></energypolicy>");
                 meter.CheckEnergyPolicyViolation(); // enforcement off, as the program starts meters
                 Assert.Equal("on", Field(meter, "switchstatus"));
 

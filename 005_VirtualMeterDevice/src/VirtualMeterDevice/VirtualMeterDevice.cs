@@ -221,7 +221,10 @@ namespace VirtualMeterDevice
                 // policy forbids on.
                 if (SwitchServices_GetSwitchStatus() == "on" || SwitchServices_GetSwitchStatus() == "unknown at start")
                 {
-                    if (!ValidateAction("SwitchServices", "TurnOn"))
+                    // The switch-on that made the device "on" is already counted, so the count
+                    // itself must be within the policy; "unknown at start" would be the next one.
+                    int numberons = SwitchServices_GetSwitchStatus() == "on" ? m_numberons : m_numberons + 1;
+                    if (m_energypolicy != null && !m_energypolicy.CheckNumberOnsAllowed(numberons))
                         SwitchServices_TurnOff();
                 }
                 else if (SwitchServices_GetSwitchStatus() == "off")
