@@ -59,7 +59,7 @@ namespace VirtualMeterDevice
         private VirtualMeterDeviceDiscoveryManager myDiscovery;
         // Our local discovery manager
 
-        private HandlerRoutine myRoutine;
+        private static HandlerRoutine myRoutine;
         // The console control handler, kept while it is registered
 
         [DllImport("Kernel32")]
@@ -83,8 +83,8 @@ namespace VirtualMeterDevice
 
             myRoutine = ConsoleCtrlCheck;
 
-            // The delegate is held in a field, so it is not collected while the callback is
-            // registered. The result is not checked.
+            // The delegate is held in a static field, so it is not collected while the callback
+            // is registered. The result is not checked.
             bool ok = SetConsoleCtrlHandler(myRoutine, true);
 
             // ********************************************** Make the discovery manager
