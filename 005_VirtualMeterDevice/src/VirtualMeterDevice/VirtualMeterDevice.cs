@@ -246,7 +246,9 @@ namespace VirtualMeterDevice
                 m_energypolicyenforcement = false;
 
             // Each call makes a new timer, first due after 60 s and then every 60 s; an earlier
-            // timer is not disposed here.
+            // timer is disposed first, so only one runs.
+            if (m_minutetimer != null)
+                m_minutetimer.Dispose();
             m_minutetimer = new System.Threading.Timer(new TimerCallback(Minute_Tick));
             m_minutetimer.Change(60000, 60000);
         }
