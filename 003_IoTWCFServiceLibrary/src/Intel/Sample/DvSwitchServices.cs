@@ -19,9 +19,9 @@ namespace Intel.Sample {
         {
             get
             {
-                // Parses with the current culture, so a locale that uses a comma decimal separator
-                // may fail to parse a version such as "1.0".
-                return double.Parse(_S.GetUPnPService().Version);
+                // Parses with the invariant culture, so a version such as "1.0" reads the same
+                // in a locale that uses a comma decimal separator.
+                return double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     
