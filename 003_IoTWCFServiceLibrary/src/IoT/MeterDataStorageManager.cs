@@ -129,7 +129,7 @@ namespace IoT
                 using (DbCommand command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [id],[DeviceName], [GatewayHID], [Time], [Watt], [DeltaWattSeconds],[TotalWattSeconds],[DeviceStatus] FROM Reading "; 	                                    
-                    DbDataReader reader = command.ExecuteReader();
+                    using (DbDataReader reader = command.ExecuteReader())
                     while (reader.Read())
                     {
                         ConsumptionInfo c = new ConsumptionInfo();
