@@ -35,10 +35,9 @@ public class VirtualMeterDeviceDiscoveryManager : DiscoveryManager.DiscoveryMana
         int c = 1;
         foreach (FileInfo fi in rgFiles)
         {
-            // Replace removes every ".xml" in the name, not only the extension: "a.xml.b.xml"
-            // becomes "a.b". The scheme is later reloaded by FriendlyName + ".xml", so such names
-            // can miss their file.
-            string name = fi.Name.Replace(".xml", "");
+            // Only the extension is removed, whatever its case: "a.xml.b.XML" becomes "a.xml.b".
+            // The scheme is later reloaded by FriendlyName + ".xml".
+            string name = Path.GetFileNameWithoutExtension(fi.Name);
             CreateVirtualMeterDevice(c, name, "SyraLio");
             c++;
         }
