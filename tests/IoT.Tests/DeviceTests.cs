@@ -123,6 +123,19 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void TurnOnOfAMeterAlreadyOnKeepsItsRun()
+        {
+            var meter = NewMeter();
+            meter.SwitchServices_TurnOn();
+            meter.m_activetime = DateTime.Now.AddSeconds(-10).ToString(); // on for 10 seconds
+            meter.SwitchServices_TurnOn(); // as a follower above its threshold does each tick
+            Assert.Equal(1, meter.m_numberons);
+
+            meter.SwitchServices_TurnOff();
+            Assert.InRange(meter.m_totalenergyconsumption, 600, 660);
+        }
+
+        [Fact]
         public void TurnOnRefusedOnceThePolicysSwitchOnsAreUsed()
         {
             var meter = NewMeter(maxnumberons: 2);

@@ -115,7 +115,8 @@ namespace VirtualMeterDevice
         public override void SwitchServices_TurnOn()
         {
             OutputToConsole("SwitchServices_TurnOn()");
-            if (ValidateAction("SwitchServices", "TurnOn"))
+            // A device already on keeps its run: it is not counted again nor its start time reset.
+            if (SwitchServices_GetSwitchStatus() != "on" && ValidateAction("SwitchServices", "TurnOn"))
             {
                 AddCustomFieldInDescription("switchstatus", "on", m_propertynamespace);
 
