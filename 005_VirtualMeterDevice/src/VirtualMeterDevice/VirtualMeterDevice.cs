@@ -115,7 +115,8 @@ namespace VirtualMeterDevice
         public override void SwitchServices_TurnOn()
         {
             OutputToConsole("SwitchServices_TurnOn()");
-            if (ValidateAction("SwitchServices", "TurnOn"))
+            // A device already on keeps its run: it is not counted again nor its start time reset.
+            if (SwitchServices_GetSwitchStatus() != "on" && ValidateAction("SwitchServices", "TurnOn"))
             {
                 AddCustomFieldInDescription("switchstatus", "on", m_propertynamespace);
 
@@ -221,7 +222,10 @@ namespace VirtualMeterDevice
                 // policy forbids on.
                 if (SwitchServices_GetSwitchStatus() == "on" || SwitchServices_GetSwitchStatus() == "unknown at start")
                 {
-                    if (!ValidateAction("SwitchServices", "TurnOn"))
+                    // The switch-on that made the device "on" is already counted, so the count
+                    // itself must be within the policy; "unknown at start" would be the next one.
+                    int numberons = SwitchServices_GetSwitchStatus() == "on" ? m_numberons : m_numberons + 1;
+                    if (m_energypolicy != null && !m_energypolicy.CheckNumberOnsAllowed(numberons))
                         SwitchServices_TurnOff();
                 }
                 else if (SwitchServices_GetSwitchStatus() == "off")
@@ -243,7 +247,9 @@ namespace VirtualMeterDevice
                 m_energypolicyenforcement = false;
 
             // Each call makes a new timer, first due after 60 s and then every 60 s; an earlier
-            // timer is not disposed here.
+            // timer is disposed first, so only one runs.
+            if (m_minutetimer != null)
+                m_minutetimer.Dispose();
             m_minutetimer = new System.Threading.Timer(new TimerCallback(Minute_Tick));
             m_minutetimer.Change(60000, 60000);
         }
