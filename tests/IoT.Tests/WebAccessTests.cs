@@ -157,15 +157,52 @@ namespace IoT.Tests
             try
             {
                 var url = new UPnPDeviceUrl(meter);
-                Assert.Equal("Password set", Web.Get(url, "setpassword?pwd=secret"));
+                Assert.Equal("Password set", SetPassword(url, "secret"));
                 try
                 {
                     Assert.StartsWith("HTTP/1.1 401", PublicRequest(meter, "/services", "wrong"));
                     Assert.StartsWith("HTTP/1.1 401", PublicRequest(meter, "/services", null));
                     Assert.StartsWith("HTTP/1.1 200", PublicRequest(meter, "/services", "secret"));
                 }
-                finally { Web.Get(url, "setpassword?pwd="); }
+                finally { SetPassword(url, ""); }
                 Assert.StartsWith("HTTP/1.1 200", PublicRequest(meter, "/services", null));
+            }
+            finally { StopMeter(meter); }
+        }
+
+        /// <summary>Shared (carrier) and benchmark addresses are not local; private and loopback ones are.</summary>
+        [Fact]
+        public void OnlyPrivateAndLoopbackClientsPassWithoutThePassword()
+        {
+            var meter = StartMeter(1);
+            try
+            {
+                var url = new UPnPDeviceUrl(meter);
+                SetPassword(url, "secret");
+                try
+                {
+                    Assert.StartsWith("HTTP/1.1 401", PublicRequest(meter, "/services", null, "100.64.0.7"));
+                    Assert.StartsWith("HTTP/1.1 401", PublicRequest(meter, "/services", null, "198.18.0.7"));
+                    foreach (string local in new[] { "10.1.2.3", "172.16.0.7", "192.168.1.7", "127.0.0.1", "::1", "fd00::7" })
+                        Assert.StartsWith("HTTP/1.1 200", PublicRequest(meter, "/services", null, local));
+                }
+                finally { SetPassword(url, ""); }
+            }
+            finally { StopMeter(meter); }
+        }
+
+        /// <summary>Only a POST sets the password; a GET, as a link or page can make a browser send, does not.</summary>
+        [Fact]
+        public void PasswordIsNotSetByAGet()
+        {
+            var meter = StartMeter(1);
+            try
+            {
+                var url = new UPnPDeviceUrl(meter);
+                string answer;
+                Web.Send("GET", url.Url + "setpassword?pwd=secret", null, out answer);
+                try { Assert.StartsWith("HTTP/1.1 200", PublicRequest(meter, "/services", null)); }
+                finally { SetPassword(url, ""); }
             }
             finally { StopMeter(meter); }
         }
@@ -217,12 +254,20 @@ namespace IoT.Tests
             finally { StopMeter(meter); }
         }
 
-        /// <summary>A GET from 203.0.113.7 (a documentation address), with basic credentials if a password is given; answers the raw reply.</summary>
-        static string PublicRequest(UPnPDevice device, string path, string password)
+        /// <summary>Sets the device's password as a local client does; answers the reply.</summary>
+        static string SetPassword(UPnPDeviceUrl device, string password)
+        {
+            string answer;
+            Web.Send("POST", device.Url + "setpassword?pwd=" + password, "", out answer);
+            return answer;
+        }
+
+        /// <summary>A GET from the address, by default 203.0.113.7 (a documentation address), with basic credentials if a password is given; answers the raw reply.</summary>
+        static string PublicRequest(UPnPDevice device, string path, string password, string address = "203.0.113.7")
         {
             var stream = new MemoryStream();
             var session = (HTTPSession)Activator.CreateInstance(typeof(HTTPSession), BindingFlags.Instance | BindingFlags.NonPublic, null,
-                new object[] { stream, new IPEndPoint(IPAddress.Loopback, 80), new IPEndPoint(IPAddress.Parse("203.0.113.7"), 40000) }, null);
+                new object[] { stream, new IPEndPoint(IPAddress.Loopback, 80), new IPEndPoint(IPAddress.Parse(address), 40000) }, null);
             if (password != null)
                 session.HTTPHeaders.HeadersHashTable["AUTHORIZATION"] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("user:" + password));
             var msg = new HTTPMessage();

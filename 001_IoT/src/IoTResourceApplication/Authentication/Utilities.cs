@@ -51,7 +51,7 @@ public class BasicHTTPAuthentication
             pwd = pwd.Trim();
             if (pwd == "" || bAllowLocalIP || (credentials != null && credentials.Item2 == pwd))
             {
-                if (msg.DirectiveObj != null && msg.DirectiveObj.ToLower().StartsWith("/setpassword?pwd"))
+                if (msg.Directive == "POST" && msg.DirectiveObj != null && msg.DirectiveObj.ToLower().StartsWith("/setpassword?pwd"))
                 {
                     string[] parts = msg.DirectiveObj.Split('=');
                     if (parts.Length > 1)
@@ -132,9 +132,6 @@ public class IPSubnetTasks
         checkip = new IPSubnetTasks("10.0.0.0/8");
         bool ip10_8 = checkip.Contains(host);
 
-        checkip = new IPSubnetTasks("100.64.0.0/10");
-        bool ip100_8 = checkip.Contains(host);
-
         checkip = new IPSubnetTasks("127.0.0.0/8");
         bool ip128_8 = checkip.Contains(host);
 
@@ -147,9 +144,6 @@ public class IPSubnetTasks
         checkip = new IPSubnetTasks("192.168.0.0/16");
         bool ip192_168 = checkip.Contains(host);
 
-        checkip = new IPSubnetTasks("198.18.0.0/15");
-        bool ip198_18 = checkip.Contains(host);
-
         checkip = new IPSubnetTasks("::1/128");
         bool ipIP6_1 = checkip.Contains(host);
 
@@ -159,7 +153,7 @@ public class IPSubnetTasks
         checkip = new IPSubnetTasks("fc00::/7");
         bool ipIP6_3 = checkip.Contains(host);
 
-        return (bAllowLocalIP || ip10_8 || ip100_8 || ip128_8 || ip172_16 || ip192_0_0_0 || ip192_168 || ip198_18 || ipIP6_1 || ipIP6_2 || ipIP6_3);
+        return (bAllowLocalIP || ip10_8 || ip128_8 || ip172_16 || ip192_0_0_0 || ip192_168 || ipIP6_1 || ipIP6_2 || ipIP6_3);
     }
 
 
