@@ -82,33 +82,55 @@ namespace IoT.Tests
             finally { manager.Stop(); }
         }
 
-        [Fact]
-        public void RuleSetGetsAndPutsALocalUrl()
+        /// <summary>Answers that many requests on a local port, each with the text made from it in UTF-8; answers the port's URL.</summary>
+        static string Serve(HttpListener listener, int requests, Func<HttpListenerContext, string> reply)
         {
             int port = Web.FreePort();
-            HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             new Thread(() =>
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < requests; i++)
                 {
                     HttpListenerContext ctx = listener.GetContext();
-                    string data = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    byte[] body = Encoding.ASCII.GetBytes(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + data);
+                    byte[] body = Encoding.UTF8.GetBytes(reply(ctx));
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }
             }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + port;
+        }
+
+        /// <summary>Publishes the XSLT value as the answer of a tariff event and answers that.</summary>
+        string TariffAnswer(string valueXsl)
+        {
+            m_meter.RuleService_SetRuleSet(Publishing("tariff", "tariff", "answer", "<xsl:value-of select=\"" + valueXsl + "\"/>"));
+            m_meter.RuleService_EvaluateRules("<tariff/>");
+            var ev = m_eventmanager.WaitForTopic("tariff", TimeSpan.FromSeconds(10));
+            Assert.NotNull(ev);
+            return ev.Get("answer");
+        }
+
+        [Fact]
+        public void RuleSetGetsAndPutsALocalUrl()
+        {
+            HttpListener listener = new HttpListener();
+            string url = Serve(listener, 2, ctx => ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd());
             try
             {
-                string url = "http://127.0.0.1:" + port;
-                m_meter.RuleService_SetRuleSet(Publishing("tariff", "tariff", "answer", "<xsl:value-of select=\"concat(rest:Get('" + url + "/tariff/now'), '|', rest:Put('" + url + "/put-B', 'cmd=lampOn'))\"/>"));
-                m_meter.RuleService_EvaluateRules("<tariff/>");
+                Assert.Equal("GET /tariff/now |PUT /put-B cmd=lampOn", TariffAnswer("concat(rest:Get('" + url + "/tariff/now'), '|', rest:Put('" + url + "/put-B', 'cmd=lampOn'))"));
+            }
+            finally { listener.Close(); }
+        }
 
-                var ev = m_eventmanager.WaitForTopic("tariff", TimeSpan.FromSeconds(10));
-                Assert.NotNull(ev);
-                Assert.Equal("GET /tariff/now |PUT /put-B cmd=lampOn", ev.Get("answer"));
+        [Fact]
+        public void RestGetAnswersTheTextAsSent()
+        {
+            HttpListener listener = new HttpListener();
+            string url = Serve(listener, 1, ctx => "Cheap? Yes: 0,12 € until 06:00");
+            try
+            {
+                Assert.Equal("Cheap? Yes: 0,12 € until 06:00", TariffAnswer("rest:Get('" + url + "/tariff/now')"));
             }
             finally { listener.Close(); }
         }

@@ -63,27 +63,28 @@ namespace IoT.XslWrapper
                 }
                 else
                 {
-                    Stream theResponseStream = m_http.httpResponse.GetResponseStream();
-                    if (theResponseStream != null)
+                    using (m_http.httpResponse)
                     {
-
-                        //read from stream
-                        List<Byte> contentbytes = new List<byte>();
-
-                        int readByte = theResponseStream.ReadByte();
-                        contentbytes.Add((Byte)readByte);
-                        while (readByte != -1)
+                        Stream theResponseStream = m_http.httpResponse.GetResponseStream();
+                        if (theResponseStream != null)
                         {
-                            readByte = theResponseStream.ReadByte();
-                            contentbytes.Add((Byte)readByte);
+
+                            //read from stream
+                            List<Byte> contentbytes = new List<byte>();
+
+                            int readByte = theResponseStream.ReadByte();
+                            while (readByte != -1)
+                            {
+                                contentbytes.Add((Byte)readByte);
+                                readByte = theResponseStream.ReadByte();
+                            }
+
+                            int read = theResponseStream.Read(contentbytes.ToArray(), 0, contentbytes.Count);
+                            // the content is UTF-8; a byte order mark is not part of it
+                            output = System.Text.Encoding.UTF8.GetString(contentbytes.ToArray()).TrimStart('\uFEFF');
+                            theResponseStream.Close();
                         }
-
-                        int read = theResponseStream.Read(contentbytes.ToArray(), 0, contentbytes.Count);
-                        output = System.Text.Encoding.ASCII.GetString(contentbytes.ToArray());
-                        output = output.Replace("?", "");
-                        theResponseStream.Close();
                     }
-
                 }
             }
             catch (Exception ex)
@@ -91,7 +92,7 @@ namespace IoT.XslWrapper
                 Console.WriteLine("ResourceCatalogueExtenstion - ERROR calling IoT Resource catalogue: " + ex.Message); ;
             }
 
-            return output.Replace("<xml version=\"1.0\" encoding=\"utf-8\">", "");
+            return output.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "");
         }
     }
 }
