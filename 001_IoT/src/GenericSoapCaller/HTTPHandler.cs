@@ -228,15 +228,22 @@ namespace GenericSoapCaller
             if ( httpOperation == "POST" || httpOperation == "PUT" )
             {
                 httpRequest.ServicePoint.Expect100Continue = false;
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                UTF8Encoding encoding = new UTF8Encoding();
                 byte[] byteEncodeData = encoding.GetBytes(m_postData);
                 //Header Information
                 httpRequest.ContentType = m_contentType;
-                httpRequest.ContentLength = m_postData.Length;
+                httpRequest.ContentLength = byteEncodeData.GetLength ( 0 );
                 //Write Data
-                Stream streamWriteData = httpRequest.GetRequestStream();
-                streamWriteData.Write(byteEncodeData, 0, byteEncodeData.Length);
-                streamWriteData.Close(); 
+                try
+                {
+                    using (Stream streamWriteData = httpRequest.GetRequestStream())
+                        streamWriteData.Write(byteEncodeData, 0, byteEncodeData.Length);
+                }
+                catch (Exception ex)
+                {
+                    m_errorMessage = ex.Message;
+                    return false;
+                }
             }
             else if ( httpOperation == "SOAP" )
             {
@@ -247,9 +254,16 @@ namespace GenericSoapCaller
                 httpRequest.ContentType = m_contentType;
                 httpRequest.ContentLength = byteEncodeData.GetLength ( 0 );
                 //Write Data
-                Stream streamWriteData = httpRequest.GetRequestStream();
-                streamWriteData.Write(byteEncodeData, 0, byteEncodeData.Length);
-                streamWriteData.Close(); 
+                try
+                {
+                    using (Stream streamWriteData = httpRequest.GetRequestStream())
+                        streamWriteData.Write(byteEncodeData, 0, byteEncodeData.Length);
+                }
+                catch (Exception ex)
+                {
+                    m_errorMessage = ex.Message;
+                    return false;
+                }
             }
          
             // Get the response header information
