@@ -1,8 +1,13 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Xml.XPath;
+using IoT.XslWrapper;
 using Xunit;
 using static IoT.Tests.ServiceIds;
 
@@ -153,6 +158,35 @@ namespace IoT.Tests
             Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:EM']/Methods/Method[@name='PublishEvent']"));
             Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:TimerExtension']/Methods/Method[@name='TimedAction']"));
             Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:RESTExtension']/Methods/Method[@name='Get']/Parameters/ReturnParam"));
+        }
+
+        class RecordingTimers : TimerExtension
+        {
+            public readonly List<string> Fired = new List<string>();
+            public RecordingTimers(IoT.IoTResource device) : base(device) { }
+            public override void TimerElapsed(string data) { lock (Fired) Fired.Add(data); }
+        }
+
+        static XPathNavigator Xml(string xml)
+        {
+            return new XPathDocument(new StringReader("<data>" + xml + "</data>")).CreateNavigator().SelectSingleNode("data");
+        }
+
+        /// <summary>Two timed actions made in the same tenth of a millisecond get equal ids; the one that fires is the one that runs.</summary>
+        [Fact]
+        public void TimedActionsOfTheSameInstantEachRunTheirOwnData()
+        {
+            var timers = new RecordingTimers(m_meter);
+            timers.TimedAction("60", "second", Xml("<slow/>"));
+            timers.TimedAction("1", "second", Xml("<fast/>"));
+            var handlers = (IList)typeof(TimerExtension).GetField("timerHandlerCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(timers);
+            typeof(TimerHandler).GetField("id", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(handlers[1], ((TimerHandler)handlers[0]).Id);
+            try
+            {
+                Thread.Sleep(1600);
+                lock (timers.Fired) Assert.Equal(new[] { "<fast />" }, timers.Fired);
+            }
+            finally { timers.TerminateHandlers(); }
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace IoT.XslWrapper
             {
                 if (timerHandlerCollection.Count > 0) 
                 {
-                    mytimerHandler = timerHandlerCollection.Find(t => t.Id == ((TimerHandler)sender).Id);
+                    mytimerHandler = timerHandlerCollection.Find(t => t == (TimerHandler)sender);
                     if (null != mytimerHandler)
                     {
                         Console.WriteLine(m_iotresource.FriendlyName + " | TimerExtension - Remove timerhandler from collection: " + mytimerHandler.Id);
