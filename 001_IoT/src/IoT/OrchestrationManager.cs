@@ -28,6 +28,7 @@ namespace IoT
             catch (Exception e)
             {
                 m_IoTResource.ReportError("Exception loading orchestration scheme: " + e.Message);
+                return false;
             }
             return true;
         }
@@ -55,7 +56,7 @@ namespace IoT
                 {
                     resultDoc = CallLocalEvent(evnode, id,IoTEvent);
                 }
-                else CallLocalService(theOntSpecs, id);
+                else resultDoc = CallLocalService(theOntSpecs, id);
 
 
             
@@ -162,13 +163,15 @@ namespace IoT
             {
 
                 //parse out
-                StreamReader sr = new StreamReader(m_http.httpResponse.GetResponseStream());
-
-                JsonTextReader jsontextreader = new JsonTextReader(sr);
-                JObject jsoninput = JObject.Load(jsontextreader);
-                string plaintext = jsoninput.ToString();
-                Console.WriteLine(plaintext);
-                ReturnDoc = JsonConvert.DeserializeXmlNode(jsoninput.ToString(), "Call");
+                using (m_http.httpResponse)
+                using (StreamReader sr = new StreamReader(m_http.httpResponse.GetResponseStream()))
+                {
+                    JsonTextReader jsontextreader = new JsonTextReader(sr);
+                    JObject jsoninput = JObject.Load(jsontextreader);
+                    string plaintext = jsoninput.ToString();
+                    Console.WriteLine(plaintext);
+                    ReturnDoc = JsonConvert.DeserializeXmlNode(jsoninput.ToString(), "Call");
+                }
             }
             return ReturnDoc;
 
