@@ -202,6 +202,8 @@ namespace IoT
 
         public List<IotEntity> GetContentEntityList()
         {
+            if (Content == null || Content.Any == null)
+                return new List<IotEntity>();
             return new List<XmlElement>(Content.Any).ConvertAll(ConvertXmlToEntity);
         }
 
