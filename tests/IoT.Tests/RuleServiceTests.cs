@@ -1,8 +1,13 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Xml.XPath;
+using IoT.XslWrapper;
 using Xunit;
 using static IoT.Tests.ServiceIds;
 
@@ -82,33 +87,55 @@ namespace IoT.Tests
             finally { manager.Stop(); }
         }
 
-        [Fact]
-        public void RuleSetGetsAndPutsALocalUrl()
+        /// <summary>Answers that many requests on a local port, each with the text made from it in UTF-8; answers the port's URL.</summary>
+        static string Serve(HttpListener listener, int requests, Func<HttpListenerContext, string> reply)
         {
             int port = Web.FreePort();
-            HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             new Thread(() =>
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < requests; i++)
                 {
                     HttpListenerContext ctx = listener.GetContext();
-                    string data = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    byte[] body = Encoding.ASCII.GetBytes(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + data);
+                    byte[] body = Encoding.UTF8.GetBytes(reply(ctx));
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }
             }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + port;
+        }
+
+        /// <summary>Publishes the XSLT value as the answer of a tariff event and answers that.</summary>
+        string TariffAnswer(string valueXsl)
+        {
+            m_meter.RuleService_SetRuleSet(Publishing("tariff", "tariff", "answer", "<xsl:value-of select=\"" + valueXsl + "\"/>"));
+            m_meter.RuleService_EvaluateRules("<tariff/>");
+            var ev = m_eventmanager.WaitForTopic("tariff", TimeSpan.FromSeconds(10));
+            Assert.NotNull(ev);
+            return ev.Get("answer");
+        }
+
+        [Fact]
+        public void RuleSetGetsAndPutsALocalUrl()
+        {
+            HttpListener listener = new HttpListener();
+            string url = Serve(listener, 2, ctx => ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd());
             try
             {
-                string url = "http://127.0.0.1:" + port;
-                m_meter.RuleService_SetRuleSet(Publishing("tariff", "tariff", "answer", "<xsl:value-of select=\"concat(rest:Get('" + url + "/tariff/now'), '|', rest:Put('" + url + "/put-B', 'cmd=lampOn'))\"/>"));
-                m_meter.RuleService_EvaluateRules("<tariff/>");
+                Assert.Equal("GET /tariff/now |PUT /put-B cmd=lampOn", TariffAnswer("concat(rest:Get('" + url + "/tariff/now'), '|', rest:Put('" + url + "/put-B', 'cmd=lampOn'))"));
+            }
+            finally { listener.Close(); }
+        }
 
-                var ev = m_eventmanager.WaitForTopic("tariff", TimeSpan.FromSeconds(10));
-                Assert.NotNull(ev);
-                Assert.Equal("GET /tariff/now |PUT /put-B cmd=lampOn", ev.Get("answer"));
+        [Fact]
+        public void RestGetAnswersTheTextAsSent()
+        {
+            HttpListener listener = new HttpListener();
+            string url = Serve(listener, 1, ctx => "Cheap? Yes: 0,12 € until 06:00");
+            try
+            {
+                Assert.Equal("Cheap? Yes: 0,12 € until 06:00", TariffAnswer("rest:Get('" + url + "/tariff/now')"));
             }
             finally { listener.Close(); }
         }
@@ -131,6 +158,35 @@ namespace IoT.Tests
             Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:EM']/Methods/Method[@name='PublishEvent']"));
             Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:TimerExtension']/Methods/Method[@name='TimedAction']"));
             Assert.NotNull(objects.SelectSingleNode("//Extension[@namespaceUri='urn:RESTExtension']/Methods/Method[@name='Get']/Parameters/ReturnParam"));
+        }
+
+        class RecordingTimers : TimerExtension
+        {
+            public readonly List<string> Fired = new List<string>();
+            public RecordingTimers(IoT.IoTResource device) : base(device) { }
+            public override void TimerElapsed(string data) { lock (Fired) Fired.Add(data); }
+        }
+
+        static XPathNavigator Xml(string xml)
+        {
+            return new XPathDocument(new StringReader("<data>" + xml + "</data>")).CreateNavigator().SelectSingleNode("data");
+        }
+
+        /// <summary>Two timed actions made in the same tenth of a millisecond get equal ids; the one that fires is the one that runs.</summary>
+        [Fact]
+        public void TimedActionsOfTheSameInstantEachRunTheirOwnData()
+        {
+            var timers = new RecordingTimers(m_meter);
+            timers.TimedAction("60", "second", Xml("<slow/>"));
+            timers.TimedAction("1", "second", Xml("<fast/>"));
+            var handlers = (IList)typeof(TimerExtension).GetField("timerHandlerCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(timers);
+            typeof(TimerHandler).GetField("id", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(handlers[1], ((TimerHandler)handlers[0]).Id);
+            try
+            {
+                Thread.Sleep(1600);
+                lock (timers.Fired) Assert.Equal(new[] { "<fast />" }, timers.Fired);
+            }
+            finally { timers.TerminateHandlers(); }
         }
 
         [Fact]
