@@ -162,26 +162,6 @@ namespace IoT.Tests
             int port = Web.FreePort();
             var cosm = new CosmStub.CosmServer();
             cosm.Start("http://127.0.0.1:" + port + "/");
-            try
-            {
-                var storage = new CosmStorageManager();
-                storage.SetBaseUri("http://127.0.0.1:" + port + "/v2");
-                storage.SetFeedId("meter1");
-                storage.SetCosmAPIKey("local");
-
-                storage.Publish("currentconsumption", "55");
-
-                Assert.EndsWith(",55", storage.GetDataStream("currentconsumption").Trim());
-            }
-            finally { cosm.Stop(); }
-        }
-
-        [Fact]
-        public void CosmDatapointIsStampedInUtcAndAFailedPostAnswersFalse()
-        {
-            int port = Web.FreePort();
-            var cosm = new CosmStub.CosmServer();
-            cosm.Start("http://127.0.0.1:" + port + "/");
             var meter = new VirtualMeterDevice.VirtualMeterDevice("1", "meter1", "SyraLio", "urn:schemas-upnp-org:IoTdevice:meterdevice:1");
             try
             {
@@ -192,8 +172,11 @@ namespace IoT.Tests
                 storage.SetCosmAPIKey("local");
 
                 Assert.True(storage.Publish("currentconsumption", "55"));
-                string stamp = storage.GetDataStream("currentconsumption").Split(',')[0];
-                System.DateTime time = System.DateTime.ParseExact(stamp, "yyyy-MM-dd'T'HH:mm:ss'Z'", System.Globalization.CultureInfo.InvariantCulture,
+
+                string datapoint = storage.GetDataStream("currentconsumption").Trim();
+                Assert.EndsWith(",55", datapoint);
+                // stamped in UTC, in ISO form
+                System.DateTime time = System.DateTime.ParseExact(datapoint.Split(',')[0], "yyyy-MM-dd'T'HH:mm:ss'Z'", System.Globalization.CultureInfo.InvariantCulture,
                     System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
                 Assert.InRange((System.DateTime.UtcNow - time).TotalSeconds, -5, 60);
 
