@@ -173,8 +173,7 @@ namespace IoT
 
         public XDocument ToXDocument()
         {
-            var document = XDocument.Parse(ToString(), LoadOptions.SetBaseUri);
-            return document;
+            return XDocument.Parse(ToString(), LoadOptions.SetBaseUri);
 
         }
 

@@ -27,14 +27,12 @@ namespace IoT
             System.IO.StringWriter writer = new System.IO.StringWriter();
             XmlSerializer _serializer = new XmlSerializer(GetType());
             _serializer.Serialize(writer, this);
-            string result = writer.ToString();
-            return result;
+            return writer.ToString();
         }
 
         public XDocument ToXDocument() {
             // Reparses the serialized text, so each call returns an independent document.
-            XDocument doc = XDocument.Parse(ToString(), LoadOptions.SetBaseUri);
-            return doc;
+            return XDocument.Parse(ToString(), LoadOptions.SetBaseUri);
         }
 
         public XmlDocument ToXmlDocument() {
@@ -109,8 +107,7 @@ namespace IoT
         /// Builds a new entity with one property holding one observation.
         /// </summary>
         public static IotEntity GetEntityWithObservation(String entityId, String propertyId, String value, String timestamp, String observationTimestamp) {
-            var result = new IotEntity { Pid = entityId }.AddObservation(propertyId, value, timestamp, observationTimestamp);
-            return result;
+            return new IotEntity { Pid = entityId }.AddObservation(propertyId, value, timestamp, observationTimestamp);
         }
 
         /// <summary>
@@ -129,10 +126,8 @@ namespace IoT
         /// The stream is not disposed; the caller keeps ownership.
         /// </summary>
         public static T DeserializeXmlStream<T>(Stream xmlStream) {
-            var result = default(T);
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            result = (T)serializer.Deserialize(xmlStream);
-            return result;
+            return (T)serializer.Deserialize(xmlStream);
         }
 
         /// <summary>
