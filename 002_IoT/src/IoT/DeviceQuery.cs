@@ -134,10 +134,10 @@ namespace IoT
         /// Creates the list on first use, so TypeOf stays null until a reference is added;
         /// duplicates are not filtered out.
         /// </summary>
-        public void AddReference(string references)
+        public void AddReference(string reference)
         {
             TypeOf = TypeOf ?? new List<string>();
-            TypeOf.Add(references);
+            TypeOf.Add(reference);
         }
 
         [XmlElement(ElementName = "Skip", IsNullable = false)]

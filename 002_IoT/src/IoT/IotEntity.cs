@@ -25,8 +25,8 @@ namespace IoT
         /// </summary>
         public override string ToString() {
             System.IO.StringWriter writer = new System.IO.StringWriter();
-            XmlSerializer _serializer = new XmlSerializer(GetType());
-            _serializer.Serialize(writer, this);
+            XmlSerializer serializer = new XmlSerializer(GetType());
+            serializer.Serialize(writer, this);
             return writer.ToString();
         }
 
