@@ -16,16 +16,14 @@ namespace IoT
         {
             // Every call returns a new instance; callers asking twice for the same device id do
             // not share a handle.
-            var manager = new StorageManagerSqliteImplementation(deviceId);
-            return manager;
+            return new StorageManagerSqliteImplementation(deviceId);
         }
 
         public static IRemoteStorageManager GetRemoteStorageManager()
         {
             // Remote callers all get a manager built with the fixed id "GlobalStorageManager"
             // rather than a per-device id.
-            var manager = new StorageManagerSqliteImplementation("GlobalStorageManager");
-            return manager;
+            return new StorageManagerSqliteImplementation("GlobalStorageManager");
         }
     }
 }

@@ -90,8 +90,7 @@ namespace IoT
         public static IRemoteStorageManager GetRemoteStorageManager(string endpoint)
         {
             // No connection is opened here; the proxy only builds its channel.
-            RemoteStorageManagerProxy rsm = new RemoteStorageManagerProxy(endpoint);
-            return rsm;
+            return new RemoteStorageManagerProxy(endpoint);
         }
     }
 }

@@ -597,8 +597,7 @@ namespace IoT
             }
             else
             {
-                var devices = ListDevices(observationQuery);
-                return devices;
+                return ListDevices(observationQuery);
             }
         }
 
