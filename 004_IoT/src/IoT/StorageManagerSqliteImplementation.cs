@@ -305,7 +305,7 @@ namespace IoT
 
         public void DeleteFromVariableChangedWithTime(string devicename, string name, string nspace, long timespanInMilliSeconds)
         {
-            DateTime startime = DateTime.Now.Subtract(new TimeSpan(timespanInMilliSeconds * 10000));
+            DateTime startime = DateTime.Now.Subtract(new TimeSpan(timespanInMilliSeconds * TimeSpan.TicksPerMillisecond));
 
             CreateVariableChangeTableIfNotExists();
             var factory = DbProviderFactories.GetFactory(SelectDBDriver());
