@@ -1326,17 +1326,17 @@ namespace IoT
                         var meta_DataStorageWindowInRows = Convert.ToInt32(DBNull.Value.Equals(reader["Meta_DataStorageWindowInRows"]) ? "-1" : reader["Meta_DataStorageWindowInRows"]);
 
                         retV = new IotPropertyConfiguration() ;
-                        List<StorageWindow> wheights = new List<StorageWindow>();
+                        List<StorageWindow> storageWindows = new List<StorageWindow>();
 
                         if (-1 != meta_DataStorageWindowInMilliseconds)
                         {
-                            wheights.Add(new StorageWindow() { Type = WindowTypeEnum.TimeSpan, Window = meta_DataStorageWindowInMilliseconds / 1000 });
+                            storageWindows.Add(new StorageWindow() { Type = WindowTypeEnum.TimeSpan, Window = meta_DataStorageWindowInMilliseconds / 1000 });
                         }
                         if (-1 != meta_DataStorageWindowInRows)
                         {
-                            wheights.Add(new StorageWindow() { Type = WindowTypeEnum.Element, Window = meta_DataStorageWindowInRows });
+                            storageWindows.Add(new StorageWindow() { Type = WindowTypeEnum.Element, Window = meta_DataStorageWindowInRows });
                         }
-                        retV.StorageWindows = wheights.ToArray();
+                        retV.StorageWindows = storageWindows.ToArray();
                     }
                 }
             }

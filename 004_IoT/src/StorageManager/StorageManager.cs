@@ -33,15 +33,15 @@ namespace StorageManager
 			set { omPhentomenonProperty = value; }
 		}
 
-		private bool sortBy;
+		private bool orderByAscending;
 		/// <summary>
 		/// Defaults to false because the field is a plain bool.
 		/// </summary>
 		[DataMember]
 		public bool OrderByAscending
 		{
-			get { return sortBy; }
-			set { sortBy = value; }
+			get { return orderByAscending; }
+			set { orderByAscending = value; }
 		}
 
 		private int maxObs;
