@@ -224,14 +224,14 @@ private void OnModifiedSink_status(OpenSource.UPnP.UPnPStateVariable sender, Sys
             // The third argument is false, so this state variable does not send events to
             // subscribers.
             stateVars[0] = new OpenSource.UPnP.UPnPModeratedStateVariable("status", typeof(string), false);
-            ((OpenSource.UPnP.UPnPStateVariable)stateVars[0]).AddAssociation("GetSwitchStatus", "status");
-            ((OpenSource.UPnP.UPnPStateVariable)stateVars[0]).AddAssociation("SetSwitchStatus", "status");
+            stateVars[0].AddAssociation("GetSwitchStatus", "status");
+            stateVars[0].AddAssociation("SetSwitchStatus", "status");
 
             // The final argument is this inner instance, which makes its methods the action
             // handlers.
             tS = new UPnPService(1.0, "urn:upnp-org:serviceId:switchservice:1", "urn:schemas-upnp-org:service:switchservice::1", true, this);
             
-            for(int i=0;i<stateVars.Length;++i) tS.AddStateVariable((OpenSource.UPnP.UPnPStateVariable)stateVars[i]);
+            for(int i=0;i<stateVars.Length;++i) tS.AddStateVariable(stateVars[i]);
 
             tS.AddMethod("GetSwitchStatus");
             tS.AddMethod("SetSwitchStatus");
