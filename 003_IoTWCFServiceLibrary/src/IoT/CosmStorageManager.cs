@@ -50,9 +50,9 @@ namespace IoT
             m_baseuri=theUri; 
         }
 
-        public void SetFeedId(string theFeediId)
+        public void SetFeedId(string theFeedId)
         {
-            m_feedid=theFeediId; 
+            m_feedid=theFeedId; 
         }
 
         public void SetCosmAPIKey(string theKey)
@@ -71,15 +71,15 @@ namespace IoT
             {
                 // The UTC time in ISO 8601 form, suffixed with "Z". For example
                 // "2012-05-03 14:02:11" becomes "2012-05-03T14:02:11Z".
-                string tiemstamp = System.DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                string timestamp = System.DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             
-                tiemstamp = tiemstamp.Replace(" ", "T");
-                tiemstamp+="Z";
+                timestamp = timestamp.Replace(" ", "T");
+                timestamp+="Z";
 
                 string url = m_baseuri + "/feeds/" + m_feedid + "/datastreams/" + datastreamid+"/datapoints";
                 // The body is one CSV line of "timestamp,value". Because the value is not quoted,
                 // a comma inside it splits the line into extra fields.
-                Send(m_apikey, url, tiemstamp + "," + value);
+                Send(m_apikey, url, timestamp + "," + value);
                 succeeded=true; 
             }
             catch(Exception ex)
