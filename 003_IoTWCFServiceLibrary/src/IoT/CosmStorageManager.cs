@@ -97,9 +97,7 @@ namespace IoT
         {          
             // Each call fetches only the last six hours of the stream.
             string url = m_baseuri + "/feeds/" + m_feedid + "/datastreams/" + datastreamid + ".csv?duration=6hours";
-            string csvdata=RetrieveData(m_apikey, url);
-
-            return csvdata;
+            return RetrieveData(m_apikey, url);
         }
 
         /// <summary>
@@ -129,9 +127,7 @@ namespace IoT
             {
                 Stream streamResponse = response.GetResponseStream();
                 StreamReader streamRead = new StreamReader(streamResponse);
-                string readstr = streamRead.ReadToEnd();
-
-                return readstr;
+                return streamRead.ReadToEnd();
             }
         }
 

@@ -266,8 +266,7 @@ namespace MeterDevice
             {
                 // Asks whether one more switch-on than the current count is still within the
                 // policy.
-                bool allowed = m_energypolicy.CheckNumberOnsAllowed(m_numberons + 1);
-                return allowed;
+                return m_energypolicy.CheckNumberOnsAllowed(m_numberons + 1);
             }
             else
                 return true;
