@@ -51,17 +51,17 @@ namespace MeterDevice
             // with no switch service.
             if (deviceURN == "urn:schemas-upnp-org:IoTdevice:meterdevice:1")
             {
-                Intel.Sample.DvSwitchServices o = new Intel.Sample.DvSwitchServices();
+                Intel.Sample.DvSwitchServices switchservice = new Intel.Sample.DvSwitchServices();
 
-                o.External_GetSwitchStatus = new Intel.Sample.DvSwitchServices.Delegate_GetSwitchStatus(SwitchServices_GetSwitchStatus);
-                o.External_SetSwitchStatus = new Intel.Sample.DvSwitchServices.Delegate_SetSwitchStatus(SwitchService_SetSwitchStatus);
-                o.External_TurnOff = new Intel.Sample.DvSwitchServices.Delegate_TurnOff(SwitchServices_TurnOff);
-                o.External_TurnOn = new Intel.Sample.DvSwitchServices.Delegate_TurnOn(SwitchServices_TurnOn);
+                switchservice.External_GetSwitchStatus = new Intel.Sample.DvSwitchServices.Delegate_GetSwitchStatus(SwitchServices_GetSwitchStatus);
+                switchservice.External_SetSwitchStatus = new Intel.Sample.DvSwitchServices.Delegate_SetSwitchStatus(SwitchService_SetSwitchStatus);
+                switchservice.External_TurnOff = new Intel.Sample.DvSwitchServices.Delegate_TurnOff(SwitchServices_TurnOff);
+                switchservice.External_TurnOn = new Intel.Sample.DvSwitchServices.Delegate_TurnOn(SwitchServices_TurnOn);
                 // Flash is removed so the UPnP service matches the meter contract, which has no
                 // Flash operation.
-                o.GetUPnPService().RemoveMethod("Flash");
+                switchservice.GetUPnPService().RemoveMethod("Flash");
 
-                AddService(o);
+                AddService(switchservice);
 
                 // These names match the variables saved on every tick and set by the switch calls.
                 SetLogVariables("currentconsumption,switchstatus");
@@ -121,18 +121,18 @@ namespace MeterDevice
                 }
  
                 // save consumption to table
-                string val = EnergyService_GetCurrentUsage();
+                string currentconsumption = EnergyService_GetCurrentUsage();
 
                 // Goes through the inherited storage manager, while the consumption update below
                 // goes through the local one.
-                m_storagemanager.SaveToVariableChanged("currentconsumption", "IoT", val);
+                m_storagemanager.SaveToVariableChanged("currentconsumption", "IoT", currentconsumption);
                 
-                OutputToConsole("Updating consumption:"+val+","+FriendlyName); // for testing only!
+                OutputToConsole("Updating consumption:"+currentconsumption+","+FriendlyName); // for testing only!
 
                 // Use new more flexible function e.g. to indicate a special case where gateway is id=1
-                storagemanager.UpDateConsumption(val, FriendlyName, m_gatewayHID, DateTime.Now);
+                storagemanager.UpDateConsumption(currentconsumption, FriendlyName, m_gatewayHID, DateTime.Now);
                 
-                AddCustomFieldInDescription("currentconsumption", val, "IoT");
+                AddCustomFieldInDescription("currentconsumption", currentconsumption, "IoT");
                 
             }
             catch (Exception ex)
@@ -163,23 +163,23 @@ namespace MeterDevice
                     XmlNode node = xmldoc.SelectSingleNode("//Value");
                     if (node != null)
                     {
-                        string vals = node.InnerText;
+                        string readingstr = node.InnerText;
                         // Both conversions use the current culture; a value that does not parse
                         // throws and is caught below, leaving the switch as it was.
-                        double val = Convert.ToDouble(vals);
-                        double thresholdvalobj = Convert.ToDouble(threshold);
+                        double reading = Convert.ToDouble(readingstr);
+                        double thresholdval = Convert.ToDouble(threshold);
                         if (m_syncrule == ">")
                         {
                             // A reading equal to the threshold counts as not above it, so with ">"
                             // the device turns off.
-                            if (val > thresholdvalobj)
+                            if (reading > thresholdval)
                                 SwitchServices_TurnOn();
                             else
                                 SwitchServices_TurnOff();
                         }
                         else
                         {
-                            if (val > thresholdvalobj)
+                            if (reading > thresholdval)
                                 SwitchServices_TurnOff();
                             else
                                 SwitchServices_TurnOn();
@@ -357,8 +357,8 @@ namespace MeterDevice
             {
                 // Actions are handled in document order, and each future one blocks this thread
                 // until its time comes.
-                XmlNodeList l = m_orchestrationscheme.SelectNodes("//*[name()='action']");
-                foreach (XmlNode action in l)  // we already know these are actions in orchestration
+                XmlNodeList actions = m_orchestrationscheme.SelectNodes("//*[name()='action']");
+                foreach (XmlNode action in actions)  // we already know these are actions in orchestration
                 {
                     if (ValidAction(action))
                     {
@@ -470,10 +470,10 @@ namespace MeterDevice
             {
                 string weekdaysstr = weekdaysnode.Value;
                 // lower case
-                string ctime = GetDayOfWeekNow();
+                string dayofweek = GetDayOfWeekNow();
                 // A plain substring match on lowercase names: "monday,friday" matches on Monday,
                 // but "Monday" never matches.
-                return weekdaysstr.Contains(ctime);
+                return weekdaysstr.Contains(dayofweek);
                                 
             }     
         }
