@@ -191,15 +191,15 @@ namespace VirtualMeterDevice
             if (m_energypolicy != null && m_energyprofile != null)
             {
                 // get minimum operating time for device from m_energyprofile 
-                string m = m_energyprofile.GetMinimumRunTime();
+                string minimumruntimestr = m_energyprofile.GetMinimumRunTime();
 
-                if (m != "" && SwitchServices_GetSwitchStatus() == "on")
+                if (minimumruntimestr != "" && SwitchServices_GetSwitchStatus() == "on")
                 {
                     // get number of seconds device has been on and convert to minutes
-                    int mins = System.Convert.ToInt32(m);
-                    // Named "mins", but it is compared with elapsed seconds. Example: "10" allows
+                    int minimumruntime = System.Convert.ToInt32(minimumruntimestr);
+                    // In seconds, compared with the elapsed seconds. Example: "10" allows
                     // turn-off only after more than 10 seconds on.
-                    return mins < CalculateSecondsElapsed(m_activetime);
+                    return minimumruntime < CalculateSecondsElapsed(m_activetime);
                 }
                 else
                     return true;
