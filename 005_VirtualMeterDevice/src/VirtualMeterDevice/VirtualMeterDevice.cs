@@ -175,8 +175,7 @@ namespace VirtualMeterDevice
             {
                 // m_numberons + 1 tests whether the next switch-on would still be within the
                 // policy.
-                bool r = m_energypolicy.CheckNumberOnsAllowed(m_numberons + 1);
-                return r;
+                return m_energypolicy.CheckNumberOnsAllowed(m_numberons + 1);
             }
             else
                 return true;
