@@ -69,10 +69,10 @@ namespace VirtualMeterDevice
         public override string CreateWS()
         {
             OutputToConsole("IoTService_CreateWS_MeterDevice");
-            MeterDeviceWS MeterDeviceWS = new MeterDeviceWS(this);
+            MeterDeviceWS meterDeviceWS = new MeterDeviceWS(this);
             // The meter id in the path keeps each meter's web service endpoint distinct, for
             // example "3/MeterDeviceWS".
-            InitiateWebService(MeterDeviceWS, "IoTWCFServiceLibrary.IIoTMeterDeviceWSService", m_virtualmeterid.ToString() + "/MeterDeviceWS");
+            InitiateWebService(meterDeviceWS, "IoTWCFServiceLibrary.IIoTMeterDeviceWSService", m_virtualmeterid.ToString() + "/MeterDeviceWS");
             return m_wsendpoint;
         }
 
