@@ -32,14 +32,14 @@ public class VirtualMeterDeviceDiscoveryManager : DiscoveryManager.DiscoveryMana
         FileInfo[] rgFiles = di.GetFiles("*.xml");
         // Device ids are 1-based and follow GetFiles order. Ids can change between runs when files
         // are added or removed.
-        int c = 1;
+        int deviceid = 1;
         foreach (FileInfo fi in rgFiles)
         {
             // Only the extension is removed, whatever its case: "a.xml.b.XML" becomes "a.xml.b".
             // The scheme is later reloaded by FriendlyName + ".xml".
             string name = Path.GetFileNameWithoutExtension(fi.Name);
-            CreateVirtualMeterDevice(c, name, "SyraLio");
-            c++;
+            CreateVirtualMeterDevice(deviceid, name, "SyraLio");
+            deviceid++;
         }
 
         AddCustomFieldInDescription("discoverystatus", "discoverycompleted", "IoT");
