@@ -97,12 +97,12 @@ public class VirtualMeterDeviceDiscoveryManager : DiscoveryManager.DiscoveryMana
     {
         IoT.IoTDevice d = (IoT.IoTDevice)theResource;
 
-        string DeviceURN = d.DeviceURN;
+        string deviceURN = d.DeviceURN;
         try
         {
             // URNs containing "unresolved" are skipped, and a failed profile load is reported, not
             // thrown.
-            if (DeviceURN != null && !DeviceURN.Contains("unresolved"))
+            if (deviceURN != null && !deviceURN.Contains("unresolved"))
                 d.EnergyService_SetEnergyProfileFromURL(energyprofiledirectory + "\\" + d.FriendlyName + ".xml");
         }
         catch (Exception ex)
