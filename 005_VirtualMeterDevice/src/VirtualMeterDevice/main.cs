@@ -85,7 +85,7 @@ namespace VirtualMeterDevice
 
             // The delegate is held in a static field, so it is not collected while the callback
             // is registered. The result is not checked.
-            bool ok = SetConsoleCtrlHandler(myRoutine, true);
+            SetConsoleCtrlHandler(myRoutine, true);
 
             // ********************************************** Make the discovery manager
 
