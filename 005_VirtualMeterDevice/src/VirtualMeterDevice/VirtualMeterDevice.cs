@@ -69,10 +69,10 @@ namespace VirtualMeterDevice
         public override string CreateWS()
         {
             OutputToConsole("IoTService_CreateWS_MeterDevice");
-            MeterDeviceWS MeterDeviceWS = new MeterDeviceWS(this);
+            MeterDeviceWS meterDeviceWS = new MeterDeviceWS(this);
             // The meter id in the path keeps each meter's web service endpoint distinct, for
             // example "3/MeterDeviceWS".
-            InitiateWebService(MeterDeviceWS, "IoTWCFServiceLibrary.IIoTMeterDeviceWSService", m_virtualmeterid.ToString() + "/MeterDeviceWS");
+            InitiateWebService(meterDeviceWS, "IoTWCFServiceLibrary.IIoTMeterDeviceWSService", m_virtualmeterid.ToString() + "/MeterDeviceWS");
             return m_wsendpoint;
         }
 
@@ -175,8 +175,7 @@ namespace VirtualMeterDevice
             {
                 // m_numberons + 1 tests whether the next switch-on would still be within the
                 // policy.
-                bool r = m_energypolicy.CheckNumberOnsAllowed(m_numberons + 1);
-                return r;
+                return m_energypolicy.CheckNumberOnsAllowed(m_numberons + 1);
             }
             else
                 return true;
@@ -191,15 +190,15 @@ namespace VirtualMeterDevice
             if (m_energypolicy != null && m_energyprofile != null)
             {
                 // get minimum operating time for device from m_energyprofile 
-                string m = m_energyprofile.GetMinimumRunTime();
+                string minimumruntimestr = m_energyprofile.GetMinimumRunTime();
 
-                if (m != "" && SwitchServices_GetSwitchStatus() == "on")
+                if (minimumruntimestr != "" && SwitchServices_GetSwitchStatus() == "on")
                 {
                     // get number of seconds device has been on and convert to minutes
-                    int mins = System.Convert.ToInt32(m);
-                    // Named "mins", but it is compared with elapsed seconds. Example: "10" allows
+                    int minimumruntime = System.Convert.ToInt32(minimumruntimestr);
+                    // In seconds, compared with the elapsed seconds. Example: "10" allows
                     // turn-off only after more than 10 seconds on.
-                    return mins < CalculateSecondsElapsed(m_activetime);
+                    return minimumruntime < CalculateSecondsElapsed(m_activetime);
                 }
                 else
                     return true;
