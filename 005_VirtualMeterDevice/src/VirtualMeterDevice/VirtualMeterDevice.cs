@@ -194,7 +194,7 @@ namespace VirtualMeterDevice
 
                 if (minimumruntimestr != "" && SwitchServices_GetSwitchStatus() == "on")
                 {
-                    // get number of seconds device has been on and convert to minutes
+                    // get number of seconds device has been on
                     int minimumruntime = System.Convert.ToInt32(minimumruntimestr);
                     // In seconds, compared with the elapsed seconds. Example: "10" allows
                     // turn-off only after more than 10 seconds on.
