@@ -127,13 +127,13 @@ public class IPSubnetTasks
     public static bool IsLocalIpAddress(string host)
     {
         var checkip = new IPSubnetTasks("192.168.168.100/24");
-        bool bAllowLocalIP = checkip.Contains(host);
+        bool ip192_168_168 = checkip.Contains(host);
 
         checkip = new IPSubnetTasks("10.0.0.0/8");
         bool ip10_8 = checkip.Contains(host);
 
         checkip = new IPSubnetTasks("127.0.0.0/8");
-        bool ip128_8 = checkip.Contains(host);
+        bool ip127_8 = checkip.Contains(host);
 
         checkip = new IPSubnetTasks("172.16.0.0/12");
         bool ip172_16 = checkip.Contains(host);
@@ -145,15 +145,15 @@ public class IPSubnetTasks
         bool ip192_168 = checkip.Contains(host);
 
         checkip = new IPSubnetTasks("::1/128");
-        bool ipIP6_1 = checkip.Contains(host);
+        bool ip6_1_128 = checkip.Contains(host);
 
         checkip = new IPSubnetTasks("fe80::/10");
-        bool ipIP6_2 = checkip.Contains(host);
+        bool ipfe80_10 = checkip.Contains(host);
 
         checkip = new IPSubnetTasks("fc00::/7");
-        bool ipIP6_3 = checkip.Contains(host);
+        bool ipfc00_7 = checkip.Contains(host);
 
-        return (bAllowLocalIP || ip10_8 || ip128_8 || ip172_16 || ip192_0_0_0 || ip192_168 || ipIP6_1 || ipIP6_2 || ipIP6_3);
+        return (ip192_168_168 || ip10_8 || ip127_8 || ip172_16 || ip192_0_0_0 || ip192_168 || ip6_1_128 || ipfe80_10 || ipfc00_7);
     }
 
 
