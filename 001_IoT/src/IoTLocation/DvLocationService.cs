@@ -1154,7 +1154,7 @@ namespace IoTLocation
 				"urn:upnp-org:serviceId:LocationService:1",
 				DvLocationService.URN,
 				true,
-				(object)this);
+				this);
 				// State variables are added before the methods; each variable already carries its
 				// action and argument associations, so the methods registered next can be matched
 				// to the variables that type their arguments.
