@@ -17,8 +17,8 @@ namespace IoTLocation
 		{
 			get
 			{
-				// Parses the service version as a double using the current culture; a culture
-				// whose decimal separator is a comma can read it differently or fail.
+				// Parses the service version as a double using the invariant culture, so a
+				// culture whose decimal separator is a comma reads it the same.
 				return Double.Parse(_S.GetUPnPService().Version, System.Globalization.CultureInfo.InvariantCulture);
 			}
 		}
