@@ -73,24 +73,24 @@ namespace DiscoveryManager
         /// <param name="energypolicydirectory">directory of energy policies, "" for none</param>
         public virtual void LoadPolicies(IoT.IoTResource theResource, string energyprofiledirectory, string energypolicydirectory)
         {
-            IoT.IoTDevice d = theResource as IoT.IoTDevice;
-            if (d == null)
+            IoT.IoTDevice device = theResource as IoT.IoTDevice;
+            if (device == null)
                 return;
 
             try
             {
                 if (!String.IsNullOrEmpty(energyprofiledirectory))
                 {
-                    string profile = Path.Combine(energyprofiledirectory, d.FriendlyName + ".xml");
+                    string profile = Path.Combine(energyprofiledirectory, device.FriendlyName + ".xml");
                     if (File.Exists(profile))
-                        d.EnergyService_SetEnergyProfileFromURL(profile);
+                        device.EnergyService_SetEnergyProfileFromURL(profile);
                 }
 
                 if (!String.IsNullOrEmpty(energypolicydirectory))
                 {
-                    string policy = Path.Combine(energypolicydirectory, d.FriendlyName + ".xml");
+                    string policy = Path.Combine(energypolicydirectory, device.FriendlyName + ".xml");
                     if (File.Exists(policy))
-                        d.EnergyService_SetDeviceEnergyPolicyFromURL(policy);
+                        device.EnergyService_SetDeviceEnergyPolicyFromURL(policy);
                 }
             }
             catch (Exception ex)
