@@ -1746,7 +1746,7 @@ namespace IoT
                     returnValue = soapservice.InvokeSync(method, InArgs);
 
                     // handle potentially complex return type
-                    string resulttype = "";
+                    string outparameters = "";
                     if (returnValue == null)
                     {
                         // create an outParameters representation for each
@@ -1757,14 +1757,14 @@ namespace IoT
                                 string outargname = thearg.Name;
                                 string outargvalue = thearg.DataValue.ToString();
 
-                                resulttype = resulttype + "<" + outargname + ">" + outargvalue + "</" + outargname + ">";
+                                outparameters = outparameters + "<" + outargname + ">" + outargvalue + "</" + outargname + ">";
                             }
                         }
-                        resulttype = resulttype.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "");
-                        resulttype = resulttype.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\" ?>", "");
-                        if (resulttype != "")
+                        outparameters = outparameters.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "");
+                        outparameters = outparameters.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\" ?>", "");
+                        if (outparameters != "")
                         {
-                            returnValue = new UPnPArgument("outparameters", resulttype) { IsReturnValue = true, DataType = "string" };
+                            returnValue = new UPnPArgument("outparameters", outparameters) { IsReturnValue = true, DataType = "string" };
 
                         }
                     }
@@ -2464,12 +2464,12 @@ namespace IoT
             if (restparts.Length > 0)
             {
                 name = restparts[0];
-                int theinitistartedislen = name.Length;
+                int namelength = name.Length;
                 string therestofcall = "";
                 if (restparts.Length == 1)
                     therestofcall = "/";
                 else
-                    therestofcall = theembeddedget.Substring(theinitistartedislen);
+                    therestofcall = theembeddedget.Substring(namelength);
 
                 foreach (IoTResource thedevice in EmbeddedDevices)
                 {
@@ -2890,13 +2890,13 @@ namespace IoT
         private string StateVariableFromIoTObservationSqlQuery(string statevariable, string paramstring)
         {
             
-            string request_type = "";
+            string sqlquery = "";
 
             if (!IsSqlIdentifier(statevariable))
-                return request_type;
+                return sqlquery;
 
             if (paramstring == "")
-                request_type = "SELECT Value, Time, Max(Id) FROM " + statevariable+";";
+                sqlquery = "SELECT Value, Time, Max(Id) FROM " + statevariable+";";
 
 
             else
@@ -2921,14 +2921,14 @@ namespace IoT
                     {
                         int takecount;
                         if (int.TryParse(constraints[1], out takecount))
-                            request_type = "SELECT * FROM " + statevariable + " ORDER BY id DESC LIMIT " + takecount;
+                            sqlquery = "SELECT * FROM " + statevariable + " ORDER BY id DESC LIMIT " + takecount;
                     }
 
                     else if (constraints[0].ToLower() == "after")
-                        request_type = "SELECT * FROM " + statevariable + " WHERE time> '" + EscapeSqlLiteral(constraints[1]) + "'";
+                        sqlquery = "SELECT * FROM " + statevariable + " WHERE time> '" + EscapeSqlLiteral(constraints[1]) + "'";
 
                     else if (constraints[0].ToLower() == "before")
-                        request_type = "SELECT * FROM " + statevariable + " WHERE time< '" + EscapeSqlLiteral(constraints[1]) + "'";
+                        sqlquery = "SELECT * FROM " + statevariable + " WHERE time< '" + EscapeSqlLiteral(constraints[1]) + "'";
 
                     else if (constraints[0].ToLower() == "between")
                     {
@@ -2942,12 +2942,12 @@ namespace IoT
                             time_from = temp_time[0];
                             time_to = temp_time[1];
 
-                            request_type = "SELECT * FROM " + statevariable + " WHERE time BETWEEN '" + EscapeSqlLiteral(time_from) + "' AND '" + EscapeSqlLiteral(time_to) + "'";
+                            sqlquery = "SELECT * FROM " + statevariable + " WHERE time BETWEEN '" + EscapeSqlLiteral(time_from) + "' AND '" + EscapeSqlLiteral(time_to) + "'";
                         }
                     }
                 }
             }
-            return request_type;
+            return sqlquery;
         }
 
         /// <summary>
@@ -3172,7 +3172,7 @@ namespace IoT
         /// <returns>service id</returns>
         public string GetUPnPServiceID(string servicename)
         {
-            string thedoc = "";
+            string theserviceid = "";
 
             string thelowername = servicename.ToLower();
             if (thelowername == "iot")
@@ -3202,7 +3202,7 @@ namespace IoT
             }
 
 
-            return thedoc;
+            return theserviceid;
 
         }
 
@@ -4185,15 +4185,15 @@ namespace IoT
         /// <returns>xml representation of the objects</returns>
         private string GetExtensionObjects()
         {
-            object obj = null;
+            object extension = null;
             MethodInfo[] methods = null;
             string result = "<ExtensionObjects>";
 
             for (int i = 0; i < xsltNamespaceUri.Count; i++)
             {
-                obj = xsltArgumentList.GetExtensionObject(xsltNamespaceUri[i]);
-                methods = obj.GetType().GetMethods();
-                result = result + "<Extension name=\"" + obj.GetType().ToString() + "\" namespaceUri=\"" + xsltNamespaceUri[i] + "\">";
+                extension = xsltArgumentList.GetExtensionObject(xsltNamespaceUri[i]);
+                methods = extension.GetType().GetMethods();
+                result = result + "<Extension name=\"" + extension.GetType().ToString() + "\" namespaceUri=\"" + xsltNamespaceUri[i] + "\">";
                 result += "<Methods>";
                 for (int j = 0; j < methods.Length; j++)
                 {
