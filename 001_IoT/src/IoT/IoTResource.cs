@@ -714,8 +714,7 @@ namespace IoT
         /// <returns>storage manager object</returns>
         public virtual ILocalStorageManager CreateStorageManager(string storageid)
         {
-            ILocalStorageManager thestoragemanager = DeviceStorageManager.GetDeviceStorageManager(storageid);
-            return thestoragemanager;
+            return DeviceStorageManager.GetDeviceStorageManager(storageid);
             
         }
         
@@ -2141,7 +2140,6 @@ namespace IoT
         /// <returns></returns>
         public override HTTPMessage Post(string MethodData, String XML, String SOAPACTION, HTTPSession WebSession)
         {
-            string methoddatalower = MethodData.ToLower();
            
             if (MethodData.StartsWith("/_urn"))
                 return base.Post(MethodData, XML, SOAPACTION, WebSession);
@@ -2196,7 +2194,6 @@ namespace IoT
         public virtual HTTPMessage IoTGet(string GetWhat, IPEndPoint local)
         {
             HTTPMessage thecurrentresponse = new HTTPMessage();
-            bool processed = false;
 
             if (GetWhat != "" && GetWhat.Length > 1)
                 GetWhat = GetWhat.Substring(1);
@@ -2205,7 +2202,6 @@ namespace IoT
             if (GetWhat.ToLower().Contains("?wsdl"))
             {
                 try{
-                processed = true;
 
                 // Create the outer wsdl document
                 XslTransform theServiceDescriptionTransform = new XslTransform();
@@ -2456,7 +2452,6 @@ namespace IoT
 
         public virtual HTTPMessage IoTGetFromEmbedded(string GetWhat, IPEndPoint local)
         {
-            HTTPMessage thecurrentresponse = null;
             string theembeddedget = GetWhat.Substring(13);
             string name = "";
 
@@ -2482,8 +2477,7 @@ namespace IoT
                 }
 
             }
-            thecurrentresponse = GetIoTResourceSuccessResponse("<NoEmbeddedIoTResourceFound/>");
-            return thecurrentresponse;
+            return GetIoTResourceSuccessResponse("<NoEmbeddedIoTResourceFound/>");
             
         }
 
@@ -2644,7 +2638,6 @@ namespace IoT
         public XmlNode GetServiceStateVariablesFromDeviceXML(string xmlns)
         {
             XmlDocument thexmldoc = null;
-            XmlNode thexmlnode = null;
             XmlDocument thecompletedoc = GetIoTDeviceXml();
             string statetable = "";
             XmlNamespaceManager theiotnsMgr = GetIoTNameSpaceManager(thecompletedoc);
@@ -3217,31 +3210,25 @@ namespace IoT
             if (thelowername == "iot")
                 thelowername = "IoT";
             
-            XmlDocument thedoc = null;
-
             foreach (UPnPService service in this.Services)
             {
                 if (service.ServiceID.ToLower() == "urn:schemas-upnp-org:" + thelowername + "service:1"
                             || service.ServiceID.ToLower() == "urn:upnp-org:serviceid:" + thelowername + "service:1")
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
                 if (service.ServiceID.ToLower() == "urn:upnp-org:serviceid:1"
                     && thelowername == "IoT")
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
                 if (service.ServiceID.ToLower() == "urn:upnp-org:serviceid:" + thelowername)
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
                 if (service.ServiceID.ToLower() == thelowername)
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
             }          
 
@@ -3457,8 +3444,7 @@ namespace IoT
 		public virtual string LocationService_GetCurrentPosition()
 		{
             OutputToConsole("LocationService_GetCurrentPosition()");
-            string currentpostion = GetCustomFieldFromDescription("position", "IoTlocation"); 
-			return currentpostion;
+			return GetCustomFieldFromDescription("position", "IoTlocation"); 
 		}
 
 
@@ -3469,8 +3455,7 @@ namespace IoT
 		public virtual string LocationService_GetLocationModel()
 		{
             OutputToConsole("LocationService_GetLocationModel()");
-            string locationmodel = GetCustomFieldFromDescription("locationmodel", "IoTlocation"); 
-			return locationmodel;
+			return GetCustomFieldFromDescription("locationmodel", "IoTlocation"); 
 		}
 
 
@@ -3482,8 +3467,7 @@ namespace IoT
 		public virtual string LocationService_GetLocationProperty(string key)
 		{
 			OutputToConsole("LocationService_GetLocationProperty("+key.ToString()+")");
-            string locationproperty = GetCustomFieldFromDescription(key, "IoTlocation"); 
-            return locationproperty;
+            return GetCustomFieldFromDescription(key, "IoTlocation"); 
 		}
 
 
@@ -3852,7 +3836,6 @@ namespace IoT
             }
 
             XmlDocument thewholeXML = null;
-            string thestatus = "";
             try
             {
                 thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/" + this.GetType().ToString() + "/status");
@@ -4274,7 +4257,7 @@ namespace IoT
             XmlDocument tempdoc = new XmlDocument();
             tempdoc.LoadXml(IoTEvent);
             
-            XmlDocument result = EvaluateRules(tempdoc);
+            EvaluateRules(tempdoc);
         }
 
         /// <summary>
