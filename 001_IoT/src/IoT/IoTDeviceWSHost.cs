@@ -21,7 +21,6 @@ namespace IoT
 
             if (binding == "BasicHttp")
             {
-                BasicHttpBinding simpleBinding = new BasicHttpBinding();
                 ServiceMetadataBehavior smd = new ServiceMetadataBehavior();
                 smd.HttpGetEnabled = true;
                 myServiceHost.Description.Behaviors.Add(smd);

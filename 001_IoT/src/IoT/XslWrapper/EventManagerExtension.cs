@@ -41,9 +41,6 @@ namespace IoT.XslWrapper
                     string topic = topicNode.InnerText;
 
                     int number = -1;
-                    int numberofrules = 0;
-
-                    if (topic == "evaluaterule") numberofrules = 1;
                     
                     if (eventparts != null) number = eventparts.Count;
                     
@@ -67,7 +64,7 @@ namespace IoT.XslWrapper
                         if (value != null) values[i] = value.InnerXml;
                     }
 
-                    bool publish = m_iotresource.PublishEvent(topic, keys, values);
+                    m_iotresource.PublishEvent(topic, keys, values);
                   
                 }
             }
