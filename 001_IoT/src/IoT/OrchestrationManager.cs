@@ -157,14 +157,14 @@ namespace IoT
 
             Console.WriteLine("Getting Basic Thing Data on url=" + thehttpcall);
 
-            HttpHandler m_http = new HttpHandler();   
-            m_http.Init();
-            if (m_http.Execute(theMethod, thehttpcall))
+            HttpHandler http = new HttpHandler();   
+            http.Init();
+            if (http.Execute(theMethod, thehttpcall))
             {
 
                 //parse out
-                using (m_http.httpResponse)
-                using (StreamReader sr = new StreamReader(m_http.httpResponse.GetResponseStream()))
+                using (http.httpResponse)
+                using (StreamReader sr = new StreamReader(http.httpResponse.GetResponseStream()))
                 {
                     JsonTextReader jsontextreader = new JsonTextReader(sr);
                     JObject jsoninput = JObject.Load(jsontextreader);

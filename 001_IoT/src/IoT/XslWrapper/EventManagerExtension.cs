@@ -30,8 +30,8 @@ namespace IoT.XslWrapper
             try
             {
                 XmlDocument theDoc = new XmlDocument();
-                string inputArg1 = theEventNavigator.InnerXml;
-                theDoc.LoadXml(inputArg1);
+                string eventxml = theEventNavigator.InnerXml;
+                theDoc.LoadXml(eventxml);
 
                 XmlNodeList eventparts = theDoc.SelectNodes("//*[name()='eventpart']");
                 XmlNode topicNode = theDoc.SelectSingleNode("//*[name()='topic']");
@@ -40,22 +40,22 @@ namespace IoT.XslWrapper
                 {
                     string topic = topicNode.InnerText;
 
-                    int number = -1;
+                    int numberofparts = -1;
                     
-                    if (eventparts != null) number = eventparts.Count;
+                    if (eventparts != null) numberofparts = eventparts.Count;
                     
                     string[] keys = null;
                     string[] values = null;
 
-                    if (number > 0)
+                    if (numberofparts > 0)
                     { 
-                        keys = new string[number];
-                        values = new string[number];
+                        keys = new string[numberofparts];
+                        values = new string[numberofparts];
                     
                     }
 
 
-                    for (int i = 0; i < number; i++)
+                    for (int i = 0; i < numberofparts; i++)
                     {
                         XmlNode key = eventparts[i].SelectSingleNode(".//*[name()='key']");
                         XmlNode value = eventparts[i].SelectSingleNode(".//*[name()='value']");

@@ -66,20 +66,20 @@ namespace IoT.XslWrapper
             string output = String.Empty;
             try
             {
-                HttpHandler m_http = new HttpHandler();
-                m_http.PostData = postData;
-                m_http.ContentType = "application/x-www-form-urlencoded";
-                m_http.Init();
+                HttpHandler http = new HttpHandler();
+                http.PostData = postData;
+                http.ContentType = "application/x-www-form-urlencoded";
+                http.Init();
 
-                if (!m_http.Execute(httpOperation, url))
+                if (!http.Execute(httpOperation, url))
                 {
-                    Console.WriteLine("ResourceCatalogueExtenstion - ERROR calling IoT Resource catalogue: " + m_http.m_errorMessage);
+                    Console.WriteLine("ResourceCatalogueExtenstion - ERROR calling IoT Resource catalogue: " + http.m_errorMessage);
                 }
                 else
                 {
-                    using (m_http.httpResponse)
+                    using (http.httpResponse)
                     {
-                        Stream theResponseStream = m_http.httpResponse.GetResponseStream();
+                        Stream theResponseStream = http.httpResponse.GetResponseStream();
                         if (theResponseStream != null)
                         {
 
