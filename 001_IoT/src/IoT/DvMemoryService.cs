@@ -153,33 +153,33 @@ namespace IoT
         } while ((x != x2));
       }
     }
-    private OnStateVariableModifiedHandler __lognameEvent = null;
+    private OnStateVariableModifiedHandler __logintervalEvent = null;
     /// <summary>
-    /// This event's backing field is __lognameEvent. OnModifiedSink_loginterval raises the same
+    /// This event's backing field is __logintervalEvent. OnModifiedSink_loginterval raises the same
     /// field, so changes to loginterval reach subscribers of this event.
     /// </summary>
     public event OnStateVariableModifiedHandler OnStateVariableModified_loginterval
     {
       add
       {
-        OnStateVariableModifiedHandler x = __lognameEvent;
+        OnStateVariableModifiedHandler x = __logintervalEvent;
         OnStateVariableModifiedHandler x2;
         do
         {
           x2 = x;
           OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __lognameEvent, x3, x2);
+          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logintervalEvent, x3, x2);
         } while ((x != x2));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __lognameEvent;
+        OnStateVariableModifiedHandler x = __logintervalEvent;
         OnStateVariableModifiedHandler x2;
         do
         {
           x2 = x;
           OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __lognameEvent, x3, x2);
+          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logintervalEvent, x3, x2);
         } while ((x != x2));
       }
     }
@@ -732,7 +732,7 @@ namespace IoT
     }
     private void OnModifiedSink_loginterval(OpenSource.UPnP.UPnPStateVariable sender, object NewValue)
     {
-      if (__lognameEvent != null) __lognameEvent(this);
+      if (__logintervalEvent != null) __logintervalEvent(this);
     }
     private void OnModifiedSink_saveproperty(OpenSource.UPnP.UPnPStateVariable sender, object NewValue)
     {
