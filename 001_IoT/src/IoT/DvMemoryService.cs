@@ -17,36 +17,36 @@ namespace IoT
     /// <summary>
     /// Each add and remove accessor updates its delegate field with a compare-and-swap loop instead
     /// of a lock. If another thread changed the field between the read and the swap,
-    /// CompareExchange returns a different value than x2, and the loop retries against the newer
+    /// CompareExchange returns a different value than comparand, and the loop retries against the newer
     /// value. Without the loop, concurrent subscribers could overwrite each other.
     /// </summary>
     public event OnStateVariableModifiedHandler OnStateVariableModified_statemodel
     {
       add
       {
-        OnStateVariableModifiedHandler x = __statemodelEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __statemodelEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
+          comparand = handler;
           // Delegate.Combine builds a new delegate, so the shared field only ever changes through
           // the CompareExchange on the next line.
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __statemodelEvent, x3, x2);
-        } while ((x != x2));
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __statemodelEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __statemodelEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __statemodelEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
+          comparand = handler;
           // Delegate.Remove returns null when the last handler is taken out. The raising sinks
           // check for null before invoking.
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __statemodelEvent, x3, x2);
-        } while ((x != x2));
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __statemodelEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __timestampEvent = null;
@@ -54,25 +54,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __timestampEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __timestampEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __timestampEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __timestampEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __timestampEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __timestampEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __timestampEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __timestampEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __logkeyEvent = null;
@@ -80,25 +80,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __logkeyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logkeyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logkeyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logkeyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __logkeyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logkeyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logkeyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logkeyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __eventlogEvent = null;
@@ -106,25 +106,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __eventlogEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __eventlogEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __eventlogEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __eventlogEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __eventlogEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __eventlogEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __eventlogEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __eventlogEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __logmodelEvent = null;
@@ -132,25 +132,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __logmodelEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logmodelEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logmodelEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logmodelEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __logmodelEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logmodelEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logmodelEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logmodelEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __logintervalEvent = null;
@@ -162,25 +162,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __logintervalEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logintervalEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logintervalEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logintervalEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __logintervalEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logintervalEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logintervalEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logintervalEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __savepropertyEvent = null;
@@ -188,25 +188,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __savepropertyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __savepropertyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savepropertyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savepropertyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __savepropertyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __savepropertyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savepropertyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savepropertyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __savekeyEvent = null;
@@ -214,25 +214,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __savekeyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __savekeyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savekeyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savekeyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __savekeyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __savekeyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savekeyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __savekeyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     private OnStateVariableModifiedHandler __logpropertyEvent = null;
@@ -240,25 +240,25 @@ namespace IoT
     {
       add
       {
-        OnStateVariableModifiedHandler x = __logpropertyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logpropertyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Combine(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logpropertyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logpropertyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
       remove
       {
-        OnStateVariableModifiedHandler x = __logpropertyEvent;
-        OnStateVariableModifiedHandler x2;
+        OnStateVariableModifiedHandler handler = __logpropertyEvent;
+        OnStateVariableModifiedHandler comparand;
         do
         {
-          x2 = x;
-          OnStateVariableModifiedHandler x3 = (OnStateVariableModifiedHandler) System.Delegate.Remove(x2, value);
-          x = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logpropertyEvent, x3, x2);
-        } while ((x != x2));
+          comparand = handler;
+          OnStateVariableModifiedHandler updated = (OnStateVariableModifiedHandler) System.Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange<OnStateVariableModifiedHandler>(ref __logpropertyEvent, updated, comparand);
+        } while ((handler != comparand));
       }
     }
     
