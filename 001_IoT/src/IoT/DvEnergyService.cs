@@ -987,75 +987,75 @@ namespace IoT
             /// </summary>
             protected UPnPService BuildUPnPService()
             {
-                UPnPStateVariable[] array = new UPnPStateVariable[14];
-                array[0] = new UPnPModeratedStateVariable("RemainingLifeTime", typeof(string), false);
-                array[0].AddAssociation("GetRemainingLifeTime", "remainingLifeTime");
-                array[1] = new UPnPModeratedStateVariable("EnergyClassification", typeof(string), false);
-                array[1].AddAssociation("GetEnergyClass", "energyClass");
-                array[2] = new UPnPModeratedStateVariable("CurrentEffect", typeof(string), false);
-                array[2].AddAssociation("GetCurrentUsage", "currentEffect");
-                array[3] = new UPnPModeratedStateVariable("EnergyMode", typeof(string), false);
-                array[3].AddAssociation("GetEnergyMode", "energyMode");
+                UPnPStateVariable[] stateVars = new UPnPStateVariable[14];
+                stateVars[0] = new UPnPModeratedStateVariable("RemainingLifeTime", typeof(string), false);
+                stateVars[0].AddAssociation("GetRemainingLifeTime", "remainingLifeTime");
+                stateVars[1] = new UPnPModeratedStateVariable("EnergyClassification", typeof(string), false);
+                stateVars[1].AddAssociation("GetEnergyClass", "energyClass");
+                stateVars[2] = new UPnPModeratedStateVariable("CurrentEffect", typeof(string), false);
+                stateVars[2].AddAssociation("GetCurrentUsage", "currentEffect");
+                stateVars[3] = new UPnPModeratedStateVariable("EnergyMode", typeof(string), false);
+                stateVars[3].AddAssociation("GetEnergyMode", "energyMode");
                 // MinimumRuntime gets no association, so no action reads or writes it. It is
                 // reachable only through the outer property, the moderation settings and the
                 // change event.
-                array[4] = new UPnPModeratedStateVariable("MinimumRuntime", typeof(string), false);
-                array[5] = new UPnPModeratedStateVariable("TotalUsage", typeof(string), false);
-                array[5].AddAssociation("GetTotalUsage", "totalusage");
-                array[6] = new UPnPModeratedStateVariable("MaxEffect", typeof(string), false);
-                array[6].AddAssociation("GetMaxEffect", "maxeffect");
-                array[7] = new UPnPModeratedStateVariable("AverageEffect", typeof(string), false);
-                array[7].AddAssociation("GetAverageEffect", "averageeffect");
-                array[8] = new UPnPModeratedStateVariable("Turnedontime", typeof(string), false);
+                stateVars[4] = new UPnPModeratedStateVariable("MinimumRuntime", typeof(string), false);
+                stateVars[5] = new UPnPModeratedStateVariable("TotalUsage", typeof(string), false);
+                stateVars[5].AddAssociation("GetTotalUsage", "totalusage");
+                stateVars[6] = new UPnPModeratedStateVariable("MaxEffect", typeof(string), false);
+                stateVars[6].AddAssociation("GetMaxEffect", "maxeffect");
+                stateVars[7] = new UPnPModeratedStateVariable("AverageEffect", typeof(string), false);
+                stateVars[7].AddAssociation("GetAverageEffect", "averageeffect");
+                stateVars[8] = new UPnPModeratedStateVariable("Turnedontime", typeof(string), false);
                 // Turnedontime is linked to the input argument "since" of GetTotalUsage, not to an
                 // output. It therefore describes the type of what the caller sends, while
                 // TotalUsage describes the reply.
-                array[8].AddAssociation("GetTotalUsage", "since");
-                array[9] = new UPnPModeratedStateVariable("EnergyProfile", typeof(string), false);
+                stateVars[8].AddAssociation("GetTotalUsage", "since");
+                stateVars[9] = new UPnPModeratedStateVariable("EnergyProfile", typeof(string), false);
                 // EnergyProfile backs three arguments: the output of GetEnergyProfile and the
                 // inputs of both setters. The URL variant's argument shares this string type, even
                 // though it carries a location rather than a profile.
-                array[9].AddAssociation("GetEnergyProfile", "energyProfile");
-                array[9].AddAssociation("SetEnergyProfile", "energyProfile");
-                array[9].AddAssociation("SetEnergyProfileFromURL", "energyProfileURL");
+                stateVars[9].AddAssociation("GetEnergyProfile", "energyProfile");
+                stateVars[9].AddAssociation("SetEnergyProfile", "energyProfile");
+                stateVars[9].AddAssociation("SetEnergyProfileFromURL", "energyProfileURL");
                 // ExpectedLifeTime, like MinimumRuntime, is tied to no action argument.
-                array[10] = new UPnPModeratedStateVariable("ExpectedLifeTime", typeof(string), false);
-                array[11] = new UPnPModeratedStateVariable("MinEffect", typeof(string), false);
-                array[11].AddAssociation("GetMinEffect", "mineffect");
-                array[12] = new UPnPModeratedStateVariable("EnergyPolicyStatus", typeof(string), false);
-                array[12].AddAssociation("GetEnergyPolicyStatus", "energyPolicyStatus");
+                stateVars[10] = new UPnPModeratedStateVariable("ExpectedLifeTime", typeof(string), false);
+                stateVars[11] = new UPnPModeratedStateVariable("MinEffect", typeof(string), false);
+                stateVars[11].AddAssociation("GetMinEffect", "mineffect");
+                stateVars[12] = new UPnPModeratedStateVariable("EnergyPolicyStatus", typeof(string), false);
+                stateVars[12].AddAssociation("GetEnergyPolicyStatus", "energyPolicyStatus");
                 // DeviceEnergyPolicy is linked the same way as EnergyProfile: one getter output
                 // and two setter inputs.
-                array[13] = new UPnPModeratedStateVariable("DeviceEnergyPolicy", typeof(string), false);
-                array[13].AddAssociation("GetDeviceEnergyPolicy", "deviceEnergyPolicy");
-                array[13].AddAssociation("SetDeviceEnergyPolicy", "deviceEnergyPolicy");
-                array[13].AddAssociation("SetDeviceEnergyPolicyFromURL", "deviceEnergyPolicyURL");
+                stateVars[13] = new UPnPModeratedStateVariable("DeviceEnergyPolicy", typeof(string), false);
+                stateVars[13].AddAssociation("GetDeviceEnergyPolicy", "deviceEnergyPolicy");
+                stateVars[13].AddAssociation("SetDeviceEnergyPolicy", "deviceEnergyPolicy");
+                stateVars[13].AddAssociation("SetDeviceEnergyPolicyFromURL", "deviceEnergyPolicyURL");
                 // The service object is built with this inner class as its method host, so every
                 // name passed to AddMethod below must match a public method on this class with the
                 // same parameter names. The two type strings passed here are used as they stand.
                 // The URN field on the outer class holds the second one, so the two must be
                 // changed together.
-                UPnPService uPnPService = new UPnPService(1.0, "urn:schemas-upnp-org:energyservice:1", "urn:schemas-upnp-org:energyservice::1", true, this);
-                for (int i = 0; i < array.Length; i++)
+                UPnPService service = new UPnPService(1.0, "urn:schemas-upnp-org:energyservice:1", "urn:schemas-upnp-org:energyservice::1", true, this);
+                for (int i = 0; i < stateVars.Length; i++)
                 {
-                    uPnPService.AddStateVariable(array[i]);
+                    service.AddStateVariable(stateVars[i]);
                 }
-                uPnPService.AddMethod("GetAverageEffect");
-                uPnPService.AddMethod("GetCurrentUsage");
-                uPnPService.AddMethod("GetDeviceEnergyPolicy");
-                uPnPService.AddMethod("GetEnergyClass");
-                uPnPService.AddMethod("GetEnergyMode");
-                uPnPService.AddMethod("GetEnergyPolicyStatus");
-                uPnPService.AddMethod("GetEnergyProfile");
-                uPnPService.AddMethod("GetMaxEffect");
-                uPnPService.AddMethod("GetMinEffect");
-                uPnPService.AddMethod("GetRemainingLifeTime");
-                uPnPService.AddMethod("GetTotalUsage");
-                uPnPService.AddMethod("SetDeviceEnergyPolicy");
-                uPnPService.AddMethod("SetDeviceEnergyPolicyFromURL");
-                uPnPService.AddMethod("SetEnergyProfile");
-                uPnPService.AddMethod("SetEnergyProfileFromURL");
-                return uPnPService;
+                service.AddMethod("GetAverageEffect");
+                service.AddMethod("GetCurrentUsage");
+                service.AddMethod("GetDeviceEnergyPolicy");
+                service.AddMethod("GetEnergyClass");
+                service.AddMethod("GetEnergyMode");
+                service.AddMethod("GetEnergyPolicyStatus");
+                service.AddMethod("GetEnergyProfile");
+                service.AddMethod("GetMaxEffect");
+                service.AddMethod("GetMinEffect");
+                service.AddMethod("GetRemainingLifeTime");
+                service.AddMethod("GetTotalUsage");
+                service.AddMethod("SetDeviceEnergyPolicy");
+                service.AddMethod("SetDeviceEnergyPolicyFromURL");
+                service.AddMethod("SetEnergyProfile");
+                service.AddMethod("SetEnergyProfileFromURL");
+                return service;
             }
             /// <summary>
             /// The ReturnArgument name must equal the argument name given in the matching
