@@ -444,7 +444,7 @@ this._S.GetUPnPService().RemoveStateVariable((this._S.GetUPnPService().GetStateV
 				// The service object is passed as this inner instance, so the library dispatches
 				// incoming actions to the public methods of _DvLocationService whose names match
 				// the AddMethod calls below. Renaming any of them breaks dispatch for that action.
-				UPnPService s = new UPnPService(1, "urn:schemas-upnp-org:locationservice:1", "urn:schemas-upnp-org:locationservice::1", true, (object) this);	
+				UPnPService s = new UPnPService(1, "urn:schemas-upnp-org:locationservice:1", "urn:schemas-upnp-org:locationservice::1", true, this);	
 				for (int i = 0; i < vars.Length; ++i)
 				{
 				    s.AddStateVariable(vars[i]);

@@ -333,14 +333,14 @@ namespace IoT
                 // Both variables are created as UPnPModeratedStateVariable. The moderation
                 // accessors above rely on this when they cast.
                 stateVars[0] = new UPnPModeratedStateVariable("subscribeevent", typeof(System.String), false);
-                ((UPnPModeratedStateVariable)stateVars[0]).AddAssociation("EvaluateRules", "IoTEvent");
-                ((UPnPModeratedStateVariable)stateVars[0]).AddAssociation("ListenToEvents", "IoTEvent");
-                ((UPnPModeratedStateVariable)stateVars[1]).AddAssociation("SetRuleSet", "ruleset");
-                ((UPnPModeratedStateVariable)stateVars[0]).AddAssociation("StopListenToEvents", "IoTEvent");
+                stateVars[0].AddAssociation("EvaluateRules", "IoTEvent");
+                stateVars[0].AddAssociation("ListenToEvents", "IoTEvent");
+                stateVars[1].AddAssociation("SetRuleSet", "ruleset");
+                stateVars[0].AddAssociation("StopListenToEvents", "IoTEvent");
                 // The association ties GetRuleSet's "ruleset" return argument to this variable's
                 // string type.
                 stateVars[1] = new UPnPModeratedStateVariable("ruleset", typeof(System.String), false);
-                ((UPnPModeratedStateVariable)stateVars[1]).AddAssociation("GetRuleSet", "ruleset");
+                stateVars[1].AddAssociation("GetRuleSet", "ruleset");
 
 				// Next we will create the service object
                 UPnPService serviceObject = new UPnPService(1, "urn:upnp-org:serviceId:ruleservice:1", "urn:schemas-upnp-org:service:ruleservice:1", true, this);
