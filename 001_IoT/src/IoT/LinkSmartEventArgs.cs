@@ -14,9 +14,9 @@ namespace IoT
 		public string Eventmanagerurl;
 		public string Networkmanagerurl;
 
-		public LinkSmartEventArgs(String s)
+		public LinkSmartEventArgs(String message)
 		{
-			msg=s;
+			msg=message;
 		}
 
 		public String Message
