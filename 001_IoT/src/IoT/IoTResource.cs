@@ -3107,7 +3107,7 @@ namespace IoT
                                             if (argnamenode!=null)
                                                 argname=argnamenode.InnerText;
 
-                                            object theResult = this.ExecuteInternalMethod(serviceid, methodname, argname+"="+value);
+                                            this.ExecuteInternalMethod(serviceid, methodname, argname+"="+value);
                                         }
                                     }
                                 }
