@@ -714,8 +714,7 @@ namespace IoT
         /// <returns>storage manager object</returns>
         public virtual ILocalStorageManager CreateStorageManager(string storageid)
         {
-            ILocalStorageManager thestoragemanager = DeviceStorageManager.GetDeviceStorageManager(storageid);
-            return thestoragemanager;
+            return DeviceStorageManager.GetDeviceStorageManager(storageid);
             
         }
         
@@ -1746,7 +1745,7 @@ namespace IoT
                     returnValue = soapservice.InvokeSync(method, InArgs);
 
                     // handle potentially complex return type
-                    string resulttype = "";
+                    string outparameters = "";
                     if (returnValue == null)
                     {
                         // create an outParameters representation for each
@@ -1757,14 +1756,14 @@ namespace IoT
                                 string outargname = thearg.Name;
                                 string outargvalue = thearg.DataValue.ToString();
 
-                                resulttype = resulttype + "<" + outargname + ">" + outargvalue + "</" + outargname + ">";
+                                outparameters = outparameters + "<" + outargname + ">" + outargvalue + "</" + outargname + ">";
                             }
                         }
-                        resulttype = resulttype.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "");
-                        resulttype = resulttype.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\" ?>", "");
-                        if (resulttype != "")
+                        outparameters = outparameters.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "");
+                        outparameters = outparameters.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\" ?>", "");
+                        if (outparameters != "")
                         {
-                            returnValue = new UPnPArgument("outparameters", resulttype) { IsReturnValue = true, DataType = "string" };
+                            returnValue = new UPnPArgument("outparameters", outparameters) { IsReturnValue = true, DataType = "string" };
 
                         }
                     }
@@ -2141,7 +2140,6 @@ namespace IoT
         /// <returns></returns>
         public override HTTPMessage Post(string MethodData, String XML, String SOAPACTION, HTTPSession WebSession)
         {
-            string methoddatalower = MethodData.ToLower();
            
             if (MethodData.StartsWith("/_urn"))
                 return base.Post(MethodData, XML, SOAPACTION, WebSession);
@@ -2196,7 +2194,6 @@ namespace IoT
         public virtual HTTPMessage IoTGet(string GetWhat, IPEndPoint local)
         {
             HTTPMessage thecurrentresponse = new HTTPMessage();
-            bool processed = false;
 
             if (GetWhat != "" && GetWhat.Length > 1)
                 GetWhat = GetWhat.Substring(1);
@@ -2205,7 +2202,6 @@ namespace IoT
             if (GetWhat.ToLower().Contains("?wsdl"))
             {
                 try{
-                processed = true;
 
                 // Create the outer wsdl document
                 XslTransform theServiceDescriptionTransform = new XslTransform();
@@ -2456,7 +2452,6 @@ namespace IoT
 
         public virtual HTTPMessage IoTGetFromEmbedded(string GetWhat, IPEndPoint local)
         {
-            HTTPMessage thecurrentresponse = null;
             string theembeddedget = GetWhat.Substring(13);
             string name = "";
 
@@ -2464,12 +2459,12 @@ namespace IoT
             if (restparts.Length > 0)
             {
                 name = restparts[0];
-                int theinitistartedislen = name.Length;
+                int namelength = name.Length;
                 string therestofcall = "";
                 if (restparts.Length == 1)
                     therestofcall = "/";
                 else
-                    therestofcall = theembeddedget.Substring(theinitistartedislen);
+                    therestofcall = theembeddedget.Substring(namelength);
 
                 foreach (IoTResource thedevice in EmbeddedDevices)
                 {
@@ -2482,8 +2477,7 @@ namespace IoT
                 }
 
             }
-            thecurrentresponse = GetIoTResourceSuccessResponse("<NoEmbeddedIoTResourceFound/>");
-            return thecurrentresponse;
+            return GetIoTResourceSuccessResponse("<NoEmbeddedIoTResourceFound/>");
             
         }
 
@@ -2644,7 +2638,6 @@ namespace IoT
         public XmlNode GetServiceStateVariablesFromDeviceXML(string xmlns)
         {
             XmlDocument thexmldoc = null;
-            XmlNode thexmlnode = null;
             XmlDocument thecompletedoc = GetIoTDeviceXml();
             string statetable = "";
             XmlNamespaceManager theiotnsMgr = GetIoTNameSpaceManager(thecompletedoc);
@@ -2890,13 +2883,13 @@ namespace IoT
         private string StateVariableFromIoTObservationSqlQuery(string statevariable, string paramstring)
         {
             
-            string request_type = "";
+            string sqlquery = "";
 
             if (!IsSqlIdentifier(statevariable))
-                return request_type;
+                return sqlquery;
 
             if (paramstring == "")
-                request_type = "SELECT Value, Time, Max(Id) FROM " + statevariable+";";
+                sqlquery = "SELECT Value, Time, Max(Id) FROM " + statevariable+";";
 
 
             else
@@ -2921,14 +2914,14 @@ namespace IoT
                     {
                         int takecount;
                         if (int.TryParse(constraints[1], out takecount))
-                            request_type = "SELECT * FROM " + statevariable + " ORDER BY id DESC LIMIT " + takecount;
+                            sqlquery = "SELECT * FROM " + statevariable + " ORDER BY id DESC LIMIT " + takecount;
                     }
 
                     else if (constraints[0].ToLower() == "after")
-                        request_type = "SELECT * FROM " + statevariable + " WHERE time> '" + EscapeSqlLiteral(constraints[1]) + "'";
+                        sqlquery = "SELECT * FROM " + statevariable + " WHERE time> '" + EscapeSqlLiteral(constraints[1]) + "'";
 
                     else if (constraints[0].ToLower() == "before")
-                        request_type = "SELECT * FROM " + statevariable + " WHERE time< '" + EscapeSqlLiteral(constraints[1]) + "'";
+                        sqlquery = "SELECT * FROM " + statevariable + " WHERE time< '" + EscapeSqlLiteral(constraints[1]) + "'";
 
                     else if (constraints[0].ToLower() == "between")
                     {
@@ -2942,12 +2935,12 @@ namespace IoT
                             time_from = temp_time[0];
                             time_to = temp_time[1];
 
-                            request_type = "SELECT * FROM " + statevariable + " WHERE time BETWEEN '" + EscapeSqlLiteral(time_from) + "' AND '" + EscapeSqlLiteral(time_to) + "'";
+                            sqlquery = "SELECT * FROM " + statevariable + " WHERE time BETWEEN '" + EscapeSqlLiteral(time_from) + "' AND '" + EscapeSqlLiteral(time_to) + "'";
                         }
                     }
                 }
             }
-            return request_type;
+            return sqlquery;
         }
 
         /// <summary>
@@ -3114,7 +3107,7 @@ namespace IoT
                                             if (argnamenode!=null)
                                                 argname=argnamenode.InnerText;
 
-                                            object theResult = this.ExecuteInternalMethod(serviceid, methodname, argname+"="+value);
+                                            this.ExecuteInternalMethod(serviceid, methodname, argname+"="+value);
                                         }
                                     }
                                 }
@@ -3172,7 +3165,7 @@ namespace IoT
         /// <returns>service id</returns>
         public string GetUPnPServiceID(string servicename)
         {
-            string thedoc = "";
+            string theserviceid = "";
 
             string thelowername = servicename.ToLower();
             if (thelowername == "iot")
@@ -3202,7 +3195,7 @@ namespace IoT
             }
 
 
-            return thedoc;
+            return theserviceid;
 
         }
 
@@ -3217,31 +3210,25 @@ namespace IoT
             if (thelowername == "iot")
                 thelowername = "IoT";
             
-            XmlDocument thedoc = null;
-
             foreach (UPnPService service in this.Services)
             {
                 if (service.ServiceID.ToLower() == "urn:schemas-upnp-org:" + thelowername + "service:1"
                             || service.ServiceID.ToLower() == "urn:upnp-org:serviceid:" + thelowername + "service:1")
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
                 if (service.ServiceID.ToLower() == "urn:upnp-org:serviceid:1"
                     && thelowername == "IoT")
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
                 if (service.ServiceID.ToLower() == "urn:upnp-org:serviceid:" + thelowername)
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
                 if (service.ServiceID.ToLower() == thelowername)
                 {
-                    thedoc = GetXmlFromBytes(service.GetSCPDXml());
-                    return thedoc;
+                    return GetXmlFromBytes(service.GetSCPDXml());
                 }
             }          
 
@@ -3457,8 +3444,7 @@ namespace IoT
 		public virtual string LocationService_GetCurrentPosition()
 		{
             OutputToConsole("LocationService_GetCurrentPosition()");
-            string currentpostion = GetCustomFieldFromDescription("position", "IoTlocation"); 
-			return currentpostion;
+			return GetCustomFieldFromDescription("position", "IoTlocation"); 
 		}
 
 
@@ -3469,8 +3455,7 @@ namespace IoT
 		public virtual string LocationService_GetLocationModel()
 		{
             OutputToConsole("LocationService_GetLocationModel()");
-            string locationmodel = GetCustomFieldFromDescription("locationmodel", "IoTlocation"); 
-			return locationmodel;
+			return GetCustomFieldFromDescription("locationmodel", "IoTlocation"); 
 		}
 
 
@@ -3482,8 +3467,7 @@ namespace IoT
 		public virtual string LocationService_GetLocationProperty(string key)
 		{
 			OutputToConsole("LocationService_GetLocationProperty("+key.ToString()+")");
-            string locationproperty = GetCustomFieldFromDescription(key, "IoTlocation"); 
-            return locationproperty;
+            return GetCustomFieldFromDescription(key, "IoTlocation"); 
 		}
 
 
@@ -3852,7 +3836,6 @@ namespace IoT
             }
 
             XmlDocument thewholeXML = null;
-            string thestatus = "";
             try
             {
                 thewholeXML = m_storagemanager.RetrieveTable(key,"http://iot.vendor.example/" + this.GetType().ToString() + "/status");
@@ -4185,15 +4168,15 @@ namespace IoT
         /// <returns>xml representation of the objects</returns>
         private string GetExtensionObjects()
         {
-            object obj = null;
+            object extension = null;
             MethodInfo[] methods = null;
             string result = "<ExtensionObjects>";
 
             for (int i = 0; i < xsltNamespaceUri.Count; i++)
             {
-                obj = xsltArgumentList.GetExtensionObject(xsltNamespaceUri[i]);
-                methods = obj.GetType().GetMethods();
-                result = result + "<Extension name=\"" + obj.GetType().ToString() + "\" namespaceUri=\"" + xsltNamespaceUri[i] + "\">";
+                extension = xsltArgumentList.GetExtensionObject(xsltNamespaceUri[i]);
+                methods = extension.GetType().GetMethods();
+                result = result + "<Extension name=\"" + extension.GetType().ToString() + "\" namespaceUri=\"" + xsltNamespaceUri[i] + "\">";
                 result += "<Methods>";
                 for (int j = 0; j < methods.Length; j++)
                 {
@@ -4274,7 +4257,7 @@ namespace IoT
             XmlDocument tempdoc = new XmlDocument();
             tempdoc.LoadXml(IoTEvent);
             
-            XmlDocument result = EvaluateRules(tempdoc);
+            EvaluateRules(tempdoc);
         }
 
         /// <summary>
