@@ -335,12 +335,12 @@ namespace IoT
                 stateVars[0] = new UPnPModeratedStateVariable("subscribeevent", typeof(System.String), false);
                 stateVars[0].AddAssociation("EvaluateRules", "IoTEvent");
                 stateVars[0].AddAssociation("ListenToEvents", "IoTEvent");
-                stateVars[1].AddAssociation("SetRuleSet", "ruleset");
                 stateVars[0].AddAssociation("StopListenToEvents", "IoTEvent");
                 // The association ties GetRuleSet's "ruleset" return argument to this variable's
                 // string type.
                 stateVars[1] = new UPnPModeratedStateVariable("ruleset", typeof(System.String), false);
                 stateVars[1].AddAssociation("GetRuleSet", "ruleset");
+                stateVars[1].AddAssociation("SetRuleSet", "ruleset");
 
 				// Next we will create the service object
                 UPnPService serviceObject = new UPnPService(1, "urn:upnp-org:serviceId:ruleservice:1", "urn:schemas-upnp-org:service:ruleservice:1", true, this);
