@@ -71,6 +71,21 @@ namespace IoT.Tests
         }
 
         [Fact]
+        public void PublishedValuesReachTheEventManagerAsTheRuleWroteThem()
+        {
+            Soap("SetRuleSet", "ruleset", Head + "<xsl:template match=\"/\"><xsl:variable name=\"ev\"><event><topic>lampState</topic>"
+                + "<eventpart><key>query</key><value>room=hall&amp;lamp=2</value></eventpart>"
+                + "<eventpart><key>reading</key><value><watt>40</watt></value></eventpart></event></xsl:variable>"
+                + "<xsl:value-of select=\"em:PublishEvent($ev)\"/></xsl:template></xsl:stylesheet>");
+            Soap("EvaluateRules", "IoTEvent", "<event><topic>lamprequest</topic></event>");
+
+            var ev = m_eventmanager.WaitForTopic("lampState", TimeSpan.FromSeconds(10));
+            Assert.NotNull(ev);
+            Assert.Equal("room=hall&amp;lamp=2", ev.Get("query"));
+            Assert.Equal("<watt>40</watt>", ev.Get("reading"));
+        }
+
+        [Fact]
         public void ManagersRulesPublishToItsOwnEventManager()
         {
             // readied as the program readies it, with no physical resource manager of its own

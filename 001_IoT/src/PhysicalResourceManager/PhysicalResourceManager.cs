@@ -76,7 +76,8 @@ namespace PhysicalResourceManager
         /// <summary>
         /// The event as XML:
         /// &lt;event&gt;&lt;topic&gt;topic&lt;/topic&gt;&lt;eventpart&gt;&lt;key&gt;key&lt;/key&gt;&lt;value&gt;value&lt;/value&gt;&lt;/eventpart&gt;...&lt;/event&gt;
-        /// with one eventpart per key.
+        /// with one eventpart per key. A value that is an XML fragment is kept as XML, any other
+        /// value is written as text.
         /// </summary>
         /// <param name="topic">event topic</param>
         /// <param name="keys">event keys, null gives no eventparts</param>
@@ -112,7 +113,13 @@ namespace PhysicalResourceManager
                         writer.WriteFullEndElement();
 
                         writer.WriteStartElement("value");
-                        writer.WriteString(value ?? "");
+                        if (value != null && value != "")
+                        {
+                            if (IsXmlFragment(value))
+                                writer.WriteRaw(value);
+                            else
+                                writer.WriteString(value);
+                        }
                         writer.WriteFullEndElement();
 
                         writer.WriteEndElement();
@@ -122,6 +129,24 @@ namespace PhysicalResourceManager
                 writer.WriteEndElement();
             }
             return eventxml.ToString();
+        }
+
+        /// <summary>
+        /// Check if a value can stand as the content of an element
+        /// </summary>
+        private static bool IsXmlFragment(string value)
+        {
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.LoadXml("<value>" + value + "</value>");
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 }
