@@ -134,7 +134,7 @@ namespace PhysicalResourceManager
         /// <summary>
         /// Check if a value can stand as the content of an element
         /// </summary>
-        private static bool IsXmlFragment(string value)
+        internal static bool IsXmlFragment(string value)
         {
             try
             {

@@ -407,15 +407,9 @@ namespace IoT
         static string XmlContent(object value)
         {
             string text = Convert.ToString(value);
-            try
-            {
-                new XmlDocument().LoadXml("<v>" + text.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "") + "</v>");
+            if (PhysicalResourceManager.PhysicalResourceManager.IsXmlFragment(text.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "")))
                 return text;
-            }
-            catch (XmlException)
-            {
-                return System.Security.SecurityElement.Escape(text);
-            }
+            return System.Security.SecurityElement.Escape(text);
         }
 
         /// <summary>
